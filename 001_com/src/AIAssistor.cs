@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class AIAssistor : MonoBehaviour
+{
+    /// <summary>
+    /// Screen.height is read once when the component is created, so the area does not follow later
+    /// resizes.
+    /// </summary>
+    readonly Rect AssistorRect = new Rect( 10, 80, 200, Screen.height - 80 );
+    bool expand;
+    bool terrist;
+    public void OnGUI()
+    {
+
+        // Sized through the GUIControls ratios so the toggle keeps its place across screen sizes.
+        expand = GUI.Toggle( new Rect( Screen.width - 100 * GUIControls.WidthRatio, 40 * GUIControls.HeightRatio, 100 * GUIControls.WidthRatio, 30 * GUIControls.HeightRatio ), expand, "AI" );
+        if( !expand )
+            return;
+        if( Camera.main != null )
+        {
+            GUILayout.BeginArea( AssistorRect );
+            terrist = GUILayout.Toggle( terrist, "是否反叛者" );
+            GUILayout.Space( 10 * GUIControls.HeightRatio );
+            GUILayout.EndArea();
+        }
+    }
+}

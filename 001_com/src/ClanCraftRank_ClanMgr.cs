@@ -1,0 +1,9 @@
+using com.syvanex.protocol;
+using com.game.module.core;
+
+/// <summary>
+/// List of guild ranking rows; all behaviour comes from the generic base.
+/// </summary>
+public class ClanCraftRank_ClanMgr : ListComponent<ClanCraftRank_ClanItemData>
+{
+}

@@ -1,0 +1,8 @@
+using com.game.module.core;
+
+/// <summary>
+/// List of player ranking rows; all behaviour comes from the generic base.
+/// </summary>
+public class ClanCraftRank_PersonMgr : ListComponent<ClanCraftRank_PersonItemData>
+{
+}

@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using com.syvanex.data;
+
+public class CsEmotionMgr
+{
+    public readonly List<Emotion> emotions;
+
+    private static CsEmotionMgr mInstance;
+
+    private CsEmotionMgr()
+    {
+        var mgr = Config.getCfgData<EmotionMgr>();
+        // Throws InvalidCastException unless Emotion is a List<Emotion> at runtime. The same list
+        // is shared, not copied.
+        emotions = (List<Emotion>)mgr.Emotion;
+    }
+
+    public static CsEmotionMgr instance
+    {
+        get
+        {
+            return mInstance ?? (mInstance = new CsEmotionMgr());
+        }
+    }
+}

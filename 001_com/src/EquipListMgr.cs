@@ -1,0 +1,5 @@
+/// <summary>
+/// List component whose rows carry EquiplistItemData.
+/// </summary>
+public class EquipListMgr : ListComponent<EquiplistItemData> {
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+using com.captain;
+
+public class FriendToolbar : IToolbar {
+    public override void OnAction(GameObject sender) {
+        // The clicked button's object name picks the dialog to queue.
+        DialogMgr.queueDialog(sender.name);
+    }
+}

@@ -1,0 +1,8 @@
+using com.syvanex.user;
+
+/// <summary>
+/// A list of FriendStatus rows.
+/// </summary>
+public class GuildInvitationListMgr : ListComponent<FriendStatus>
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Ranking list; all behaviour is in ListComponent.
+/// </summary>
+public class MatchRankMgr : ListComponent<MatchRankItemData>
+{
+}

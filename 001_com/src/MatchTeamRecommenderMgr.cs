@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// List that renders MatchTeamRecommenderItem rows.
+/// </summary>
+public class MatchTeamRecommenderMgr : ListComponent<MatchTeamRecommenderData>
+{
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Toolbar whose default tab starts pressed.
+/// </summary>
+public class OptionsToolbar : IToolbar
+{
+    public UIImageButton defaultActive;
+
+	public override void Awake()
+	{
+		base.Awake();
+		defaultActive.isPressed = true;
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+using com.syvanex.data;
+
+public class RankListMgr : TableComponent<Rank>
+{
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty MonoBehaviour with no fields or behaviour.
+/// </summary>
+public class RoleActors : MonoBehaviour
+{
+
+}

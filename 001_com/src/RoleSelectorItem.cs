@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// Role selection row with buy and confirm buttons; both handlers do nothing.
+/// </summary>
+public class RoleSelectorItem : MonoBehaviour
+{
+
+    public UIImageButton buyButton;
+
+    public UIImageButton confirmButton;
+
+    public UISprite roleSprite;
+
+    [HideInInspector]
+    public int actorId;
+
+
+    public void Awake()
+    {
+        UIEventListener.Get(buyButton.gameObject).onClick += buyRole;
+        UIEventListener.Get(confirmButton.gameObject).onClick += confirmRole;
+    }
+
+    private void buyRole(GameObject sender)
+    {
+    }
+
+    private void confirmRole(GameObject sender)
+    {
+    }
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// An empty Dialog subclass, so the talent dialog can be found and loaded as its own type.
+/// </summary>
+public class TalentDialog : Dialog {
+}

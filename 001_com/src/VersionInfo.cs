@@ -1,0 +1,8 @@
+using System;
+
+[Serializable]
+public class VersionInfo
+{
+    public string[] md5s;
+    public string[] versions;
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Uses the generic list behaviour unchanged; it exists so the typed list can be attached in the
+/// scene.
+/// </summary>
+public class WinSeekerMgr : ListComponent<WinSeekerData> {
+}

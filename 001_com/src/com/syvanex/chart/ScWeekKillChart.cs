@@ -1,0 +1,124 @@
+using System.Collections.Generic;
+using System.Text;
+using com.syvanex.io;
+
+namespace com.syvanex.chart
+{
+    /// <summary>
+    /// One page of the weekly kill leaderboard with page count, page index and entries.
+    /// </summary>
+    public class ScWeekKillChart : xio.Protocol
+    {
+        public const int PROTOCOL_TYPE = 2752514;
+
+        public int pages;
+        public int pageindex;
+        public LinkedList<WeekKillInfo> data;
+
+        /// <summary>
+        /// Creates the list that unmarshal fills; without it, reading a page would throw.
+        /// </summary>
+        public ScWeekKillChart()
+        {
+            data = new LinkedList<WeekKillInfo>();
+        }
+
+        public ScWeekKillChart(int _pages_, int _pageindex_, LinkedList<WeekKillInfo> _data_)
+        {
+            pages = _pages_;
+            pageindex = _pageindex_;
+            data = _data_;
+        }
+
+        protected override void process()
+        {
+            UserManager.Response(this);
+        }
+
+        public override int getType()
+        {
+            return PROTOCOL_TYPE;
+        }
+
+        public bool _validator_()
+        {
+            foreach (WeekKillInfo _v_ in data) {
+                if (!_v_._validator_()) return false;
+            }
+            return true;
+        }
+
+        public override OctetsStream marshal(OctetsStream _os_)
+        {
+            _os_.marshal(pages);
+            _os_.marshal(pageindex);
+            // The entry count goes before the entries in compact form, matched by uncompact_uint32
+            // on read.
+            _os_.compact_uint32(data.Count);
+            foreach (WeekKillInfo _v_ in data) {
+                _os_.marshal((Marshal)_v_);
+            }
+            return _os_;
+        }
+
+        /// <summary>
+        /// The list is appended to, not cleared, before the entries are read.
+        /// </summary>
+        public override OctetsStream unmarshal(OctetsStream _os_)
+        {
+            pages = _os_.unmarshal_int();
+            pageindex = _os_.unmarshal_int();
+            {
+                int n = _os_.uncompact_uint32();
+                while (n-- > 0) {
+                    WeekKillInfo _v_ = new WeekKillInfo();
+                    _v_.unmarshal(_os_);
+                    data.AddLast(_v_);
+                }
+            }
+            return _os_;
+        }
+
+        public override bool Equals(object _o1_)
+        {
+            if (_o1_ == (object)this) return true;
+            if (_o1_ is ScWeekKillChart) {
+                ScWeekKillChart _o_ = (ScWeekKillChart)_o1_;
+                if (pages != _o_.pages) return false;
+                if (pageindex != _o_.pageindex) return false;
+                // LinkedList equality is identity, not element-wise.
+                if (!data.Equals(_o_.data)) return false;
+                return true;
+            }
+            return false;
+        }
+
+        public override int GetHashCode()
+        {
+            int _h_ = 0;
+            _h_ += pages;
+            _h_ += pageindex;
+            _h_ += data.GetHashCode();
+            return _h_;
+        }
+
+        public override string ToString()
+        {
+            StringBuilder _sb_ = new StringBuilder();
+            _sb_.Append("(");
+            _sb_.Append(pages).Append(",");
+            _sb_.Append(pageindex).Append(",");
+            _sb_.Append(data).Append(",");
+            _sb_.Append(")");
+            return _sb_.ToString();
+        }
+
+        public class Factory : IFactory
+        {
+            public xio.Protocol Create()
+            {
+                return new ScWeekKillChart();
+            }
+        }
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+using component.pokerclient.game;
+using com.syvanex.io;
+using xio;
+using System.Text;
+
+namespace com.syvanex.fight {
+  /// <summary>
+  /// Leave-ranked request with no fields. The type code is the entire message.
+  /// </summary>
+  public class CsRankQuit : Protocol {
+    
+    public const int PROTOCOL_TYPE = 1245227; 
+
+    public CsRankQuit () {
+    }
+
+    protected override void process() {
+    }
+
+    public override int getType() {
+      return 1245227;
+    }
+
+    public bool _validator_() {
+      bool _ret_ = true;
+      return _ret_;
+    }
+
+    /// <summary>
+    /// Writes nothing, so the payload is empty.
+    /// </summary>
+    public override OctetsStream marshal(OctetsStream _os_) {
+      return _os_;
+    }
+
+    public override OctetsStream unmarshal(OctetsStream _os_) {
+      return _os_;
+    }
+
+    /// <summary>
+    /// All instances are equal and hash to 0.
+    /// </summary>
+    public override bool Equals(Object _o1_) {
+      if (_o1_ == this) {
+         return true;
+      } else if (_o1_ is CsRankQuit) {
+        return true;
+      }
+      return false;
+    }
+
+    public override int GetHashCode() {
+      int _h_ = 0;
+      return _h_;
+    }
+
+    public override String ToString() {
+      System.Text.StringBuilder _sb_ = new System.Text.StringBuilder();
+      _sb_.Append("(");
+      _sb_.Append(")");
+      return _sb_.ToString();
+    }
+
+    /// <summary>
+    /// Always returns 0 because there are no fields to compare.
+    /// </summary>
+    public int CompareTo(CsRankQuit _o_) {
+      if (_o_ == this) return 0;
+      int _c_ = 0;
+      return _c_;
+    }
+    public class Factory : IFactory {
+       public Factory() {}
+       public Protocol Create() { return new CsRankQuit(); }
+    }
+  }
+
+}

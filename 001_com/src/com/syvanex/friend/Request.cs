@@ -1,0 +1,88 @@
+using System;
+using com.syvanex.io;
+using System.Text;
+namespace com.syvanex.friend
+{
+    /// <summary>
+    /// Friend request by role id, sent by the client; process() is empty.
+    /// </summary>
+    public class Request : xio.Protocol
+    {
+        public const int PROTOCOL_TYPE = 917505;
+        public int targetid;
+        public Request() {}
+        public Request(int _targetid_)
+        {
+            targetid = _targetid_;
+        }
+        protected override void process()
+        {
+        }
+        public override int getType()
+        {
+            return 917505;
+        }
+        public bool _validator_()
+        {
+            return true;
+        }
+        /// <summary>
+        /// Wire layout is the single int targetid.
+        /// </summary>
+        public override com.syvanex.io.OctetsStream marshal(com.syvanex.io.OctetsStream _os_)
+        {
+            _os_.marshal(targetid);
+            return _os_;
+        }
+        public override com.syvanex.io.OctetsStream unmarshal(com.syvanex.io.OctetsStream _os_)
+        {
+            targetid = _os_.unmarshal_int();
+            return _os_;
+        }
+        public override bool Equals(object _o1_)
+        {
+            if (_o1_ == this) return true;
+            if (_o1_ is Request)
+            {
+                Request _o_ = (Request)_o1_;
+                if (targetid != _o_.targetid) return false;
+                return true;
+            }
+            return false;
+        }
+        public override int GetHashCode()
+        {
+            int _h_ = 0;
+            _h_ += targetid;
+            return _h_;
+        }
+        public override String ToString()
+        {
+            StringBuilder _sb_ = new StringBuilder();
+            _sb_.Append("(");
+            _sb_.Append(targetid).Append(",");
+            _sb_.Append(")");
+            return _sb_.ToString();
+        }
+        /// <summary>
+        /// Orders by targetid through subtraction, which overflows when the values differ by more
+        /// than the int range.
+        /// </summary>
+        public int CompareTo(Request _o_)
+        {
+            if (_o_ == this) return 0;
+            int _c_ = 0;
+            _c_ = targetid - _o_.targetid;
+            if (0 != _c_) return _c_;
+            return _c_;
+        }
+        public class Factory : com.syvanex.io.IFactory
+        {
+            public Factory() {}
+            public xio.Protocol Create()
+            {
+                return new Request();
+            }
+        }
+    }
+}

@@ -1,0 +1,141 @@
+using com.syvanex.io;
+using System.Text;
+using System;
+using xio;
+using com.syvanex.gclient;
+
+namespace com.syvanex.gclient
+{
+/**
+ * 客户端info同步
+ */
+public class CsJump : Protocol 
+{
+	/// <summary>
+	/// Type code for this message. It must equal the value getType returns.
+	/// </summary>
+	public const int PROTOCOL_TYPE = 1441948;
+
+	
+	public int roleid;
+	
+	public Vec3 pos;
+	
+	public Vec3 speed;
+	
+	// 对象初始化
+	public CsJump()
+	{
+		
+		// Both vectors are created for unmarshal to fill in place. Leaving either one null would
+		// fail on read.
+		pos = new Vec3();
+		speed = new Vec3();
+	}
+
+	public CsJump(int _roleid_, Vec3 _pos_, Vec3 _speed_)
+	{
+		this.roleid = _roleid_;
+		this.pos = _pos_;
+		this.speed = _speed_;
+	}
+
+	protected override void process() 
+	{
+	}
+	
+	public override int getType()
+	{
+		return 1441948;
+	}
+	
+	public bool _validator_()
+	{
+        // Valid only when both vectors pass their checks.
+        if (!pos._validator_()) return false;
+        if (!speed._validator_()) return false;
+        return true;
+	}
+
+	public override OctetsStream marshal(OctetsStream _os_)
+	{
+		// Wire order is roleid, pos, speed. The two vectors have the same type, so their order
+		// must match on both sides.
+		_os_.marshal(this.roleid);
+		_os_.marshal(this.pos);
+		_os_.marshal(this.speed);
+		return _os_;
+	}
+	
+	public override OctetsStream unmarshal(OctetsStream _os_)
+	{
+			// Same order as marshal.
+			this.roleid = _os_.unmarshal_int();
+			this.pos.unmarshal(_os_);
+			this.speed.unmarshal(_os_);
+		return _os_;
+	}
+
+	public override bool Equals(System.Object _o1_)
+	{
+		if (_o1_ == this) return true;
+		if (_o1_ is CsJump)
+		{
+			CsJump _o_ = (CsJump)_o1_;
+			if (roleid != _o_.roleid) return false;
+			if (!pos.Equals(_o_.pos)) return false;
+			if (!speed.Equals(_o_.speed)) return false;
+			return true;
+		}
+	
+		return false;
+	}
+	
+	public override int GetHashCode()
+	{
+		int _h_ = 0;
+		_h_ += roleid;
+		_h_ += pos.GetHashCode();
+		_h_ += speed.GetHashCode();
+		return _h_;
+	}
+
+	public override string ToString()
+	{
+		StringBuilder _sb_ = new StringBuilder();
+		_sb_.Append("(");
+		_sb_.Append(roleid).Append(",");
+		_sb_.Append(pos).Append(",");
+		_sb_.Append(speed).Append(",");
+		_sb_.Append(")");
+		return _sb_.ToString();
+	}
+	
+	public int CompareTo(CsJump _o_)
+	{
+		if (_o_ == this) return 0;
+		int _c_ = 0;
+		_c_ = roleid - _o_.roleid;
+		if (0 != _c_) return _c_;
+		// Orders by roleid, then pos, then speed.
+		_c_ = pos.CompareTo(_o_.pos);
+		if (0 != _c_) return _c_;
+		_c_ = speed.CompareTo(_o_.speed);
+		if (0 != _c_) return _c_;
+		return _c_;
+	}
+	
+	  public class Factory : IFactory 
+	  {
+		 public Factory()
+		 {
+		 }
+
+		 public Protocol Create()
+		 { 
+			return new CsJump(); 
+		 }
+	  }
+}
+
+}

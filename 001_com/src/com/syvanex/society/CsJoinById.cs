@@ -1,0 +1,106 @@
+namespace com.syvanex.society
+{
+using System.Text;
+using com.syvanex.io;
+using xio;
+
+/// <summary>
+/// Request carrying one int id. The wire form is that int alone, after the type code.
+/// </summary>
+public class CsJoinById : xio.Protocol
+{
+    public const int PROTOCOL_TYPE = 1310724;
+
+    public int id;
+
+    public CsJoinById()
+    {
+        
+    }
+
+    public CsJoinById(int _id_)
+    {
+        id = _id_;
+    }
+
+    protected override void process()
+    {
+    }
+
+    public override int getType()
+    {
+        return PROTOCOL_TYPE;
+    }
+
+    public bool _validator_()
+    {
+        return true;
+    }
+
+    /// <summary>
+    /// The field order here must match unmarshal and the peer's layout, or every later read shifts.
+    /// </summary>
+    public override OctetsStream marshal(OctetsStream _os_)
+    {
+        _os_.marshal(id);
+        return _os_;
+    }
+
+    public override OctetsStream unmarshal(OctetsStream _os_)
+    {
+        id = _os_.unmarshal_int();
+        return _os_;
+    }
+
+    public override bool Equals(object _o1_)
+    {
+        if (_o1_ == this) return true;
+        if (_o1_ is CsJoinById)
+        {
+            var _o_ = (CsJoinById)_o1_;
+            if (id != _o_.id) return false;
+            return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// The hash is the id itself, so equal ids give equal hashes, as Equals requires.
+    /// </summary>
+    public override int GetHashCode()
+    {
+        int _h_=0;
+        _h_ += id;
+        return _h_;
+    }
+
+    public override string ToString()
+    {
+        StringBuilder _sb_ = new StringBuilder();
+        _sb_.Append("(");
+        _sb_.Append(id).Append(",");
+        _sb_.Append(")");
+        return _sb_.ToString();
+    }
+    /// <summary>
+    /// Uses subtraction, so values far apart can overflow: for example int.MinValue minus 1 wraps
+    /// to a positive result and the order flips.
+    /// </summary>
+    public int CompareTo(CsJoinById _o_)
+    {
+        if (_o_ == this) return 0;
+        int _c_ = 0;
+        _c_ = id - _o_.id;
+        if (0 != _c_) return _c_;
+        return _c_;
+    }
+
+    public class Factory : IFactory
+    {
+        public Protocol Create()
+        {
+             return new CsJoinById();
+        }
+    }
+}
+}

@@ -1,0 +1,108 @@
+using System.Text;
+using com.syvanex.util;
+using com.syvanex.io;
+using xio;
+
+namespace com.syvanex.society
+{
+	/// <summary>
+	/// Notice carrying the time left for knockout check-in; routed to MatchManager rather than
+	/// SocietyManager.
+	/// </summary>
+	public class ScKnockoutChenkInNotice : xio.Protocol
+	{
+		protected override void process()
+		{
+			MatchManager.Response(this);
+		}
+		
+		public const int PROTOCOL_TYPE = 1310843;
+
+		public int lefttime;
+
+		public ScKnockoutChenkInNotice()
+		{
+		}
+
+		public ScKnockoutChenkInNotice(int _lefttime_)
+		{
+			this.lefttime = _lefttime_;
+		}
+
+		public override int getType()
+		{
+			return 1310843;
+		}
+
+		public bool _validator_()
+		{
+			return true;
+		}
+
+		public override OctetsStream marshal(OctetsStream _os_)
+		{
+			// A single int is the whole payload, so adding a field here changes the wire size the
+			// server expects.
+			_os_.marshal(this.lefttime);
+			return _os_;
+		}
+
+		public override OctetsStream unmarshal(OctetsStream _os_)
+		{
+			this.lefttime = _os_.unmarshal_int();
+			return _os_;
+		}
+
+		public override bool Equals(object _o1_)
+		{
+			if (_o1_ == this)
+			{
+				return true;
+			}
+			if (_o1_ is ScKnockoutChenkInNotice)
+			{
+				var _o_ = (ScKnockoutChenkInNotice)_o1_;
+				if (this.lefttime != _o_.lefttime)
+				{
+					return false;
+				}
+				return true;
+			}
+			return false;
+		}
+		
+		public override int GetHashCode()
+		{
+			int _h_ = 0;
+			_h_ += this.lefttime;
+			return _h_;
+		}
+
+		public override string ToString()
+		{
+			var _sb_ = new StringBuilder();
+			_sb_.Append("(");
+			_sb_.Append(this.lefttime).Append(",");
+			_sb_.Append(")");
+			return _sb_.ToString();
+		}
+
+		public int CompareTo(ScKnockoutChenkInNotice _o_)
+		{
+			if (_o_ == this) return 0;
+			int _c_ = 0;
+			// Difference of two ints; very large gaps can overflow and flip the sign.
+			_c_ = this.lefttime - _o_.lefttime;
+			if (0 != _c_) return _c_;
+			return _c_;
+		}
+
+		public class Factory : IFactory
+		{
+			public Protocol Create()
+			{
+				return new ScKnockoutChenkInNotice();
+			}
+		}
+	}
+}

@@ -1,0 +1,73 @@
+using System;
+using System.Text;
+using com.syvanex.io;
+using com.syvanex.util;
+
+namespace com.syvanex.user {
+/// <summary>
+/// Message with no fields and no action on arrival; its type code alone is what gets sent.
+/// </summary>
+public class ScInitUser : xio.Protocol
+{
+	public const int PROTOCOL_TYPE = 1114113;
+
+ 	public ScInitUser () { 
+	} 
+
+	protected override void process() {
+	}
+
+	public override int getType() {
+		return PROTOCOL_TYPE;
+	} 
+
+	public bool _validator_() {
+		return true;
+	} 
+
+	public override OctetsStream marshal(OctetsStream _os_) {
+		return _os_;
+	}
+
+	/// <summary>
+	/// There is nothing to read, so the stream is returned with its position unchanged.
+	/// </summary>
+	public override OctetsStream unmarshal(OctetsStream _os_) {
+		return _os_;
+	} 
+
+	public override bool Equals(object _o1_) {
+		if (_o1_ == this) return true;
+		if (_o1_ is ScInitUser) {
+			return true;
+		}
+		return false;
+	} 
+
+	public override int GetHashCode() {
+		int _h_ = 0;
+		return _h_;
+	} 
+
+	public override String ToString() {
+		StringBuilder _sb_ = new StringBuilder();
+		_sb_.Append("(");
+		_sb_.Append(")");
+		return _sb_.ToString();
+	} 
+
+	/// <summary>
+	/// With no fields, any two instances compare as 0.
+	/// </summary>
+	public int CompareTo(ScInitUser _o_) {
+		if (_o_ == this) return 0;
+		int _c_ = 0;
+		return _c_;
+	} 
+ 	public class Factory : IFactory { 
+		public xio.Protocol Create() { 
+			return new ScInitUser(); 
+		} 
+	} 
+}
+}

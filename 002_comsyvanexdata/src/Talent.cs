@@ -1,0 +1,26 @@
+using System;
+
+namespace com.syvanex.data
+{
+	/// <summary>
+	/// One talent row, with the same fields as ResearchTalent.
+	/// </summary>
+	[Serializable] 
+		public class Talent				//天赋表
+	{
+	  public int id;		//编号
+	  public string name;		//名称
+	  public int type;		//类型
+	  public string icon;		//图标
+	  public int unlockPoints;		//解锁所需天赋
+	  /// <summary>
+	  /// Zero is also what an unset value reads as.
+	  /// </summary>
+	  public int maxLevel;		//天赋最大等级
+	  public int perLevel;		//每次升级加成
+	  public string tip;		//提示
+	  public string info;		//提示信息
+	 
+	}
+	
+}
