@@ -74,7 +74,7 @@ public static class AAmmo
 		fx.transform.localRotation = Quaternion.LookRotation(dir);
 	}
 	
-	public static float TriggerParabolic(Ray ray, Vector3 firepoint, com.syvanex.data.Ammo ammo, float range, float speed, bool tp)
+	public static float TriggerParabolic(Ray ray, Vector3 firepoint, com.syvanex.data.Ammo ammo, float range, float speed, bool tp = false)
 	{	
 		if(tp)
 		{

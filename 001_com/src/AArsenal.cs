@@ -222,7 +222,7 @@ public class AArsenal : MonoBehaviour
                     if (warrior.alive && !warrior.isZombie)
                     {
                         bool pooled = false;
-                        var gunObj = Spawner.Create(fpsprefab, ref pooled, true, false);
+                        var gunObj = Spawner.Create(fpsprefab, out pooled, true, false);
                         AssetLoader.ApplyFpsResource(gunObj, gunName, temp);
                         var matHolder = AssetLoader.GetFpsMaterialHolder(gunName, texid);
                         if (matHolder != null)
@@ -274,7 +274,7 @@ public class AArsenal : MonoBehaviour
                     }
                     {
                         bool pooled = false;
-                        var gunObj = Spawner.Create(tpsprefab, ref pooled, true, false);
+                        var gunObj = Spawner.Create(tpsprefab, out pooled, true, false);
                         mGunName = gunName;
                         weapon = gunObj.GetComponent<AWeapon>();
                         weapon.id = id;
@@ -383,7 +383,7 @@ public class AArsenal : MonoBehaviour
                             {
                                 // The second copy goes through the same pooling, texture
                                 // reference, pickup, physics and trigger steps as the main weapon.
-                                gunObj = Spawner.Create(tpsprefab, ref pooled, true, false);
+                                gunObj = Spawner.Create(tpsprefab, out pooled, true, false);
                                 weaponL = gunObj.GetComponent<AWeapon>();
                                 tpsholder = AssetLoader.GetTpsMaterialHolder(gunName, texid);
                                 if (tpsholder != null)

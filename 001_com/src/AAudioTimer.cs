@@ -1,4 +1,5 @@
 using UnityEngine;
+using com.syvanex.data;
 
 public class AAudioTimer : TimeAudio
 {

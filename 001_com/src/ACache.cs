@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.syvanex.asset;
 
 /// <summary>
 /// Names of pooled prototypes, and the warm-up that fills their pools before play.

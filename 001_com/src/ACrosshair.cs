@@ -59,7 +59,7 @@ public class ACrosshair : MonoBehaviour
         {
             if (warrior == null || !warrior.alive || weapon == null)
             {
-                CrosshairPanel.Instance.Enable(false);
+                CrosshairPanel.Instance.Enable(false, -2);
                 return;
             }
 

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using client;
 using com.syvanex.data;
-using com.syvanex.util;
 
 
 /// <summary>
@@ -116,7 +115,7 @@ public class AFreeCameraRotater : TouchRecorder
     {
         curentRotation = cachTrans.localRotation.eulerAngles;
         var rect = ScreenAligner.GetScreeenRect(RectType.rightHalf);
-        TouchManager.Instance.RegisterIntestRect(rect, gameObject, needReturn: true);
+        TouchManager.Instance.RegisterIntestRect(rect, gameObject, share: false);
     }
 
     protected void OnDisable()

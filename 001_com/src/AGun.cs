@@ -8,7 +8,6 @@ using com.syvanex.gclient;
 using client.data;
 using com.syvanex.data;
 
-using Debug = client.Debug;
 
 public class AGun : AWeapon
 {
@@ -628,7 +627,7 @@ public class AGun : AWeapon
 		}
 		else if (forwardHits.Length == 1)
 		{
-			TargetHit targetHit = Hit(forwardHits[0]);
+			TargetHit targetHit = Hit(forwardHits[0], 0);
 			if (targetHit != null)
 			{
 				cachedTargetHits.Add(targetHit);

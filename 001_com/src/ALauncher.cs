@@ -169,7 +169,7 @@ public class ALauncher : AWeapon
 		// Loading starts before the take animation, so the model can be ready when it ends.
 		this.Feed();
 		// A pending pre-fire or pre-prepare skips the take animation and its wait.
-		bool ignoreTake = this.client.data.UserData.LaunchPreFired || this.client.data.UserData.PreparePreStart;
+		bool ignoreTake = client.data.UserData.LaunchPreFired || client.data.UserData.PreparePreStart;
 		if (!ignoreTake)
 		{
 			float time = this.takeTime * this.rate;
@@ -185,14 +185,14 @@ public class ALauncher : AWeapon
 			{
 				yield return new WaitForFixedUpdate();
 			}
-			if (this.client.data.UserData.LaunchPreFired)
+			if (client.data.UserData.LaunchPreFired)
 			{
 				base.StartCoroutine(this.FireTask());
 			}
-			else if (this.client.data.UserData.PreparePreStart)
+			else if (client.data.UserData.PreparePreStart)
 			{
 				this.Prepare(true, false);
-				this.client.data.UserData.PreparePreStart = false;
+				client.data.UserData.PreparePreStart = false;
 			}
 		}
 		this.TakeIning = false;
@@ -240,7 +240,7 @@ public class ALauncher : AWeapon
 			}
 			if (this.warrior.alive)
 			{
-				this.client.data.UserData.LaunchPreFired = false;
+				client.data.UserData.LaunchPreFired = false;
 				// With infinite ammo it refills after fillTime by replaying TakeIn. Otherwise it
 				// switches back, refreshing shortcuts only if AmmoReduced had not already.
 				if (this.IsInfinite)
@@ -365,7 +365,7 @@ public class ALauncher : AWeapon
 		this.projectile.Trigger();
 		if (this.grenader)
 		{
-			base.client.AudioEffects.AudioExtra(this.warrior.Property, "Grenade", this.warrior.gameObject, 0, 0);
+			client.AudioEffects.AudioExtra(this.warrior.Property, "Grenade", this.warrior.gameObject, 0, 0);
 		}
 		else if (this.warrior.isUserDeed)
 		{
@@ -486,12 +486,12 @@ public class ALauncher : AWeapon
 	private void Retrieve(bool force)
 	{
 		// Switches back to the weapon held before the launcher.
-		int prewp = this.client.data.UserData.PreviousWeaponId;
+		int prewp = client.data.UserData.PreviousWeaponId;
 		int theItem = Judger.GetWeaponPos(prewp);
 		this.warrior.ChangeWeapon(theItem);
 		if (this.warrior.isUser)
 		{
-			this.client.data.UserData.ApplyWeapon(prewp);
+			client.data.UserData.ApplyWeapon(prewp);
 			if (force)
 			{
 				this.ShortcutRefresh();
@@ -506,7 +506,7 @@ public class ALauncher : AWeapon
 	{
 		if (!this.IsInfinite)
 		{
-			this.client.DataPool.AmmoChanged(this.warrior.roleid, 0, 0);
+			client.DataPool.AmmoChanged(this.warrior.roleid, 0, 0);
 			this.ShortcutRefresh();
 			return true;
 		}
@@ -525,7 +525,7 @@ public class ALauncher : AWeapon
 	{
 		get
 		{
-			return 3 == this.client.DataPool.EquipLimit;
+			return 3 == client.DataPool.EquipLimit;
 		}
 	}
 

@@ -22,7 +22,7 @@ public class AMatrixMark : ANameCard
 	{
 		while (true)
 		{
-			int side = base.client.DataPool.HeroSide;
+			int side = client.DataPool.HeroSide;
 			if (side != this.side)
 			{
 				this.particle.renderer.material = ((side != 2) ? this.muti2 : this.muti1);

@@ -205,7 +205,7 @@ public class AMelee : AWeapon
 			base.StartCoroutine(this.ShowEffects(this.heavySpeed));
 			// Only related roles detect hits and report them, while others just play animation and
 			// sound.
-			if (base.client.DataPool.IsRelated(this.warrior.roleid))
+			if (client.DataPool.IsRelated(this.warrior.roleid))
 			{
 				this.warrior.ShootPrepare(-2);
 				yield return new WaitForSeconds(this.heavyReadyTime);
@@ -252,7 +252,7 @@ public class AMelee : AWeapon
 			}
 			this.PlayAudio(this.meleeAudio.FireAudio, true, 1f);
 			base.StartCoroutine(this.ShowEffects(this.speed));
-			if (base.client.DataPool.IsRelated(this.warrior.roleid))
+			if (client.DataPool.IsRelated(this.warrior.roleid))
 			{
 				this.warrior.ShootPrepare(-1);
 				yield return new WaitForSeconds(this.readyTime);

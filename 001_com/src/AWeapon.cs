@@ -526,7 +526,7 @@ public abstract class AWeapon : AObject
         if (vice != null) vice.effets.Stop();
     }
 
-    protected virtual void PlayAudio(AudioArg arg, bool shared, float acc = 1)
+    protected virtual void PlayAudio(AudioArg arg, bool shared = false, float acc = 1)
     {
         // Returns while a load is pending, so one AudioArg never starts two loads at once.
         if (arg == null || (arg.clip == null && arg.loading)) return;
@@ -536,7 +536,7 @@ public abstract class AWeapon : AObject
         {
             if(shared && audio != null)
             {
-                AudioManager.PlayAudio(gameObject, arg.clip, arg.loop, arg.volume, ByRate: true, LocalMax: local);
+                AudioManager.PlayAudio(gameObject, arg.clip, arg.loop, arg.volume, true, local);
             }else if(Level.Instance != null && transform != null)
             {
                 Level.Instance.PlayAudio(arg, transform.position, acc, local);
@@ -556,7 +556,7 @@ public abstract class AWeapon : AObject
 
             if (shared && audio != null)
             {
-                AudioManager.PlayAudio(gameObject, arg.clip, arg.loop, arg.volume, ByRate: true, LocalMax: local);
+                AudioManager.PlayAudio(gameObject, arg.clip, arg.loop, arg.volume, true, local);
             }else if(Level.Instance != null && transform != null)
             {
                 Level.Instance.PlayAudio(arg, transform.position, acc, local);

@@ -1,5 +1,4 @@
 using UnityEngine;
-using rail.zombie.bztype;
 
 /// <summary>
 /// Sets up layered Animation states for the third-person body or the first-person weapon and plays

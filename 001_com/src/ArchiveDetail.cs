@@ -2,9 +2,7 @@ using UnityEngine;
 using com.syvanex.data;
 using com.syvanex.user;
 using com.syvanex.fight;
-using com.syvanex.module;
 using com.syvanex.io;
-using Selravik.Http;
 
 /// <summary>
 /// Profile summary: combat stats, rank, experience, guild name and VIP level.

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using com.syvanex.data;
 using com.syvanex.user;
-using AlleVio.Util;
-using Selravik.Http;
 
 /// <summary>
 /// Card tab showing the detail stats and the signature card.

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Gender = AudioConfig.Gender;
+using Language = AudioConfig.Language;
 
 #region Struct
 [Serializable]

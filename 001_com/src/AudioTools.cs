@@ -6,6 +6,8 @@ using com.syvanex.data;
 
 public class AudioTools
 {
+    public static class Fixed { public const int ADD_TALENT = 41; }
+
     /// <summary>
     /// Cache keyed by resource path; a failed load is stored as null, so later FromSource calls
     /// return null without retrying.

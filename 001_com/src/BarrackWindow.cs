@@ -29,10 +29,10 @@ public class BarrackWindow : Window
         // are.
         switch (role.data.camp)
         {
-            case (int)Camp.Police:
+            case (int)AHeadMark.Camp.Police:
                 NGUITools.SetActive(purchaseWindow.policeTexture.gameObject, true);
                 break;
-            case (int)Camp.Terrorist:
+            case (int)AHeadMark.Camp.Terrist:
                 NGUITools.SetActive(purchaseWindow.terristTexture.gameObject, true);
                 break;
         }

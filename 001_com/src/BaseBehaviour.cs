@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using client;
 using com.syvanex.gclient;
-using com.syvanex.comm.helper;
 
 public abstract class BaseBehaviour : MonoBehaviour
 {

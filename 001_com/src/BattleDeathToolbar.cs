@@ -1,5 +1,4 @@
 using UnityEngine;
-using client.sound;
 using client.data;
 using com.syvanex.data;
 

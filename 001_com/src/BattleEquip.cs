@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using com.syvanex.data;
 using com.syvanex.equip;
+using CampRelation = client.CampRelation;
 
 /// <summary>
 /// Window that shows saved loadouts two to a carousel page and the available characters; it clears

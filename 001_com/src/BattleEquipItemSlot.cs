@@ -48,7 +48,7 @@ public class BattleEquipItemSlot : MonoBehaviour
 			int itemId;
 			if (equipGroup.equipmap.TryGetValue(pos, out itemId))
 			{
-                com.syvanex.data.Item item = com.syvanex.data.GameData.instance.getItem(itemId);
+                com.syvanex.data.Item item = GameData.instance.getItem(itemId);
 				if (item == null)
 				{
 					continue;

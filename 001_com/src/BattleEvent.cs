@@ -64,7 +64,7 @@ public class BattleEvent
     /// <summary>
     /// Fires NoticeBio only when something is subscribed.
     /// </summary>
-    public static void BioNotice(int textid, int time)
+    public static void BioNotice(int textid, int time = 0)
     {
         if (NoticeBio != null)
             NoticeBio(textid, time);

@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using com.syvanex.data;
-using com.syvanex.room.pb;
 
 /// <summary>
 /// List row for one battle room; double-clicking it either joins the room or asks for confirmation

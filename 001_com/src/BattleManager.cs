@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using gcloud.service;
-using com.tencent.gamereport;
 
 public static class BattleManager
 {

@@ -1,6 +1,5 @@
 using com.syvanex;
 using com.syvanex.fight;
-using com.syvanex.record;
 using com.syvanex.user;
 using UnityEngine;
 

@@ -1,8 +1,6 @@
 using System.Collections;
 using com.syvanex;
 using com.syvanex.fight;
-using com.syvanex.gspvp;
-using com.syvanex.record;
 using com.syvanex.user;
 using UnityEngine;
 

@@ -5,8 +5,6 @@ using System.Text;
 using com.syvanex;
 using com.syvanex.data;
 using com.syvanex.fight;
-using com.syvanex.gspvp;
-using com.syvanex.record;
 using com.syvanex.user;
 using UnityEngine;
 

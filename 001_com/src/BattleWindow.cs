@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.syvanex.data;
-using zaldevex.msg;
 
 public class BattleWindow : Window
 {

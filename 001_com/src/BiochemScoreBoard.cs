@@ -81,13 +81,13 @@ public class BiochemScoreBoard : AbstractScoreBoard
     protected virtual void OnEnable()
     {
         // Scores are set again from the win totals each time the board is enabled.
-        humanScore.text = client.Status.PoliceWins.ToString(CultureInfo.InvariantCulture);
-        zombieScore.text = client.Status.TerristWins.ToString(CultureInfo.InvariantCulture);
+        humanScore.text = Status.PoliceWins.ToString(CultureInfo.InvariantCulture);
+        zombieScore.text = Status.TerristWins.ToString(CultureInfo.InvariantCulture);
 
         gameMode.text = client.DataPool.ModeRule;
         UpdatePlayers();
         // Subscribed while enabled, so icons follow changes in alive players.
-        client.ClientManager.IndicatorChanged += UpdatePlayers;
+        ClientManager.IndicatorChanged += UpdatePlayers;
 
         int type = client.DataPool.HeroSide;
         // The local player's side is highlighted; observers or unknown sides see both in gray.
@@ -120,6 +120,6 @@ public class BiochemScoreBoard : AbstractScoreBoard
 
     protected virtual void OnDisable()
     {
-        client.ClientManager.IndicatorChanged -= UpdatePlayers;
+        ClientManager.IndicatorChanged -= UpdatePlayers;
     }
 }

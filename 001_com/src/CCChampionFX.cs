@@ -4,7 +4,6 @@ using System.Globalization;
 using com.syvanex.io;
 using com.syvanex.data;
 using com.syvanex.fight;
-using com.syvanex.utility;
 
 /// <summary>
 /// Shows the trophy award animation for one of two cup kinds and, when it ends, the final badge and

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using com.syvanex.utility;
 using com.syvanex.io;
 using UnityEngine;
 

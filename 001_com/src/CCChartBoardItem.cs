@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using com.syvanex.io;
-using com.syvanex.utility;
 using com.syvanex.data;
 
 /// <summary>

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using com.syvanex.io;
 using com.syvanex.data;
-using com.syvanex.utility;
 
 /// <summary>
 /// Board tab list for the chart dialog; only the list settings and prefabs are serialized.

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using com.syvanex.io;
-using com.syvanex.utility;
 using com.syvanex.data;
 using com.syvanex.fight;
 

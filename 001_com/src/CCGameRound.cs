@@ -3,7 +3,6 @@ using System.Collections;
 using com.syvanex.io;
 using com.syvanex.data;
 using com.syvanex.fight;
-using com.syvanex.utility;
 using System.Collections.Generic;
 
 /// <summary>

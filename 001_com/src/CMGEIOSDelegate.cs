@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using UnityEngine;
 using com.syvanex.io;
 using System.Collections;
-using openau;
+using com.syvanex.openau;
 
 public class CMGEIOSDelegate : ThirdPartyDelegate
 {

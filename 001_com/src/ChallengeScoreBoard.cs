@@ -1,6 +1,5 @@
 using client;
 using com.syvanex.gclient;
-using GarteLix;
 using System.Globalization;
 using UnityEngine;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using com.syvanex.chat;
 using com.syvanex.io;
-using evneria;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using com.syvanex.baselib;
-using com.syvanex.conversation;
 using com.syvanex.data;
 
 /// <summary>

@@ -1,5 +1,3 @@
-using com.game.module.core;
-using com.syvanex.protocol;
 using System.Collections;
 
 /// <summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System;
 
 
-using com.syvanex.protocol;
 using System.Collections;
 using System.Globalization;
 

@@ -1,5 +1,3 @@
-using com.syvanex.protocol;
-using com.game.module.core;
 
 /// <summary>
 /// List of guild ranking rows; all behaviour comes from the generic base.

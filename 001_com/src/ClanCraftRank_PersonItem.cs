@@ -1,4 +1,3 @@
-using com.game.module.core;
 using System.Collections;
 using System.Globalization;
 

@@ -1,4 +1,3 @@
-using com.game.module.core;
 
 /// <summary>
 /// List of player ranking rows; all behaviour comes from the generic base.

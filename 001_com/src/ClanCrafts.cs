@@ -1,8 +1,5 @@
 using UnityEngine;
-using com.game.module.core;
 using System;
-using com.syvanex.protocol;
-using Module.Log;
 
 /// <summary>
 /// Guild challenge summary panel: own and guild scores, ranks, remaining attempts, and the top

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using com.syvanex.common;
 using com.syvanex.data;
-using com.syvanex.network;
 using com.syvanex.society;
 using UnityEngine;
 

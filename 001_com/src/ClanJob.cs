@@ -1,4 +1,3 @@
-using com.syvanex.network;
 using com.syvanex.society;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using System.Collections;
 
 using UnityEngine;
 
-using com.captain;
 
 /// <summary>
 /// Tabbed clan screen; exactly one of the four panels is active at a time, and the chosen tab is

@@ -1,4 +1,5 @@
 using com.syvanex.gclient;
+using Vec3 = com.syvanex.gclient.Vec3;
 using client;
 using client.data;
 using com.syvanex.generial;
@@ -683,7 +684,7 @@ public static class ClientManager {
 
         Warrior warrior = GetPlayer(roleid);
         if (warrior != null) {
-            warrior.OnHurt(roleid, damage, warrior.BodyPosition);
+            warrior.OnHurt(roleid, damage, warrior.BodyPosition, 0);
         } else {
             Vector3 pos;
             if (diePositions.TryGetValue(roleid, out pos)) {

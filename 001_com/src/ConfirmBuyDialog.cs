@@ -177,7 +177,7 @@ public class ConfirmBuyDialog : Dialog
 				if(Judger.CanPresent(shopData.itemId)
 				   && UserManager.CanBuy(shopData, 1) && shopData.gem > 0)
 				{
-					GiftPersonData.Set(GiftPersonData.Type.Item, shopData.id);
+					GiftPersonData.Set(com.syvanex.shop.CsGiveItem.TYPE_ITEM, shopData.id);
 					GiftPersonDialog.Show(GiftPersonDialog.Style.Present);
 				}
 				else
@@ -189,7 +189,7 @@ public class ConfirmBuyDialog : Dialog
 			{
 				if(UserManager.CanBuy(roleData))
 				{
-					GiftPersonData.Set(GiftPersonData.Type.Role, roleData.id);
+					GiftPersonData.Set(com.syvanex.shop.CsGiveItem.TYPE_ROLE, roleData.id);
 					GiftPersonDialog.Show(GiftPersonDialog.Style.Present);
 				}
 				else 

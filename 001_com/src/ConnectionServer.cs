@@ -25,6 +25,13 @@ public abstract class ConnectionServer
         TokenFailed,
     }
 
+    public enum FailedCode
+    {
+        ServerFailed = 3,
+        AccountHalt = 4,
+        AccountInUse = 7,
+    }
+
     private const float maxRetryConnectTime = 10f;
 
     protected State state = State.Initial;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
+using EAction = com.syvanex.data.EAction;
 
 public class Consts
 {

@@ -3,7 +3,7 @@ using com.syvanex.data;
 
 public class CsEmotionMgr
 {
-    public readonly List<Emotion> emotions;
+    public readonly List<com.syvanex.data.Emotion> emotions;
 
     private static CsEmotionMgr mInstance;
 
@@ -12,7 +12,7 @@ public class CsEmotionMgr
         var mgr = Config.getCfgData<EmotionMgr>();
         // Throws InvalidCastException unless Emotion is a List<Emotion> at runtime. The same list
         // is shared, not copied.
-        emotions = (List<Emotion>)mgr.Emotion;
+        emotions = (List<com.syvanex.data.Emotion>)mgr.Emotion;
     }
 
     public static CsEmotionMgr instance

@@ -117,7 +117,7 @@ public class CsGameRuleMgr
         var mapAudios = mapAudioMgr.MapAudio;
         foreach (var mapAudio in mapAudios)
         {
-            this.mapAudios.Add(mapAudio.id, mapAudio);
+            CsGameRuleMgr.mapAudios.Add(mapAudio.id, mapAudio);
         }
         // Mode 19 is the only mode that CanLocating reports true for.
         modes_locating.Add(19);

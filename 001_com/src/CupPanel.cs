@@ -6,7 +6,6 @@ using com.syvanex.data;
 using com.syvanex.io;
 using com.syvanex.fight;
 using com.syvanex.user;
-using com.syvanex.module;
 
 /// <summary>
 /// Cup and championship results panel.

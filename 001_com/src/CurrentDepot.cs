@@ -7,6 +7,11 @@ using com.syvanex.data;
 /// </summary>
 public static class CurrentDepot
 {
+    public const int WEAPON_GROUP = GameData.EQUIP_GROUP_WEAPON;
+    public const int ARMOR_GROUP = GameData.EQUIP_GROUP_ARMOR;
+    public const int GRENADE_GROUP = GameData.EQUIP_GROUP_GRENADE;
+    public const int AMMO_GROUP = GameData.EQUIP_GROUP_AMMO;
+
     public static int group;
 
     public static int currpos;

@@ -7,7 +7,6 @@ using client.data;
 using com.syvanex.data;
 using com.syvanex.fight;
 using UnityEngine;
-using com.syvanex.protocol;
 
 /// <summary>
 /// Singleton room state: team lists, per-player battle items, room settings and the last battle
@@ -28,6 +27,9 @@ public class CurrentRoom
     public const int MaxBuffCount = 4; //带入战斗的道具个数
     public const int Owner_Rank = -1;
     public const int Owner_CCup = -2;
+
+    public enum GameMode { Team = 1, War }
+    public enum Side { Left = 1 }
 
     static CurrentRoom mInstance;
     public int id;

@@ -49,7 +49,7 @@ public class DefaultDelegate : ThirdPartyDelegate
 
     public override string ResourceSite
     {
-        get { return "http://cdn.mobile-host.example/usa/android6";
+        get { return System.Environment.GetEnvironmentVariable("RESOURCE_SITE") ?? "http://cdn.mobile-host.example/usa/android6";
 		}
     }
 

@@ -60,7 +60,7 @@ public class DepotAmmoDetail : DetailComponent<com.syvanex.data.Item>
         AssetLoader loader = GetLoader();
 
         string path = GameData.instance.GetIconPath(GameData.instance.getItem(this.data.id));
-        yield return loader.Load(path, preCache:true);
+        yield return loader.Load(path, true, true);
         Texture2D texture2d = AssetLoader.getResource<Texture2D>(path);
         weapon.mainTexture = texture2d;
     }

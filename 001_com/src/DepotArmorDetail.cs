@@ -110,7 +110,7 @@ public class DepotArmorDetail : DetailComponent<com.syvanex.data.Item>
         info.text = item.info;
 
         string path = GameData.instance.GetIconPath(item);
-        yield return loader.Load(path, preCache:true);
+        yield return loader.Load(path, true, true);
         Texture2D texture2d = AssetLoader.getResource<Texture2D>(path);
         weapon.mainTexture = texture2d;
     }

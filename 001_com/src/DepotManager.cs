@@ -8,6 +8,7 @@ using com.syvanex.shop;
 using UnityEngine;
 using Item = com.syvanex.item.Item;
 using ItemData = com.syvanex.data.Item;
+using EquipGroup = com.syvanex.data.EquipGroup;
 
 public class ItemIdVersion
 {
@@ -626,7 +627,7 @@ public static class DepotManager
 
     public static void SendBuy(int shopid)
     {
-        GsServer.Instance.Send(new CsBuy(shopid));
+        GsServer.Instance.Send(new CsBuy(shopid, 1));
     }
 
     /// <summary> 按照类型返回物品列表 </summary>

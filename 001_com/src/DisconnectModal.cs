@@ -4,8 +4,6 @@ using com.syvanex.fight;
 using com.syvanex.room;
 using com.syvanex.user;
 using Commons;
-using DG.Tweening;
-using Item;
 
 public class DisconnectModal : BaseModal
 {

@@ -2,7 +2,6 @@ using System.Collections;
 using UnityEngine;
 
 using com.syvanex.data;
-using com.syvanex.playerstatus.pb;
 
 /// <summary>
 /// Row that only copies its data tab into index; nothing is drawn.

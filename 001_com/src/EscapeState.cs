@@ -1,5 +1,6 @@
 using System.Collections;
 using UnityEngine;
+using intelligence;
 
 /*紧急停止状态*/
 public class EscapeState : BaseState {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using com.syvanex.error;
-using fogs.proto.msg;
 
 /// <summary>
 /// Shared event names used as keys by the messaging system.

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using com.syvanex.data;
 using com.syvanex.equip;
-using com.syvanex.data.roledata;
 
 /// <summary>
 /// Modal that shows one actor on a stage with selectable weapons and up to four subjoin slots.

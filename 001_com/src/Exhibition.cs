@@ -1,6 +1,5 @@
 using com.syvanex.data;
 using UnityEngine;
-using NoviceGuide;
 
 public class ExhibitList : ListComponent<ExhibitData>
 {

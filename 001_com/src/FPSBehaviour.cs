@@ -1,7 +1,6 @@
 using UnityEngine;
 using client;
 using com.syvanex.gclient;
-using com.syvanex.comm.helper;
 
 public abstract class FPSBehaviour : BaseBehaviour
 {

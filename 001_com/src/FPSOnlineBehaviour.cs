@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using client;
 using com.syvanex.gclient;
-using com.syvanex.comm.helper;
 
 public class FPSOnlineBehaviour : FPSBehaviour
 {

@@ -1,11 +1,9 @@
 using UnityEngine;
 using com.syvanex.chat;
-using DG.Tweening;
 using com.syvanex.fight;
 using com.syvanex.room;
 using com.syvanex.user;
 using Commons;
-using Item;
 
 public class FailedConnectionModal : BaseModal {
     public string contentFailedGs;

@@ -8,6 +8,7 @@ using com.syvanex.chat;
 using com.syvanex.item;
 using com.syvanex.society;
 using com.syvanex.user;
+using CsQuit = com.syvanex.fight.CsQuit;
 
 /// <summary>
 /// Static hub for room, spectating, ranked and PvE traffic: Response overloads apply server

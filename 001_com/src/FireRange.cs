@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.syvanex.gclient;
-using com.syvanex.gclient.bean;
 
 /// <summary>
 /// The PlayerPrefs properties hold the saved best record. The lowercase fields hold the current

@@ -455,25 +455,25 @@ public static class FriendManager {
     /// </summary>
     public static void Process(ScRequestRet ret) {
         switch (ret.errcode) {
-        case (int)ScRequestRet.errors.ERR_SUCCESS:
+        case (int)ScRequestRet.ERR_SUCCESS:
             Callboard.Show(114);
             break;
-        case (int)ScRequestRet.errors.ERR_REQUESTED_FULL:
+        case (int)ScRequestRet.ERR_FULL_OTHER:
             Callboard.Show(140);
             break;
-        case (int)ScRequestRet.errors.ERR_NOT_FOUND:
+        case (int)ScRequestRet.ERR_NOSUCH_USER:
             Callboard.Show(141);
             break;
-        case (int)ScRequestRet.errors.ERR_INVALID:
+        case (int)ScRequestRet.ERR_BLACKLIST:
             Callboard.Show(142);
             break;
-        case (int)ScRequestRet.errors.ERR_ALREADY_FRIEND:
+        case (int)ScRequestRet.ERR_ALREADY_FRIEND:
             Callboard.Show(143);
             break;
-        case (int)ScRequestRet.errors.ERR_IN_INVALID_LEVEL:
+        case (int)ScRequestRet.ERR_FULL_SELF:
             Callboard.Show(144);
             break;
-        case (int)ScRequestRet.errors.ERR_TEMP_INVALID:
+        case (int)ScRequestRet.ERR_ALREADY_ASKED:
             Callboard.Show(145);
             break;
         }

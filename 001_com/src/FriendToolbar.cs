@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using com.captain;
 
 public class FriendToolbar : IToolbar {
     public override void OnAction(GameObject sender) {

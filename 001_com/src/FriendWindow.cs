@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using com.captain;
 
 public class FriendWindow : Window {
 

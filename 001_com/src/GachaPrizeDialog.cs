@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using com.syvanex.data;
 using UnityEngine;
-using gamedata;
 
 /// <summary>
 /// Shows the items of one draw in sequence, one after another. Each item's Complete callback either

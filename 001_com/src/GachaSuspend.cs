@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using com.syvanex.data;
 using UnityEngine;
-using gamedata;
 
 /// <summary>
 /// Popup that scales up from an item's slot to show its details. Complete fires once when the popup

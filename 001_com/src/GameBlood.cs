@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using GarteLix;
 
 /// <summary>
 /// Red damage flash: fades in over 0.2 s to alpha 0.5, holds 0.3 s, fades out over 0.5 s, then

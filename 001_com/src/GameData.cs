@@ -979,7 +979,7 @@ public class GameData
             }
             
             {
-                FilterModeMgr filterModeMgr = Config.getCfgData<FilterModeMgr>();
+                com.syvanex.data.FilterModeMgr filterModeMgr = Config.getCfgData<com.syvanex.data.FilterModeMgr>();
                 foreach (var filterMode in filterModeMgr.FilterMode)
                 {
                     this.filterModes[filterMode.id] = filterMode;
@@ -2717,7 +2717,8 @@ public class GameData
 
     public int GetCombinedPartId(int partId)
     {
-        if (partMap.TryGetValue(partId, out var partCfg))
+        Componet partCfg;
+        if (partMap.TryGetValue(partId, out partCfg))
         {
             return GetCombinedPartId(partCfg);
         }
@@ -2726,9 +2727,11 @@ public class GameData
 
     public void GetPartNameLevel(int partId, out string name, out string level)
     {
-		itemMap.TryGetValue(partId, out var itemCfg);
+		Item itemCfg;
+		itemMap.TryGetValue(partId, out itemCfg);
 		name = itemCfg != null ? itemCfg.name : "?";
-		partMap.TryGetValue(partId, out var partCfg);
+		Componet partCfg;
+		partMap.TryGetValue(partId, out partCfg);
         // Throws if the level is outside LEVEL_NAMES.
         level = partCfg == null ? "?" : PartItem.LEVEL_NAMES[partCfg.level];
     }

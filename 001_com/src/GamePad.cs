@@ -113,3 +113,37 @@ public class GamePadInput : MonoBehaviour {
 		} 
 	}
 }
+
+/** 手柄输入：按键为手柄按钮（JoystickButton0 起，按 Button 的顺序），摇杆为输入轴。 */
+public static class GamePad {
+
+	public enum Button { A, B, X, Y, L1, R1, L2, R2, Start, Up, Down, Left, Right }
+
+	/** 没有接入手柄时返回 false */
+	public static bool Init() {
+		return Input.GetJoystickNames().Length > 0;
+	}
+
+	public static GamepadState GetState() {
+		GamepadState state = new GamepadState();
+		state.L1 = Input.GetKey(Key(Button.L1));
+		state.R1 = Input.GetKey(Key(Button.R1));
+		state.L2 = Input.GetKey(Key(Button.L2));
+		state.R2 = Input.GetKey(Key(Button.R2));
+		state.LeftAxis = new Vector2(Input.GetAxis("Horizontal"), Input.GetAxis("Vertical"));
+		state.RightAxis = new Vector2(Input.GetAxis("RightHorizontal"), Input.GetAxis("RightVertical"));
+		return state;
+	}
+
+	public static bool GetButtonDown(Button button) {
+		return Input.GetKeyDown(Key(button));
+	}
+
+	public static bool GetButtonUp(Button button) {
+		return Input.GetKeyUp(Key(button));
+	}
+
+	private static KeyCode Key(Button button) {
+		return KeyCode.JoystickButton0 + (int)button;
+	}
+}

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-using com.syvanex.sdk;
 using com.syvanex.data;
 
 public class GiftCarouselItem : MonoBehaviour

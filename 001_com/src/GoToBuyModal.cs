@@ -4,10 +4,7 @@ using com.syvanex.fight;
 using com.syvanex.data;
 using com.syvanex.chat;
 using com.syvanex.room;
-using com.syvanex.social;
-using Item;
 using Commons;
-using DG.Tweening;
 
 public class GoToBuyModal : BaseModal {
 

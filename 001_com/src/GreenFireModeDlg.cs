@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.syvanex.level;
 
 public class GreenFireModeDlg : Dialog 
 {

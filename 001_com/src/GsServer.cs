@@ -1,5 +1,5 @@
 using System;
-using gnet;
+using com.syvanex.gnet;
 using UnityEngine;
 using com.syvanex.login;
 using com.syvanex.io;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using com.captain;
 
 public class GuildAdmin : Dialog {
 

@@ -2,7 +2,6 @@ using System.Collections;
 
 using UnityEngine;
 
-using com.captain;
 
 public class GuildInvitationItem : BaseListItem<FriendStatus> {
 

@@ -3,7 +3,6 @@ using System.Globalization;
 
 using UnityEngine;
 
-using com.captain;
 using com.syvanex.data;
 using com.syvanex.society;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using com.captain;
 using com.syvanex.data;
 
 public class GuildWindow : Window {

@@ -5,7 +5,6 @@ using com.syvanex.data;
 using com.syvanex.user;
 
 using UnityEngine;
-using com.syvanex.battle;
 public class HeadIconSelectDialog : RenderableDialog
 {
     public HeadIconTableComponent headIconTable;

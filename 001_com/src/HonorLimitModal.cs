@@ -2,10 +2,7 @@ using UnityEngine;
 using com.syvanex.fight;
 using com.syvanex.data;
 using com.syvanex.room;
-using com.syvanex.social;
-using Item;
 using Commons;
-using DG.Tweening;
 
 public class HonorLimitModal : BaseModal {
     public UILabel content;

@@ -1,13 +1,10 @@
 using UnityEngine;
-using com.syvanex.util;
 using System;
-using FuckProtos;
 using System.Collections;
 using System.Collections.Generic;
 using com.syvanex.io;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
-using Newtonsoft.Json;
 using com.syvanex.data;
 using System.Threading;
 

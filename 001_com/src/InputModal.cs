@@ -51,7 +51,7 @@ public class InputModal : BaseModal
         input.text = string.Empty;
     }
 
-    public void SetPassword(int rmid, int frid)
+    public void SetPassword(int rmid, int frid = -1)
     {
         roomid = rmid;
         friendid = frid;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.syvanex.data;
-using UIExtension;
 
 /// <summary>
 /// Shows details for one item by choosing the detail view that matches its equip group and hiding

@@ -1,7 +1,6 @@
 using com.syvanex.data;
 
 using UnityEngine;
-using com.syvanex.battle;
 using com.syvanex.user;
 
 public class ItemDetailDialog : Dialog

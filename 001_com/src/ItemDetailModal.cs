@@ -1,11 +1,9 @@
-using Item;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using com.syvanex.user;
 using com.syvanex.data;
 using com.syvanex.room;
-using com.syvanex.social;
 using Commons;
 
 public class ItemDetailModal : BaseModal

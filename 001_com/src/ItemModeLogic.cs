@@ -7,6 +7,7 @@ using client;
 using client.data;
 using com.syvanex.data;
 using com.syvanex.gclient;
+using Vec3 = com.syvanex.gclient.Vec3;
 
 /// <summary>
 /// Static client-side dispatcher for item mode. Buff props run a BuffHandler keyed by prop type,

@@ -30,7 +30,7 @@ public class KillMessage : MonoBehaviour
 
     private void onBattleKill(GameEvent evt)
     {
-        KillNotice notice = evt.data as KillNotice;
+        KillNotice notice = (KillNotice)evt.data;
         // Any pending clear is stopped, so the 2 s timer restarts on each new kill.
         StopAllCoroutines();
         // kill信息

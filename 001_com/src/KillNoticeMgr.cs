@@ -119,7 +119,7 @@ public class KillNoticeMgr : MonoBehaviour
     private void onBattleKill(GameEvent evt)
     {
         // GameEvent evt转换成KillNotice
-        KillNotice notice = evt.data as KillNotice;
+        KillNotice notice = (KillNotice)evt.data;
 
         // 通过得到的信息找到PlayerData杀人者的数据
         PlayerData killerPd = DataPool.GetPlayerData(notice.killerid);

@@ -3,9 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using com.syvanex.data;
 using com.syvanex.gclient;
-using client.network;
+using client;
 using client.data;
-using info;
 
 public class Level : MonoBehaviour {
 	private static Level instance;
@@ -465,7 +464,7 @@ public class Level : MonoBehaviour {
             {
                 this.fpObCamera.transform.localPosition = Vector3.zero;
                 this.fpObCamera.transform.localRotation = Quaternion.identity;
-                ACameraElastic.Enable(this.fpObCamera.gameObject);
+                ACameraElastic.Enable(this.fpObCamera.gameObject, 0);
             }
             Lod.LodCamera = this.fpObCamera;
         }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using com.syvanex.data;
 using com.syvanex.user;
-using com.syvanex.config;
 using com.syvanex.equip;
 using System.Collections.Generic;
 using System.Collections;

@@ -214,7 +214,7 @@ public class ListComponent<T> : MonoBehaviour {
 		}
 
 		this.refreshing = false;
-		this.grid.animationType = doAnimation ? this.animType : UIGrid.AnimationType.None;
+		this.grid.animationType = doAnimation ? this.animType : UIGrid.AnimationType.NO_ANIM;
 		this.Repostion(isFirstRender);
 		// Taken after repositioning so _onDragStart can compare the later scroll against the
 		// resting position.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using rail.zombie.bztype;
 
 /// <summary>
 /// One locomotion pose set; weight is the share this state takes in the blend.

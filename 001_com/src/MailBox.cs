@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.captain;
 using com.syvanex.mail;
 public class MailBox : Dialog {
     

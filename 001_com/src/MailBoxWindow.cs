@@ -2,7 +2,6 @@ using System.Collections;
 
 using UnityEngine;
 
-using com.captain;
 using com.syvanex.mail;
 
 public class MailBoxWindow : Window {

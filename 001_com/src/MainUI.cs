@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using com.u8.mobile;
-using com.u8.sdk;
 using xio;
 using client.data;
 

@@ -4,14 +4,8 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using com.weldanix.message;
 
-using com.callevia.client.proto.game;
-using com.callevia.client.proto.game.message;
-using com.callevia.client.proto.game.cli;
-using com.callevia.client.proto.meta;
 using com.syvanex.data;
-using com.syvanex.monster;
 using com.syvanex.user;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using com.syvanex.society;
 using com.syvanex.user;
-using GCGame;
 using UnityEngine;
 
 public static class MatchManager

@@ -1,6 +1,3 @@
-using com.game.module.core;
-using com.game.Public.Confirm;
-using com.syvanex.protocol;
 using com.syvanex.society;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using DG.Tweening;
 
 /// <summary>
 /// Holds one active modal at a time, found by GameObject name among its children, plus a FIFO queue

@@ -1,5 +1,6 @@
 using System.Collections;
 using com.syvanex.room;
+using com.syvanex.data;
 using UnityEngine;
 
 /// <summary>

@@ -490,7 +490,7 @@ public class MonsterState : MonoBehaviour
 
                             int fireIndex = weapon.fireIndex;
                             if (effects != null)
-                                effects.Show(fireIndex < 2 ? ALinkedEffects.Type.Fire : ALinkedEffects.Type.Fire_S_L, true, actor_scale);
+                                effects.Show(fireIndex < 2 ? ALinkedEffects.Type.Fire : ALinkedEffects.Type.Fire02, true, actor_scale);
 
                             yield return new WaitForSeconds(weapon.FireTime + monsterData.idle_fire_back);   
 
@@ -647,7 +647,7 @@ public class MonsterState : MonoBehaviour
 
             weapon.Attack(null);
             if (effects != null)
-                effects.Show((weapon.fireIndex < 2 ? ALinkedEffects.Type.Fire : ALinkedEffects.Type.Fire_S_L), true, actor_scale);
+                effects.Show((weapon.fireIndex < 2 ? ALinkedEffects.Type.Fire : ALinkedEffects.Type.Fire02), true, actor_scale);
 
             yield return new WaitForSeconds(weapon.FireTime + monsterData.idle_fire_back);   
 

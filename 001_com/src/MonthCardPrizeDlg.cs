@@ -24,12 +24,12 @@ public class MonthCardPrizeDlg : Dialog
 	{
 		base.OnEnable ();
         // Invariant culture keeps digit grouping and formatting the same on every device locale.
-        gemCount.text = com.syvanex.user.UserManager.LoginReward.addgem.ToString(CultureInfo.InvariantCulture);
-        pointCount.text = com.syvanex.user.UserManager.LoginReward.researchpoint.ToString(CultureInfo.InvariantCulture);
+        gemCount.text = UserManager.LoginReward.addgem.ToString(CultureInfo.InvariantCulture);
+        pointCount.text = UserManager.LoginReward.researchpoint.ToString(CultureInfo.InvariantCulture);
         // honorCount is optional in some layouts.
         if (honorCount != null)               
         {
-            honorCount.text = com.syvanex.user.UserManager.LoginReward.addgold.ToString(CultureInfo.InvariantCulture); 
+            honorCount.text = UserManager.LoginReward.addgold.ToString(CultureInfo.InvariantCulture); 
         }
 	}
 

@@ -80,7 +80,7 @@ public static class NoticeManager {
         ServerResponsed = false;
     }
 
-    public static void Response(openau.ServerIDResponse response) {
+    public static void Response(com.syvanex.openau.ServerIDResponse response) {
         ServerResponsed = true;
         RequestDynmic(true);
     }

@@ -366,7 +366,7 @@ public class PVECardReward : MonoBehaviour
             this.moneyObj.SetActive(true);
 
             // Money rewards only pass exp and rPoint; the other amounts are zero.
-            GameData.SetIconNamePrice(moneyIcon, moneyName, moneyNum, 0, 0, 0, (long)lotteryReward.exp, (long)lotteryReward.rPoint);
+            GameData.SetIconNamePrice(moneyIcon, moneyName, moneyNum, 0, 0, 0, lotteryReward.exp, lotteryReward.rPoint);
 
             ColorText(moneyName, lotteryReward.color, moneyName.text);
             ColorText(moneyNum, lotteryReward.color, moneyNum.text);

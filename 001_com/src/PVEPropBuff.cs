@@ -1,7 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using com.syvanex.text;
-using com.syvanex.depot;
 using com.syvanex.data;
 using UnityEngine;
 

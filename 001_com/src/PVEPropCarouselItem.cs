@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using com.game.module.fight;
-using com.syvanex.io.resource;
 using com.syvanex.data;
 
 /// <summary>

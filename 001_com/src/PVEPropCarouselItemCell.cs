@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using com.game.module.fight;
 using com.syvanex.data;
-using com.syvanex.io.resource;
 using UnityEngine;
 
 /// <summary>

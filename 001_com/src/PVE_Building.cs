@@ -111,7 +111,7 @@ public class PVE_Building : MonoBehaviour {
     }
 
     private void ResearveHitWall(BundleItem item) {
-        Spawner.Reserve(item.getResource<GameObject>());
+        Spawner.Reserve(item.getResource<GameObject>(), 5);
     }
 
     /// <summary>

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using com.syvanex.equip;
 using com.syvanex.io;
-using com.syvanex.util;
 using UnityEngine;
 
 /// <summary>

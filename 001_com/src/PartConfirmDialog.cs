@@ -1,5 +1,4 @@
 using com.syvanex.io;
-using com.syvanex.util;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections;
 using com.syvanex.io;
-using com.syvanex.util;
 using UnityEngine;
 
 public class PartInfoItem : MonoBehaviour, IMarshalableBehavior, IMarshalableBehaviorPrev1219, IMarshalableBehaviorPrev0126 {

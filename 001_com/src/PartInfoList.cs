@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using com.syvanex.io;
-using com.syvanex.util;
 using UnityEngine;
 
 public class PartInfoList : MonoBehaviour, IMarshalableBehavior, IMarshalableBehaviorPrev1219, IMarshalableBehaviorPrev0126 {

@@ -112,8 +112,8 @@ using com.syvanex.data;
 
         private void UpdateHumans()
         {
-            seekers.text = TextPool.Get(EScript.HuntAlive, DataPool.GetAlive((int)Camp.Police));
-            hiders.text = TextPool.Get(EScript.HidingAlive, DataPool.GetAlive((int)Camp.Terrist));
+            seekers.text = TextPool.Get(EScript.HuntAlive, DataPool.GetAlive((int)AHeadMark.Camp.Police));
+            hiders.text = TextPool.Get(EScript.HidingAlive, DataPool.GetAlive((int)AHeadMark.Camp.Terrist));
         }
 
         public override void render()

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using System;
-using com.game.Public.Message;
 
 /// <summary>
 /// Shows private kill banners one at a time from a queue. Each holds about 1.95s: 0.15 gap, 0.3

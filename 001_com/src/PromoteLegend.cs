@@ -186,7 +186,7 @@ public class PromoteLegend : TweenGameObject
     {
         if(style == ConfirmBox.Style.Yes)
         {
-            RoulettePanel.PlateType = RoulettePanel.CheckAdvanceVip ? RoulettePlate.Type.ADVANCE : RoulettePlate.Type.PARTS_ONLY;
+            RoulettePanel.PlateType = RoulettePanel.CheckAdvanceVip ? RoulettePlate.Type.Advanced : RoulettePlate.Type.Normal;
             WindowMgr.LoadWindow("RouletteWindow");
         }
     }

@@ -1,7 +1,6 @@
 using com.syvanex.item;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Assertions;
 using System.Collections;
 
 /// <summary>

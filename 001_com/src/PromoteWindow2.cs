@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using UnityEngine;
-using gprotocol;
 using com.syvanex.data;
  
 /// <summary>

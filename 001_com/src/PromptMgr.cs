@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using client;
-using com.zenvalor.protocol;
 
 /// <summary>
 /// Starts one enhance coroutine and one equip coroutine per enable, and each stops for the day once

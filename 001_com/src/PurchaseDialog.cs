@@ -23,7 +23,7 @@ public class PurchaseDialog : Dialog
     public UILabel buyLabel;
 
     #region 其他方法
-    private data.Shop shopItem;
+    private com.syvanex.data.Shop shopItem;
     private static Type type;
     /// <summary>
     /// Type is static so it is already set before the dialog loads and OnEnable reads it.

@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using client.sound;
 using client.data;
 using System.Globalization;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using client.sound;
 using UnityEngine;
 using client;
 using client.data;

@@ -178,7 +178,7 @@ public class QualifyingMember : MonoBehaviour
 		{
 			if (RankManager.CanInvited)
 			{
-				GiftPersonDialog.Show(RankManager.RankType == 0 ? GiftPersonDialog.Style.QUALIFYING : GiftPersonDialog.Style.RANKRIVALRY);
+				GiftPersonDialog.Show(GiftPersonDialog.Style.Invite_Rank);
 			}
 		}
 	}

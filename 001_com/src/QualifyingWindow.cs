@@ -57,7 +57,7 @@ public class QualifyingWindow : Window
             Callboard.Show(582);
             return;
         }
-        GiftPersonDialog.Show(RankManager.RankType == 0 ? GiftPersonDialog.Style.QUALIFYING : GiftPersonDialog.Style.RANKRIVALRY);
+        GiftPersonDialog.Show(GiftPersonDialog.Style.Invite_Rank);
     }
 
     private static void OnRule(GameObject sender)

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using com.game.module.fight;
 using com.syvanex.data;
 using com.syvanex.io;
 using UnityEngine;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using client;
 using com.syvanex.data;
 using com.syvanex.user;
-using com.net;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

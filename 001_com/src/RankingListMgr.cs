@@ -1,5 +1,4 @@
 using System.Collections;
-using com.syvanex.field.data;
 
 public class RankingListMgr : ListComponent<Ranking> {
     public override IEnumerator RenderTask() {

@@ -386,7 +386,7 @@ public static class RechargeManager {
         }
     }
 
-    public static void GoRecharge(bool tip) {
+    public static void GoRecharge(bool tip = false) {
         if (tip && !HasFirstRecharge) {
             DialogMgr.Load("FirstRechargeInfo", false);
             return;
@@ -404,7 +404,7 @@ public static class RechargeManager {
         ConfirmBox confirmBox = (ConfirmBox)ModalMgr.Load("ConfirmBox", false);
         if (confirmBox != null) {
             bool bGem = (tab == RechargeWindow.Tab.Recharge);
-            confirmBox.Show(TextPool.Get(bGem ? 636 : 637), null);
+            confirmBox.Show(TextPool.Get(bGem ? 636 : 637), null, ConfirmBox.Type.YesNo);
             confirmBox.Done = GoGemRecharge;
             if (!bGem) {
                 confirmBox.Done = GoExchangeHonor;

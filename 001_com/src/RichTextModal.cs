@@ -1,8 +1,6 @@
 using com.syvanex.chat;
 using com.syvanex.fight;
 using com.syvanex.room;
-using com.syvanex.social;
-using DG.Tweening;
 using UnityEngine;
 
 public class RichTextModal : BaseModal

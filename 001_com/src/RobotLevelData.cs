@@ -143,6 +143,11 @@ public sealed class RobotLevelData
                 UserResult = result;
             }
         }
+
+        // The robot mode reports the hero's result; the game server answers with ScRobotLevelReward.
+        if (UserResult != null && Status.mode == OfflineEvents.RobotMode)
+            GsServer.Instance.Send(new CsRobotLevelResult(myWin ? 1 : 0, UserResult.score, LevelID, UserResult.kills, 0, UserResult.deads,
+                (int)(UnityEngine.Time.time - OfflineServer.StartTime), client.data.ExtraData.diamond, UserResult.side));
     }
 
     public static PlayerResult UserResult { get; private set; }

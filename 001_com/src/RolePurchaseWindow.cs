@@ -234,7 +234,7 @@ public class RolePurchaseWindow : Window
                         WindowMgr.LoadWindow("GachaWindow");
                         break;
                     case 2:
-                        ClanWindow.panelType = SocietyManager.HasJoin() ? ClanWindow.PanelType.inner_personal : ClanWindow.PanelType.search;
+                        ClanWindow.panelType = SocietyManager.HasJoin() ? ClanWindow.PanelType.Detail : ClanWindow.PanelType.Rank;
                         WindowMgr.LoadWindow("NewClanWindow");
                         break;
                     default:
@@ -336,13 +336,13 @@ public class RolePurchaseWindow : Window
             string iconPath = CsRoleMgr.instance.GetFullBodyPath(role);
             // Each texture is loaded through the loader and only then fetched from AssetLoader, so
             // the fetch finds it cached.
-            yield return loader.Load(iconPath, preCache:true);
+            yield return loader.Load(iconPath, true, true);
             Texture2D roleTexture = AssetLoader.getResource<Texture2D>(iconPath);
             yield return new WaitForFixedUpdate();
             rolePreview.mainTexture = roleTexture;
 
             string bigBustPath = CsRoleMgr.instance.GetBigBustPath(role);
-            yield return loader.Load(bigBustPath, preCache: true);
+            yield return loader.Load(bigBustPath, true, true);
             roleBigBust.mainTexture = AssetLoader.getResource<Texture2D>(bigBustPath);
 
             decorations.Render(546);
@@ -350,7 +350,7 @@ public class RolePurchaseWindow : Window
         else
         {
             string bigBustPath = CsRoleMgr.instance.GetBigBustPath(role);
-            yield return loader.Load(bigBustPath, preCache: true);
+            yield return loader.Load(bigBustPath, true, true);
             zombieBigBust.mainTexture = AssetLoader.getResource<Texture2D>(bigBustPath);
         }
 

@@ -92,7 +92,7 @@ public class RoleShow : MonoBehaviour
         }
     }
 
-    public static void OnProcess(openau.ServerIDResponse p)
+    public static void OnProcess(com.syvanex.openau.ServerIDResponse p)
     {
         if (Instance != null) {
             Instance.UpdateRole();
@@ -280,7 +280,7 @@ public class RoleShow : MonoBehaviour
 
             GameObject gunTemplate = AssetLoader.GetTpsGunPrefab(item.resource);
             bool create = false;
-            GameObject go = Spawner.Create(gunTemplate, ref create);
+            GameObject go = Spawner.Create(gunTemplate, out create);
             // Default grip rotation; a Bow entry with a rotateL value replaces it.
             Vector3 rotateLeft = new Vector3(0, -90, 0);
 
@@ -289,7 +289,7 @@ public class RoleShow : MonoBehaviour
                 rotateLeft = Util.toVector3(bow.rotateL);
             }
 
-            MaterialHolder holder = AssetLoader.GetTpsMaterialHolder(item.resource, item.tex);
+            GunMaterialHolder holder = AssetLoader.GetTpsMaterialHolder(item.resource, item.tex);
             holder.Apply(go);
 
             Transform goTrans = go.transform;

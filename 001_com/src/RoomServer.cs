@@ -1,8 +1,6 @@
 using com.syvanex.generial;
 using UnityEngine;
 using com.syvanex.gclient;
-using Callback = com.syvanex.gclient.Callback;
-using com.syvanex.util;
 using com.syvanex.io;
 
 /// <summary>

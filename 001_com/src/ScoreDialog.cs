@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Text;
 using com.syvanex.data;
-using com.syvanex.core;
 
 /// <summary>
 /// Practice-range result: shows the score, best score, breaks, hit rate and crazes, then the reward

@@ -11,6 +11,7 @@ public class SdkHandler : MonoBehaviour
     public static SdkHandler Instance { get { return instance; } }
 
     private static float lastInActiveTime;
+    private static readonly string reportSite = System.Environment.GetEnvironmentVariable("REPORT_SITE") ?? "http://203.0.113.10";
 
     private AndroidJavaObject alarmReceiver;
 
@@ -81,7 +82,7 @@ public class SdkHandler : MonoBehaviour
             
             logForm.AddField("time", timeStr);
             logForm.AddField("content", r.text);
-            WWW post = new WWW("http://203.0.113.10/clientcrash", logForm);
+            WWW post = new WWW(reportSite + "/clientcrash", logForm);
             yield return post;
             if (null == post.error)
             {
@@ -100,7 +101,7 @@ public class SdkHandler : MonoBehaviour
         logForm.AddField("time", timeStr);
         logForm.AddField("content", content);
         
-        WWW post = new WWW("http://203.0.113.10/clientcrash", logForm);
+        WWW post = new WWW(reportSite + "/clientcrash", logForm);
         yield return post;
         post.Dispose();
     }
@@ -125,7 +126,7 @@ public class SdkHandler : MonoBehaviour
             + "\r\n\r\n" + (string.IsNullOrEmpty(stacktrace) ? string.Empty : stacktrace);
         logForm.AddField("content", content);
         logForm.AddField("version", "nb_3_0");
-        var post = new WWW("http://203.0.113.10/clientexception", logForm);
+        var post = new WWW(reportSite + "/clientexception", logForm);
         yield return post;
         post.Dispose();
         lastUploadTime = Time.time;
@@ -325,6 +326,7 @@ public class SdkHandler : MonoBehaviour
         Strengthener.Initialize();
         AdMsgManager.Initialize();
         CoffeeSportMgr.Initialize();
+        UserManager.Reset();
         if (code == 0)
         {
             Commons.GlobalLevel.SyncLevel = "MainUI";

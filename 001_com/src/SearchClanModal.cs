@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using com.captain;
-using com.syvanex.match;
 
 public class SearchClanModal : BaseModal {
     public enum Type {

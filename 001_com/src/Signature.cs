@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using com.syvanex.user;
-using Selravik.Http;
 
 /// <summary>
 /// Player card with name, rank icon and avatar; the setters must be called before Render.

@@ -6,7 +6,6 @@ using client;
 
 using com.syvanex.io;
 using client.data;
-using client.activity;
 
 public class SimpleNotice : MonoBehaviour, IMarshalableBehavior, IMarshalableBehaviorPrev1219 {
 

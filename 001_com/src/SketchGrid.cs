@@ -17,7 +17,7 @@ public class SketchGrid : MonoBehaviour
     /// </summary>
     public void SetDetail(int itemid, bool pressed, bool bgUpdate = true)
     {
-        com.syvanex.data.Item item = com.syvanex.data.GameData.instance.getItem(itemid);
+        com.syvanex.data.Item item = GameData.instance.getItem(itemid);
 
         if (item != null)
         {

@@ -4,7 +4,7 @@ public class SocialToolbar : IToolbar {
     public void onClan() {
         // The clan window opens on the player's own clan if already joined, otherwise on the
         // default view.
-        ClanWindow.panelType = SocietyManager.HasJoin() ? ClanWindow.PanelType.OwnClan : ClanWindow.PanelType.DefaultClan;
+        ClanWindow.panelType = SocietyManager.HasJoin() ? ClanWindow.PanelType.Detail : ClanWindow.PanelType.Rank;
         WindowMgr.LoadWindow("NewClanWindow");
     }
 

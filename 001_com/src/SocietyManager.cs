@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ProtoBuf;
 using com.syvanex.data;
 using com.syvanex.user;
 using com.syvanex.society;
@@ -1407,7 +1406,7 @@ public static class SocietyManager
     /// <param name="icon">图标</param>
     /// <param name="flag">旗帜</param>
     /// <param name="type">类型</param>
-    public static void Create(string name, int icon, int flag, int type)
+    public static void Create(string name, int icon, int flag, int type = 0)
     {
         GsServer.Instance.Send(new CsCreate(name, icon, flag, type));
     }
@@ -1536,7 +1535,7 @@ public static class SocietyManager
     /// <param name="icon">id值</param>
     /// <param name="flag">旗帜</param>
     /// <param name="type">类型 0图标 1旗帜</param>
-    public static void ChangeIcon(int icon, int flag, int type)
+    public static void ChangeIcon(int icon, int flag, int type = 0)
     {
         GsServer.Instance.Send(new CsChangeIcon(icon, flag, type));
     }

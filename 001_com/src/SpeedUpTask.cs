@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.syvanex.data;
-using com.syvanex.core;
 using com.syvanex.item;
 
 /// <summary>

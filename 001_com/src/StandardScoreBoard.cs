@@ -52,10 +52,10 @@ using client;
         private void UpdatePlayers()
         {
             int total1 = DataPool.polices;
-            int ret1 = total1 - DataPool.GetDeads((int)Camp.Police);
+            int ret1 = total1 - DataPool.GetDeads((int)AHeadMark.Camp.Police);
             FixPlayers(alliances, total1, ret1, new Color(0.23529412f, 0.7058824f, 1f));
             int total2 = DataPool.terrists;
-            int ret2 = total2 - DataPool.GetDeads((int)Camp.Terrist);
+            int ret2 = total2 - DataPool.GetDeads((int)AHeadMark.Camp.Terrist);
             FixPlayers(rebels, total2, ret2, new Color(1f, 0.23529412f, 0.15686275f));
         }
 
@@ -95,7 +95,7 @@ using client;
             var side = DataPool.HeroSide;
             switch (side)
             {
-                case (int)Camp.Police:
+                case (int)AHeadMark.Camp.Police:
                     strikerIcon.SetActive(true);
                     revengerIcon.SetActive(false);
                     strikersScore.color = Blue;
@@ -103,7 +103,7 @@ using client;
                     revengersScore.color = Gray;
                     revengersScore.effectColor = GrayEffect;
                     break;
-                case (int)Camp.Terrist:
+                case (int)AHeadMark.Camp.Terrist:
                     strikerIcon.SetActive(false);
                     revengerIcon.SetActive(true);
                     // Both sides are set to gray first, then the hero's side is overridden with

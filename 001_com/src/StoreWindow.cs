@@ -8,6 +8,8 @@ using com.syvanex.data;
 /// </summary>
 public class StoreWindow : Window
 {
+    public static class State { public const int HandGrenade = GameData.EQUIP_GROUP_GRENADE; public const int BulletShop = GameData.EQUIP_GROUP_AMMO; }
+
     public UIImageButton currencyFilter;
     public UIImageButton modelFilter;
 

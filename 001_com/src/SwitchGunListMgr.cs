@@ -42,7 +42,7 @@ public class SwitchGunListMgr : ListComponent<com.syvanex.data.Item>
 
     private void onPickWeapon(GameEvent evt)
     {
-        var pick = evt.data as client.ItemPick;
+        var pick = (client.ItemPick)evt.data;
         // A pickup replaces whichever entry sits in the picked slot (equipPos); only the last
         // matching entry is updated.
         for (int i = mData.size - 1; i >= 0; i--)

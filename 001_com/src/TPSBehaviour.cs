@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using client;
 using com.syvanex.gclient;
+using EAction = com.syvanex.data.EAction;
 
 /// <summary>
 /// Drives animation for characters shown from outside the player's view, using events from the

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.game.module.fight;
 using System.Linq;
 
 /// <summary>
@@ -117,7 +116,7 @@ public class TablePVEPanel : TablePanel
         if (modal != null)
         {
             // 是否花费{0}购买翻倍奖励效果?
-            modal.Show(TextPool.Get(703, GameData.instance.PVEPriceAward.gem));
+            modal.Show(TextPool.Get(703, GameData.instance.PVEPriceAward.gem), null, 120, 121);
             modal.Done = GoBuy;
         }
     }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using com.game.module.fight;
 
 /// <summary>
 /// Base for room panels. It routes team chat to the subclass and swaps the observer and operator

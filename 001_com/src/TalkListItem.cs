@@ -1,10 +1,6 @@
 using UnityEngine;
-using com.game.module.core;
-using Module.Log;
-using com.syvanex.protocol;
 using System.Collections;
 using System.Collections.Generic;
-using com.game.data;
 
 /// <summary>
 /// One chat row; its collider height follows the rendered HTML so rows of different length stack

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using client;
-using client.gsnet.ms2gs;
 using client.data;
 public class TeammateInfo
 {

@@ -76,7 +76,7 @@ public virtual void Awake ()
     /// <value>The resource site URL.</value>
     public virtual string ResourceSite{
         get{
-            return "http://203.0.113.10:8080/alpha";
+            return System.Environment.GetEnvironmentVariable("RESOURCE_SITE") ?? "http://203.0.113.10:8080/alpha";
         }
     }
 

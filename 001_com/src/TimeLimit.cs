@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using com.syvanex.data;
-using MH;
 
 /// <summary>
 /// Lists owned time-limited items about to expire and routes the buy button to where each can be

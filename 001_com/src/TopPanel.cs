@@ -4,11 +4,8 @@ using client;
 using com.syvanex.io;
 using client.data;
 using com.syvanex.data;
-using client.activity;
 using UnityEngine;
 using System.Globalization;
-using com.ralvimex.proxy;
-using com.syvanex.api;
 
 public class TopPanel : MonoBehaviour {
 

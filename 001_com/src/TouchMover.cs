@@ -1,4 +1,3 @@
-using com.zenvalor.protocol;
 
 using System;
 using UnityEngine;

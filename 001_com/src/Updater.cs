@@ -5,7 +5,7 @@ using System.IO;
 using System.Threading;
 using System.Security.Cryptography;
 using UnityEngine;
-using Pathfinding.Ionic.Zip;
+using Ionic.Zip;
 
 
 public class Updater : MonoBehaviour {

@@ -7,7 +7,7 @@ public class UserPrompts {
         ServerResponsed = false;
     }
 
-    public static void Response(openau.ServerIDResponse response) {
+    public static void Response(com.syvanex.openau.ServerIDResponse response) {
         ServerResponsed = true;
 
         String today = TodayDate;

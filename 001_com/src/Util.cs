@@ -578,11 +578,11 @@ public static class Util
         return string.Format("{0:D2}:{1:D2}", secs / 60, secs % 60);
     }
 
-    public static int GetValue(Dictionary<int,int> map,int key){
+    public static int GetValue(this Dictionary<int,int> map,int key){
         return map.ContainsKey(key) ? map[key]:0;
     }
 
-    public static  string GetString(Dictionary<int,int> map,int key){
+    public static  string GetString(this Dictionary<int,int> map,int key){
         return map.ContainsKey(key) ? map[key].ToString(System.Globalization.CultureInfo.InvariantCulture) : 0.ToString(System.Globalization.CultureInfo.InvariantCulture);
     }
 

@@ -116,7 +116,7 @@ public class ViewModal : TweenAnimation
             StopAllCoroutines();
             ModalDimmer dimmer = ModalDimmer.instance;
             if (dimmer != null)
-                dimmer.Show(false,grayscale: true);
+                dimmer.Show(false, true, true);
             panel.SetActive(true);
             base.FadeIn();
         }

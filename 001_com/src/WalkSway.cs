@@ -1,4 +1,5 @@
 using UnityEngine;
+using EAction = com.syvanex.data.EAction;
 using client;
 
 public class WalkSway : MonoBehaviour

@@ -785,7 +785,7 @@ public class Warrior : Antiknock
             }
             else if (RoleInfo != null)
             {
-                Level.Instance.AssetLoader.Release(RoleInfo);
+                Level.Instance.AssetLoader.Release(RoleInfo, false);
             }
         }
     }

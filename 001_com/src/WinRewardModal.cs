@@ -1,6 +1,5 @@
 using System.Globalization;
 using com.syvanex.user;
-using DG.Tweening;
 using UnityEngine;
 
 public class WinRewardModal : BaseModal

@@ -209,7 +209,7 @@ public class WindowMgr : MonoBehaviour
             else
             {
                 MainUI.mainUI.ShowStoreBar( false );
-                MainUI.mainUI.ShowTooBar();
+                MainUI.mainUI.ShowTooBar(true);
             }
         }
     }

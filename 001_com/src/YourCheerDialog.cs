@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
-using MH;
 
 /// <summary>
 /// Queued dialog showing a friend's cheer; each entry pairs an id with the friend's basic info.

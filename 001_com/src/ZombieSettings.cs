@@ -3,7 +3,6 @@ using System.Globalization;
 using UnityEngine;
 using com.syvanex.data;
 using com.syvanex.io;
-using com.syvanex.util;
 
 /// <summary>
 /// Zombie-mode control panel: health and armour bars, skill and heal cooldowns, crouch, jump and

@@ -4,6 +4,8 @@ namespace com.syvanex.data {
 	
 	[Serializable]
 	public class Card {
+		public enum CardType { MonthCard = 1, WeekCardA = 2, WeekCardB = 3 }
+
 		public int id;
 		public int price;
 		public int priceGem;

@@ -10,6 +10,8 @@ namespace com.syvanex.data
 	[Serializable]
 	public class Item
 	{
+		public static class EquipPos { public const int PRIMARY_GRENADE = 41; public const int SUBSIDIARY_GRENADE = 42; }
+
 		public int id;
 		public string name;
 		public string resource;

@@ -9,6 +9,9 @@ namespace com.syvanex.data
 	[Serializable]
 	public class GameMode
 	{
+		public const int BOMB = 2;
+		public const int MODE_GOLD_GET = 22;
+
 		public int id;
 		public string name;
 		public int newMode;

@@ -12,6 +12,9 @@ public class UIGrid : MonoBehaviour
         NO_ANIM,
         Position,
         Scale,
+        Bounce,
+        MoveInAndScaleOut,
+        JustFadeIn,
     }
 
     [HideInInspector]

@@ -44,7 +44,9 @@ namespace UnityEngine
         Space = 32,
         A = 97, D = 100, E = 101, K = 107, L = 108, P = 112, Q = 113, S = 115, W = 119, Z = 122,
         RightArrow = 275,
-        LeftArrow = 276
+        LeftArrow = 276,
+        JoystickButton0 = 330, JoystickButton1, JoystickButton2, JoystickButton3, JoystickButton4, JoystickButton5, JoystickButton6, JoystickButton7, JoystickButton8, JoystickButton9,
+        JoystickButton10, JoystickButton11, JoystickButton12, JoystickButton13, JoystickButton14, JoystickButton15, JoystickButton16, JoystickButton17, JoystickButton18, JoystickButton19
     }
 
     public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }

@@ -39,6 +39,8 @@ namespace UnityEngine
         /// <summary>Removes the particles; none ever exist here.</summary>
         public void Clear() { }
 
+        public void Clear(bool withChildren) { }
+
         /// <summary>No particles ever exist here, so a system is alive only while it plays.</summary>
         public bool IsAlive(bool withChildren)
         {

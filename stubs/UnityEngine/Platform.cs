@@ -34,6 +34,10 @@ namespace UnityEngine
 
         public static Vector3 mousePosition => s_mousePosition;
 
+        /// <summary>No joystick is connected and every axis rests at 0.</summary>
+        public static string[] GetJoystickNames() => new string[0];
+        public static float GetAxis(string axisName) => 0f;
+
         public static int touchCount => s_touches.Length;
         public static Touch[] touches => (Touch[])s_touches.Clone();
 

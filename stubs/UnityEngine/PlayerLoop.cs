@@ -28,6 +28,7 @@ namespace UnityEngine
             Coroutines.ResumeFrame();
             Broadcast("LateUpdate");
             Runtime.ProcessDestroys();
+            Input.EndFrame();
             Application.ProcessLevelLoad();
         }
 

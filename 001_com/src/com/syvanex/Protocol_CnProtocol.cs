@@ -308,13 +308,13 @@ public class Challenge : xio.Protocol {
 	public const int PROTOCOL_TYPE = 101;
 	public com.syvanex.io.Octets nonce;
 	public int version;
-	public com.syvanex.gnet.ServerAttr serverattr;
+	public global::gnet.ServerAttr serverattr;
 	public Challenge() {
 		nonce = new com.syvanex.io.Octets();
 		// serverattr is created here because unmarshal fills it in place.
-		serverattr = new com.syvanex.gnet.ServerAttr();
+		serverattr = new global::gnet.ServerAttr();
 	}
-	public Challenge(com.syvanex.io.Octets _nonce_, int _version_, com.syvanex.gnet.ServerAttr _serverattr_) {
+	public Challenge(com.syvanex.io.Octets _nonce_, int _version_, global::gnet.ServerAttr _serverattr_) {
 		nonce = _nonce_;
 		version = _version_;
 		serverattr = _serverattr_;

@@ -100,6 +100,15 @@ namespace com.syvanex.equip
 			return _c_;
 		}
 
+		public class Factory : com.syvanex.io.IFactory
+		{
+			public Factory() {}
+			public Protocol Create()
+			{
+				return new ScResearchInfo();
+			}
+		}
+
 	}
 
 }

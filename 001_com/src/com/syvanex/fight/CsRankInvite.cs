@@ -1,5 +1,4 @@
 using System;
-using component.pokerclient.game;
 using com.syvanex.io;
 using xio;
 using System.Text;

@@ -1,6 +1,5 @@
 using System.Text;
 using com.syvanex.io;
-using com.syvanex.util;
 namespace com.syvanex.fight
 {
 	// 开启自己的邀请状态

@@ -1,7 +1,6 @@
 using System;
 
 using com.syvanex.io;
-using com.syvanex.parameter;
 
 namespace com.syvanex.fight
 {

@@ -1,5 +1,6 @@
 using System;
 using com.syvanex.io;
+using xio;
 using System.Text;
 using System.Collections.Generic;
 

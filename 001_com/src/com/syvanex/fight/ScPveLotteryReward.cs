@@ -1,4 +1,5 @@
 using com.syvanex.io;
+using xio;
 using System.Text;
 
 namespace com.syvanex.fight

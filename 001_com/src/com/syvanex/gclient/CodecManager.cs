@@ -796,6 +796,10 @@ namespace com.syvanex.gclient
           protocols.Add(1441977, new ScPVEReliveTimes.Factory());
           protocols.Add(1245250, new fight.ScWatchRoomRes.Factory());
           protocols.Add(786497, new equip.ScAddPart.Factory());
+          protocols.Add(786455, new equip.ScResearchInfo.Factory());
+          protocols.Add(1310773, new society.CsClearChallengeJoin.Factory());
+          protocols.Add(1310774, new society.ScClearChallengeJoinRes.Factory());
+          protocols.Add(1441997, new ScGlassGrenadeBoxInfo.Factory());
           // This is the last registration. Once this line runs without an exception, the table is
           // complete and the guard at the top of Init will skip every later call.
           protocols.Add(1245268, new fight.CsPveLotteryReward.Factory());

@@ -31,7 +31,7 @@ namespace com.syvanex.generial
 
         protected override void process()
         {
-            component.ClientManager.Message(this);
+            ClientManager.Message(this);
         }
 
         public override int getType()

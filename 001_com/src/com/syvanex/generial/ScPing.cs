@@ -27,7 +27,7 @@ namespace com.syvanex.generial
         /// </summary>
         protected override void process()
         {
-            component.RoomServer.Instance.OnPingRet(ts);
+            RoomServer.Instance.OnPingRet(ts);
         }
 
         public override int getType()

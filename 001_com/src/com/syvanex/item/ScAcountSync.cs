@@ -1,7 +1,6 @@
 using System;
 using com.syvanex.io;
 using System.Text;
-using component;
 
 namespace com.syvanex.item
 {

@@ -2,7 +2,6 @@ using System;
 using com.syvanex.io;
 using System.Collections.Generic;
 using System.Text;
-using component;
 
 namespace com.syvanex.item
 {

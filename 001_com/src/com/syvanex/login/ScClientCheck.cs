@@ -33,7 +33,7 @@ namespace com.syvanex.login
         /// </summary>
         protected override void process()
         {
-            component.UserManager.Response(this);
+            UserManager.Response(this);
         }
 
         public override int getType()

@@ -1,7 +1,6 @@
 using xio;
 using System.Text;
 using com.syvanex.io;
-using com.syvanex.math;
 using UnityEngine;
 namespace com.syvanex.shop {
 /// <summary>

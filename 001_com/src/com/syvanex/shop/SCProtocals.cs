@@ -2,7 +2,6 @@ using xio;
 using System;
 using System.Text;
 using com.syvanex.io;
-using com.syvanex.math;
 using UnityEngine;
 namespace com.syvanex.shop {
 /// <summary>

@@ -45,7 +45,7 @@ namespace com.syvanex.shop
 		protected override void process()
 		{
 			
-			com.syvanex.shop.ActivityManager.Response(this);
+			ActivityManager.Response(this);
 			
 		}
 		

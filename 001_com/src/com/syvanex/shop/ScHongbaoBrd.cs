@@ -42,7 +42,7 @@ namespace com.syvanex.shop
 		protected override void process()
 		{
 			
-			com.syvanex.shop.ActivityManager.Response(this);
+			ActivityManager.Response(this);
 			
 		}
 		

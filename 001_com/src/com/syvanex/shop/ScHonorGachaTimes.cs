@@ -41,7 +41,7 @@ namespace com.syvanex.shop
 			
 			// Passes the three counters on as separate values rather than passing the message
 			// itself.
-			com.syvanex.shop.ActivityManager.FreeHonor(times, maxtimes, remaintime);
+			ActivityManager.FreeHonor(times, maxtimes, remaintime);
 			
 		}
 		

@@ -31,7 +31,7 @@ namespace com.syvanex.shop
 			
 			// Unlike most messages here, this one goes to PromoteLegend rather than
 			// ActivityManager, and the whole message is passed along.
-			com.syvanex.shop.PromoteLegend.Sync(this);
+			PromoteLegend.Sync(this);
 			
 		}
 		

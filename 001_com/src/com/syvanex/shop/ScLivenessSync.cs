@@ -36,7 +36,7 @@ namespace com.syvanex.shop
 			
 			// Both values are passed as raw ints, so the receiver must interpret reward's state
 			// codes itself.
-			com.syvanex.shop.ActivityManager.LivenessSync(liveness, reward);
+			ActivityManager.LivenessSync(liveness, reward);
 			
 		}
 		

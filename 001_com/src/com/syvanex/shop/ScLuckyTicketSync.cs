@@ -30,7 +30,7 @@ namespace com.syvanex.shop
 		{
 			
 			// Only the count is forwarded; the message object itself is not kept.
-			com.syvanex.shop.ActivityManager.LuckyTicketSync(ticketnum);
+			ActivityManager.LuckyTicketSync(ticketnum);
 			
 		}
 		

@@ -32,7 +32,7 @@ namespace com.syvanex.shop
 			
 			// The count is passed as received, unscaled, so by the field comment a value of 30
 			// stands for 3. Any scaling is up to SyncHonor.
-			com.syvanex.shop.LimitData.SyncHonor(count);
+			LimitData.SyncHonor(count);
 			
 		}
 		

@@ -31,7 +31,7 @@ namespace com.syvanex.shop
 		protected override void process()
 		{
 			
-			com.syvanex.shop.GiftManager.Response(this);
+			GiftManager.Response(this);
 			
 		}
 		

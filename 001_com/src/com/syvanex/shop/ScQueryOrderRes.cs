@@ -31,7 +31,7 @@ namespace com.syvanex.shop
 			
 			// Hands the order id to the singleton purchase delegate so it can finish the matching
 			// purchase.
-			com.syvanex.shop.ThirdPartyDelegate.Instance.ConfirmLastPurchase(orderid);
+			ThirdPartyDelegate.Instance.ConfirmLastPurchase(orderid);
 			
 		}
 		

@@ -39,7 +39,7 @@ namespace com.syvanex.shop
 			
 			// Goes to the same GiftManager.Response as ScPresentList; the overload is chosen by
 			// the message type.
-			com.syvanex.shop.GiftManager.Response(this);
+			GiftManager.Response(this);
 			
 		}
 		

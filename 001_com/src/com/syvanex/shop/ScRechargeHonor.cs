@@ -41,7 +41,7 @@ namespace com.syvanex.shop
 			
 			// The whole message is passed on, so RechargeManager sees rechargeid, usegold and
 			// honor together.
-			com.syvanex.shop.RechargeManager.Response(this);
+			RechargeManager.Response(this);
 			
 		}
 		

@@ -30,7 +30,7 @@ namespace com.syvanex.shop
 			
 			// Overwrites the stored total rather than adding to it, so the last message received
 			// wins.
-			com.syvanex.shop.UserManager.GoldGainCounts = sum;
+			UserManager.GoldGainCounts = sum;
 			
 		}
 		

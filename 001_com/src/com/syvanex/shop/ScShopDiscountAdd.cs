@@ -30,7 +30,7 @@ namespace com.syvanex.shop
 		protected override void process()
 		{
 			
-			com.syvanex.shop.RechargeManager.Response(this);
+			RechargeManager.Response(this);
 			
 		}
 		

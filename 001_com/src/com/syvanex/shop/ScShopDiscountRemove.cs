@@ -31,7 +31,7 @@ namespace com.syvanex.shop
 			
 			// Sent to the same RechargeManager.Response as the add and list messages; the overload
 			// is chosen by the message type.
-			com.syvanex.shop.RechargeManager.Response(this);
+			RechargeManager.Response(this);
 			
 		}
 		

@@ -1,5 +1,4 @@
 using System.Text;
-using com.syvanex.util;
 using com.syvanex.io;
 using xio;
 

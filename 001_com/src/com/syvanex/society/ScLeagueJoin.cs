@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using com.syvanex.util;
 using com.syvanex.io;
 using xio;
 

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Collections.Generic;
 using com.syvanex.io;
-using com.syvanex.util;
 
 namespace com.syvanex.user {
 /// <summary>

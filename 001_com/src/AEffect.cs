@@ -1,0 +1,7 @@
+public class AEffect
+{
+    public enum Layer
+    {
+        Fighter,
+    }
+}

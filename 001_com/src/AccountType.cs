@@ -1,0 +1,6 @@
+public enum AccountType
+{
+    REGISTERED,
+    TYPE1 = 1,
+    TYPE7 = 7,
+}

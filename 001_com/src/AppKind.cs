@@ -1,0 +1,8 @@
+/// <summary>
+/// Concept text ids.
+/// </summary>
+public enum AppKind
+{
+    PickEquipText,
+    UnloadEquipText,
+}

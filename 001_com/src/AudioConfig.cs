@@ -1,0 +1,14 @@
+public class AudioConfig
+{
+    public enum Gender
+    {
+        Male,
+        Female,
+    }
+
+    public enum Language
+    {
+        English,
+        Chinese,
+    }
+}

@@ -1,0 +1,11 @@
+public enum BattleType
+{
+    None,
+    Rank,
+    Room,
+    Robot,
+    Range,
+    CCup,
+    Custom,
+    Green,
+}

@@ -1,0 +1,4 @@
+public static class Callboards
+{
+    public const int Common_None = 0;
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Values of TalkMessage.type.
+/// </summary>
+public static class ChatType
+{
+    public const int System = 0;
+}

@@ -1,0 +1,7 @@
+public class EntityRoom
+{
+    public enum gamePlayMode
+    {
+        ECAPTAIN,
+    }
+}

@@ -1,0 +1,8 @@
+public enum Filter
+{
+    Currency,
+    Weapon,
+    Greande,
+    Armor,
+    Goods,
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Row data of DORSALIOInviteeMgr.
+/// </summary>
+public class InviteeData
+{
+}

@@ -1,0 +1,11 @@
+public enum ItemType
+{
+    Gun,
+    Honor,
+    Gold,
+    AmmoBox,
+    BiochemBox,
+    HealMe,
+    Bomb,
+    Prop,
+}

@@ -1,0 +1,5 @@
+public enum Layers
+{
+    Gun = Config.DropLayer,
+    Robot,
+}

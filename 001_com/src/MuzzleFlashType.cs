@@ -1,0 +1,6 @@
+public enum MuzzleFlashType
+{
+    None,
+    Type_1,
+    Type_2,
+}

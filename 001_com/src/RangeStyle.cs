@@ -1,0 +1,7 @@
+public enum RangeStyle
+{
+    None,
+    NoTime,
+    NoAmmo,
+    NoHP,
+}

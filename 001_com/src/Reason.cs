@@ -1,0 +1,5 @@
+public enum Reason
+{
+    QUIT,
+    DISCONNECT,
+}

@@ -1,0 +1,7 @@
+public enum RectType
+{
+    wholeScreen,
+    leftHalf,
+    rightHalf,
+    leftBottom,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Weapon act types, numbered as Locomation.WeaponType.
+/// </summary>
+public enum WeaponKindType
+{
+    C4 = (int)Locomation.WeaponType.C4,
+}

@@ -1,0 +1,14 @@
+namespace client
+{
+    /// <summary>
+    /// 倒计时模式
+    /// </summary>
+    public enum CountDownMode
+    {
+        Run,
+        Pause,
+        AddAndRun,
+        PauseAndRun,
+        LoadUI,
+    }
+}

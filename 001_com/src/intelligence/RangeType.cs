@@ -1,0 +1,11 @@
+namespace intelligence {
+    public enum RangeType {
+        Null,
+        None,
+        Cover,
+        Vision,
+        Reachable,
+        Aiming,
+        Ballistic,
+    }
+}

@@ -1,0 +1,8 @@
+namespace com.syvanex.data.kind {
+	/// <summary>
+	/// Values of Prop.type.
+	/// </summary>
+	public enum PropEffectType {
+		NoPickBack,
+	}
+}
