@@ -278,6 +278,8 @@ public abstract class ConnectionServer
             Close();
 
         connection = new ConnectionObject();
+        // Subscribed before connecting, as DoRetryConnecting does: on a fast link the connect callback can run first.
+        connection.ConnectedDelegate += OnConnected;
         connection.Connect(ip, port);
 
         // This is set before the synchronous check so OnConnected takes the login path.
@@ -286,10 +288,6 @@ public abstract class ConnectionServer
         {
             OnConnected(true);
         } 
-        else
-        {
-            connection.ConnectedDelegate += OnConnected;
-        }
     }
 
     public void Send(Protocol protocol)

@@ -9,7 +9,5 @@ namespace CodeStage.AntiCheat.ObscuredTypes
 
         public static implicit operator ObscuredFloat(float value) => new ObscuredFloat(value);
         public static implicit operator float(ObscuredFloat value) => value.value;
-
-        public override string ToString() => value.ToString();
     }
 }

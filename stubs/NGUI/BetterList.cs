@@ -34,20 +34,6 @@ public class BetterList<T> : IEnumerable<T>
         buffer = newList;
     }
 
-    void Trim()
-    {
-        if (size > 0)
-        {
-            if (size < buffer.Length)
-            {
-                T[] newList = new T[size];
-                Array.Copy(buffer, newList, size);
-                buffer = newList;
-            }
-        }
-        else buffer = null;
-    }
-
     public void Clear() { size = 0; }
 
     public void Add(T item)
@@ -95,17 +81,10 @@ public class BetterList<T> : IEnumerable<T>
         }
     }
 
-    public T[] ToArray() { Trim(); return buffer ?? new T[0]; }
-
     /// <summary>Replaces the contents with the given array (the array becomes the buffer).</summary>
     public void SetBuffer(T[] items)
     {
         buffer = items;
         size = items != null ? items.Length : 0;
-    }
-
-    public void Sort(Comparison<T> comparer)
-    {
-        if (buffer != null && size > 1) Array.Sort(buffer, 0, size, Comparer<T>.Create(comparer));
     }
 }

@@ -76,11 +76,4 @@ public class Localization : MonoBehaviour
             mDictionary[key] = val;
         }
     }
-
-    /// <summary>Text for the key in the current language, or the key itself when there is none.</summary>
-    public string Get(string key)
-    {
-        string val;
-        return (key != null && mDictionary.TryGetValue(key, out val)) ? val : key;
-    }
 }

@@ -34,8 +34,6 @@ public static class NGUITools
 
     public static AudioSource PlaySound(AudioClip clip, float volume) { return null; }
 
-    public static AudioSource PlaySound(AudioClip clip, float volume, float pitch) { return null; }
-
     /// <summary>A new empty object under the parent (zero position, no rotation, unit scale, the parent's layer).</summary>
     public static GameObject AddChild(GameObject parent)
     {
@@ -154,12 +152,6 @@ public static class NGUITools
     public static void SetActive(GameObject go, bool state)
     {
         go.SetActive(state);
-    }
-
-    public static void SetActiveChildren(GameObject go, bool state)
-    {
-        Transform t = go.transform;
-        for (int i = 0, imax = t.childCount; i < imax; ++i) t.GetChild(i).gameObject.SetActive(state);
     }
 
     public static bool GetActive(GameObject go)

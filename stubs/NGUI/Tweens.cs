@@ -38,15 +38,6 @@ public class TweenAlpha : UITweener
 
     protected override void OnUpdate(float factor, bool isFinished) { alpha = Mathf.Lerp(from, to, factor); }
 
-    public static TweenAlpha Begin(GameObject go, float duration, float alpha)
-    {
-        TweenAlpha comp = UITweener.Begin<TweenAlpha>(go, duration);
-        comp.from = comp.alpha;
-        comp.to = alpha;
-        comp.FinishAtOnceIfNoDuration(duration);
-        return comp;
-    }
-
     public static TweenAlpha Begin(GameObject go, float duration, float from, float to)
     {
         TweenAlpha comp = UITweener.Begin<TweenAlpha>(go, duration);
@@ -253,11 +244,6 @@ public class TweenTransform : UITweener
 
             if (parentWhenFinished && isFinished) mTrans.parent = to;
         }
-    }
-
-    public static TweenTransform Begin(GameObject go, float duration, Transform to)
-    {
-        return Begin(go, duration, null, to);
     }
 
     public static TweenTransform Begin(GameObject go, float duration, Transform from, Transform to)

@@ -62,9 +62,6 @@ public abstract class UITweener : IgnoreTimeScale
         }
     }
 
-    /// <summary>Where the tween is, 0 (from) to 1 (to).</summary>
-    public float tweenFactor { get { return mFactor; } }
-
     /// <summary>Whether the tween plays (or last played) towards its "to" end.</summary>
     public bool isForward { get { return mAmountPerDelta > 0f; } }
 
@@ -201,14 +198,6 @@ public abstract class UITweener : IgnoreTimeScale
         mStarted = false;
         mFactor = (mAmountPerDelta < 0f) ? 1f : 0f;
         Sample(mFactor, false);
-    }
-
-    /// <summary>Plays in the other direction from where it is.</summary>
-    public void Toggle()
-    {
-        if (mFactor > 0f) mAmountPerDelta = -amountPerDelta;
-        else mAmountPerDelta = Mathf.Abs(amountPerDelta);
-        enabled = true;
     }
 
     /// <summary>Project addition: jumps to the end of the current direction and applies it (no onFinished).</summary>

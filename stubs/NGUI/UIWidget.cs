@@ -39,12 +39,6 @@ public abstract class UIWidget : MonoBehaviour
         set { Color c = mColor; c.a = value; color = c; }
     }
 
-    public Pivot pivot
-    {
-        get { return mPivot; }
-        set { mPivot = value; }
-    }
-
     public int depth
     {
         get { return mDepth; }

@@ -55,12 +55,6 @@ namespace UnityEngine
             set { m_time = value; m_startTime = Time.time; }
         }
 
-        public float normalizedTime
-        {
-            get => length > 0f ? time / length : 0f;
-            set => time = value * length;
-        }
-
         public void AddMixingTransform(Transform mix) => AddMixingTransform(mix, true);
 
         public void AddMixingTransform(Transform mix, bool recursive)

@@ -41,7 +41,6 @@ namespace UnityEngine
         public static SystemLanguage systemLanguage =>
             Enum.TryParse(Setting("UNITY_SYSTEM_LANGUAGE", "English"), true, out SystemLanguage l) ? l : SystemLanguage.Unknown;
 
-        public static bool isPlaying => true;
         public static int targetFrameRate { get; set; } = -1;
 
         // ---- scenes ----

@@ -10,7 +10,6 @@ namespace UnityEngine
         public float farClipPlane { get; set; } = 1000f;
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
-        public float depth { get; set; }
         public int cullingMask { get; set; } = -1;
         public int eventMask { get; set; } = -1;
         public Color backgroundColor { get; set; } = new Color(0.192156866f, 0.3019608f, 0.4745098f, 0.0196078438f);
@@ -91,8 +90,6 @@ namespace UnityEngine
             Rect p = PixelRect;
             return new Vector3(p.x + v.x * p.width, p.y + v.y * p.height, v.z);
         }
-
-        public Vector3 ScreenToWorldPoint(Vector3 position) => ViewportToWorldPoint(ScreenToViewport(position));
 
         public Ray ScreenPointToRay(Vector3 position)
         {

@@ -30,7 +30,6 @@ namespace UnityEngine
 
         public HideFlags hideFlags { get; set; }
 
-        public override string ToString() => $"{name} ({GetType().FullName})";
         public override int GetHashCode() => m_instanceId;
 
         public override bool Equals(object other)
@@ -62,7 +61,6 @@ namespace UnityEngine
             if (!IsAlive(obj)) return;
             Runtime.QueueDestroy(obj, t);
         }
-        public static void DestroyObject(Object obj) => Destroy(obj, 0f);
         public static void DestroyObject(Object obj, float t) => Destroy(obj, t);
         public static void DestroyImmediate(Object obj) => DestroyImmediate(obj, false);
         public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
@@ -101,7 +99,6 @@ namespace UnityEngine
             return result.ToArray();
         }
 
-        public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
         public static T[] FindObjectsOfType<T>() where T : Object => Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o);
 
         // ---- instantiate ----

@@ -65,7 +65,6 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public bool emit { get; set; } = true;
         public float minEmission { get; set; } = 50f;
-        public float maxEmission { get; set; } = 50f;
 
         public void Emit(int count) { }
 

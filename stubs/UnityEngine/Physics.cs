@@ -118,8 +118,6 @@ namespace UnityEngine
         private static readonly RaycastHit[] NoHits = new RaycastHit[0];
         private static readonly Collider[] NoColliders = new Collider[0];
 
-        public static bool Raycast(Vector3 origin, Vector3 direction, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) => false;
-
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
         {
             hitInfo = default;

@@ -66,7 +66,6 @@ namespace UnityEngine
     {
         public static int width { get; internal set; } = 1280;
         public static int height { get; internal set; } = 720;
-        public static float dpi { get; internal set; } = 96f;
         public static int sleepTimeout { get; set; } = -2;
     }
 

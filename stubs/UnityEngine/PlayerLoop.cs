@@ -47,13 +47,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>The host went to the background (true) or came back (false): sends OnApplicationPause(paused).</summary>
-        public static void Pause(bool paused)
-        {
-            foreach (var mb in Runtime.Behaviours())
-                if (!mb.m_destroyed && mb.m_gameObject.activeInHierarchy) Messages.Call(mb, "OnApplicationPause", paused);
-        }
-
         static void RunStarts()
         {
             foreach (var mb in Runtime.Behaviours())

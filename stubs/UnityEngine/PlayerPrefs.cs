@@ -47,9 +47,7 @@ namespace UnityEngine
         public static void SetFloat(string key, float value) => Set(key, "f", value.ToString("R", CultureInfo.InvariantCulture));
         public static void SetString(string key, string value) => Set(key, "s", value);
 
-        public static bool HasKey(string key) { lock (s_lock) return Prefs.ContainsKey(key); }
         public static void DeleteKey(string key) { lock (s_lock) Prefs.Remove(key); }
-        public static void DeleteAll() { lock (s_lock) Prefs.Clear(); }
 
         public static void Save()
         {

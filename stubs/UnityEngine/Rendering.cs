@@ -117,9 +117,6 @@ namespace UnityEngine
     public class Texture : Object
     {
         internal int m_width, m_height;
-
-        public virtual int width => m_width;
-        public virtual int height => m_height;
     }
 
     public class Texture2D : Texture
@@ -319,7 +316,6 @@ namespace UnityEngine
 
     public struct CharacterInfo
     {
-        public int index;
     }
 
     public class Font : Object

@@ -127,8 +127,6 @@ namespace UnityEngine
             m_data.Append(Uri.EscapeDataString(fieldName)).Append('=').Append(Uri.EscapeDataString(value ?? ""));
         }
 
-        public void AddField(string fieldName, int i) => AddField(fieldName, i.ToString());
-
         internal HttpContent Content() =>
             new StringContent(m_data.ToString(), Encoding.UTF8, "application/x-www-form-urlencoded");
     }

@@ -19,6 +19,7 @@ namespace com.syvanex.shop
 		
 		protected override void process()
 		{
+			RechargeManager.Response(this);
 		}
 		
 		public override int getType()

@@ -7,7 +7,7 @@ using com.syvanex.io;
 namespace com.syvanex.society
 {
 	/// <summary>
-	/// Sent when an icon change fails; process is empty, so the client takes no action on receipt.
+	/// Sent when an icon change fails; SocietyManager.Response shows the notice.
 	/// </summary>
 	public class ScChangeIconFailed : xio.Protocol
 	{
@@ -30,6 +30,7 @@ namespace com.syvanex.society
 
 		protected override void process()
 		{
+			SocietyManager.Response(this);
 		}
 
 		public override int getType() {

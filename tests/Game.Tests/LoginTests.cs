@@ -1,0 +1,24 @@
+// The log-in job as the program joins it: GsServer connects to the game server (the tests' peer on 127.0.0.1)
+// and sends login.CsAuanyLogin; the login.ScLoginRet answer, run on the main thread by the scene's ThreadSyncher
+// as the player loop steps, raises GsServer's LoginSuccess (what SdkHandler.OnGsLogin listens to).
+using System.Text;
+using com.syvanex.io;
+using com.syvanex.login;
+using Xunit;
+
+public class LoginTests
+{
+    [Fact]
+    public void AccountWithoutRoleLogsInWithCodeFive()
+    {
+        using (var gs = new ServerPeer(null))
+        {
+            Assert.Equal("ann$cyyd", Encoding.UTF8.GetString(gs.Login.username.getBytes()));
+            Assert.Equal("secret", Encoding.UTF8.GetString(gs.Login.password.getBytes()));
+            Assert.Equal("1.6", gs.Login.version);
+
+            gs.Push(new ScLoginRet(ScLoginRet.JOIN_NO_ROLE, 0, new Octets()));
+            Assert.Equal(ScLoginRet.JOIN_NO_ROLE, gs.LoginCode);
+        }
+    }
+}
