@@ -81,7 +81,7 @@ public class AndroidDelegate : ThirdPartyDelegate
     /// <summary>
     /// 做为一段sdk协议api调用，发送 ServerId 给 sdk 
     /// </summary>
-    public void onServerIdFetched() {
+    public override void onServerIdFetched() {
 		if (platformSurfix.Equals("$ppst")) 
 		{
 			agent.CallStatic("onUserInfo", GsServer.Instance.serverId);

@@ -174,9 +174,9 @@ public class MainUI : WindowMgr {
     if (clear) {
       CoffeeSportMgr.Clear();
     }
-    // Queued protocols are run but never dequeued, so they run again on the next Start.
-    foreach (var proc in mainUIProtocols) {
-      proc.run();
+    // Queued protocols are run once, in arrival order.
+    while (mainUIProtocols.Count > 0) {
+      mainUIProtocols.Dequeue().run();
     }
 
     ThreadSyncher.DumpAll();

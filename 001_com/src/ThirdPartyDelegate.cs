@@ -305,4 +305,6 @@ public virtual void Awake ()
     public virtual void onGuideCompleted(){}
 
     public virtual void onChargeCompleted(int cash, string order){}
+
+    public virtual void onServerIdFetched(){}
 }

@@ -21,4 +21,19 @@ public class LoginTests
             Assert.Equal(ScLoginRet.JOIN_NO_ROLE, gs.LoginCode);
         }
     }
+
+    [Fact]
+    public void LastLoginMessageRunsToItsEndOnThePcDelegate()
+    {
+        using (var gs = new ServerPeer())
+        {
+            UserManager.Reset();
+            UserManager.justLogined = true;   // as SdkHandler.OnGsLogin sets it
+
+            gs.Push(new com.syvanex.openau.ServerIDResponse(0, new Octets(Encoding.ASCII.GetBytes("7"))));
+
+            Assert.Equal(7, GsServer.Instance.serverId);
+            Assert.False(UserManager.justLogined);   // OnLoginLastProtocol, after the delegate's hook, ran
+        }
+    }
 }

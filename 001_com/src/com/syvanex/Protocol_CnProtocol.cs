@@ -1020,7 +1020,7 @@ public class ServerIDResponse : xio.Protocol {
 		UserPrompts.Response(this);
 		NoticeManager.Response(this);
 		RoleShow.OnProcess(this);
-		((AndroidDelegate)ThirdPartyDelegate.Instance).onServerIdFetched();
+		ThirdPartyDelegate.Instance.onServerIdFetched();
 		// Named as the last login protocol; this call follows the ThirdPartyDelegate callback
 		// above.
 		UserManager.OnLoginLastProtocol();
