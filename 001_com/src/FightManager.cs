@@ -522,6 +522,7 @@ public static class FightManager
 
 	public static void CreateEndlessRoom()
 	{
+		GsServer.Instance.Send( new CsPveFight( CsGlobalConfig.instance.Configs.pveLevelIdEndless, 1 ) );
 	}
 
 	public static bool IsLeague { get { return CurrentRoom.lineid == 514; } }

@@ -1,0 +1,449 @@
+// Room, battle, reward and player jobs run through the managers the windows call, with the server's answers
+// pushed through ServerPeer as the client receives them. Room-server (battle) messages are run through their
+// own process() (Protocol.run), as RoomServer's receive loop runs them; the second connection is not opened.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using client;
+using com.syvanex.data;
+using com.syvanex.fight;
+using com.syvanex.gclient;
+using com.syvanex.room;
+using com.syvanex.shop;
+using com.syvanex.user;
+using UnityEngine;
+using Xunit;
+
+public class BattleJobTests
+{
+    // Job 30: create a room from the lobby, get ready (OperPanel), change side (BattleSide), quit (TableWindow).
+    [Fact]
+    public void RoomIsCreatedThenReadiedSidedAndQuit()
+    {
+        FightManager.Initialize();
+        CurrentRoom.instance.Clear();
+        UserManager.Reset();
+        new ScUserInfo(1001, new Property { name = "Ann" }).run();
+        int created = 0, quit = 0;
+        Action onCreated = () => created++, onQuit = () => quit++;
+        FightManager.onRoomCreated += onCreated;
+        FightManager.onQuit += onQuit;
+        try
+        {
+            using (var gs = new ServerPeer())
+            {
+                FightManager.CreateRoom(3);
+                Assert.Equal(3, gs.Next<CsCreateRoom>().line);
+                gs.Push(new ScCreateRoomRes(-1));   // refused: no room is taken
+                Assert.Equal(0, created);
+                gs.Push(new ScCreateRoomRes(77));
+                Assert.Equal(77, CurrentRoom.instance.id);
+                Assert.Equal(1, created);
+
+                var me = new ScAddPlayer { roleid = 1001 };   // the room seats its owner
+                me.playerinfo.side = RoomInfo.SIDE_POLISE;
+                gs.Push(me);
+                Assert.Equal(RoomInfo.SIDE_POLISE, CurrentRoom.instance.selfSide);
+
+                FightManager.Ready(1, CurrentRoom.instance.id);
+                var ready = gs.Next<CsSetReadyState>();
+                Assert.Equal(new[] { 1, 77 }, new[] { ready.ready, ready.roomid });
+                FightManager.ChangeSide(RoomInfo.SIDE_TERRIST, CurrentRoom.instance.id);
+                Assert.Equal(RoomInfo.SIDE_TERRIST, gs.Next<CsChangeSide>().side);
+                FightManager.Quit(CurrentRoom.instance.id);
+                var cs = gs.Next<CsQuit>();
+                Assert.Equal(77, cs.roomid);
+                gs.Push(cs);   // the server echoes the quit
+                Assert.Equal(1, quit);
+            }
+        }
+        finally
+        {
+            FightManager.onRoomCreated -= onCreated;
+            FightManager.onQuit -= onQuit;
+            CurrentRoom.instance.Clear();
+            UserManager.Reset();
+        }
+    }
+
+    // Job 30 (list, join): a locked room of the line's list is not joined without its password; an open one is.
+    [Fact]
+    public void LockedRoomOfTheListWaitsForItsPasswordAndAnOpenOneIsJoined()
+    {
+        OfflineTables.Load();   // level 5 on map 7
+        FightManager.Initialize();
+        CurrentRoom.instance.Clear();
+        int joined = 0;
+        Action onJoined = () => joined++;
+        FightManager.onJoinSuccess += onJoined;
+        try
+        {
+            using (var gs = new ServerPeer())
+            {
+                FightManager.RequestRoomList(2);
+                Assert.Equal(2, gs.Next<CsRoomList>().lineidx);
+                gs.Push(new ScRoomList(2, new List<RoomStatus> { Room(31, RoomInfo.FLAG_PASSWORD), Room(32, 0) }));
+                Assert.Equal(2, CurrentRoom.lineid);
+
+                FightManager.JoinRoom(31);   // opens the password prompt instead
+                FightManager.JoinRoom(32);
+                Assert.Equal(32, gs.Next<CsJoinRoom>().roomid);
+                gs.Push(new ScJoinRoomRes(32, 0));
+                Assert.Equal(32, CurrentRoom.instance.id);
+                Assert.Equal(1, joined);
+            }
+        }
+        finally
+        {
+            FightManager.onJoinSuccess -= onJoined;
+            CurrentRoom.instance.Clear();
+        }
+    }
+
+    static RoomStatus Room(int roomid, int flags)
+    {
+        var room = new RoomStatus { roomid = roomid, memberscount = 1 };
+        room.roominfo.levelid = 5;
+        room.roominfo.playerlimits = 8;
+        room.roominfo.flags = flags;
+        return room;
+    }
+
+    // Job 31: the room server's score line and round wins. Round wins count only in battles whose rule has no relive.
+    [Fact]
+    public void RoomServerScoresPlayersAndCountsRoundWinsWithoutRelive()
+    {
+        OfflineTables.Load();   // rule 5 is a relive (kill) battle
+        Tables.Roles();
+        Status.online = true;
+        DataPool.Reset();
+        CurrentRoom.instance.Clear();
+        Status.PoliceWins = Status.TerristWins = 0;
+        var go = new GameObject("level");
+        try
+        {
+            go.AddComponent<Level>();
+            DataPool.AddPlayer(new BornData { roleid = 501, side = 1, hp = 100, name = "ann", equipmap = new Dictionary<int, int>() });
+            new ScScore(501, 3, 1, 90).run();
+            Assert.Equal(90, DataPool.GetPlayerData(501).score);
+            Assert.Equal(3, DataPool.GetPlayerData(501).killnum);
+
+            CurrentRoom.instance.SynRoomInfo(new RoomInfo { levelid = 5 });
+            new ScWinRound(2, 1).run();
+            Assert.Equal(0, Status.PoliceWins);
+            CurrentRoom.instance.SynRoomInfo(new RoomInfo { levelid = 404 });   // no table rule: a round battle
+            new ScWinRound(2, 1).run();
+            Assert.Equal(2, Status.PoliceWins);
+            Assert.Equal(1, Status.TerristWins);
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(go);
+            Status.online = false;
+            CurrentRoom.instance.Clear();
+            DataPool.Reset();
+        }
+    }
+
+    // Job 32: the endless lobby's create button, then a PvE reward lottery draw.
+    [Fact]
+    public void EndlessRoomIsCreatedAndPveLotteryDrawUsesATime()
+    {
+        int endless = Tables.EndlessLevel();
+        FightManager.ClearLotteryReward();
+        FightManager.PveLotteryRewardTimes = 2;
+        int rewarded = 0;
+        Action<int> onRewarded = res => rewarded = res;
+        FightManager.PveLotteryRewarded += onRewarded;
+        try
+        {
+            using (var gs = new ServerPeer())
+            {
+                FightManager.CreateEndlessRoom();
+                var fight = gs.Next<CsPveFight>();
+                Assert.Equal(endless, fight.levelid);
+                Assert.Equal(1, fight.needcreate);
+
+                Assert.True(FightManager.RequestLotteryReward(1));
+                Assert.False(FightManager.RequestLotteryReward(1));   // one draw in flight
+                Assert.Equal(1, gs.Next<CsPveLotteryReward>().boxtype);
+                gs.Push(new ScPveLotteryReward(3));
+                Assert.Equal(3, rewarded);
+                Assert.Equal(1, FightManager.PveLotteryRewardTimes);
+                Assert.False(FightManager.PveLotteryRequesting);
+            }
+        }
+        finally
+        {
+            FightManager.PveLotteryRewarded -= onRewarded;
+            FightManager.ClearLotteryReward();
+        }
+    }
+
+    // Job 33: the fight's reward detail, then repairing what the fight wore out (RewardDialog's repair button).
+    [Fact]
+    public void FightDetailArrivesAndRepairClearsItsCost()
+    {
+        CurrentRoom.Destroy();
+        int details = 0, repaired = 0;
+        Action onDetail = () => details++, onRepair = () => repaired++;
+        FightManager.onSelfFightDetail += onDetail;
+        FightManager.onRepairLastEquip += onRepair;
+        try
+        {
+            using (var gs = new ServerPeer())
+            {
+                gs.Push(new ScSelfFightDetail(40, 0, 0, 300, 0, 2, 0, new Dictionary<int, int>(), 120, 60, 0, 0));
+                Assert.Equal(1, details);
+                Assert.Equal(120, CurrentRoom.selfFightDetail.reparecost);
+
+                FightManager.RepairLastEquips();
+                gs.Next<CsRepareLastEquips>();
+                gs.Push(new ScRepareLastEquipsRet(0));
+                Assert.Equal(0, CurrentRoom.selfFightDetail.reparecost);
+                Assert.Equal(1, repaired);
+            }
+        }
+        finally
+        {
+            FightManager.onSelfFightDetail -= onDetail;
+            FightManager.onRepairLastEquip -= onRepair;
+            CurrentRoom.Destroy();
+        }
+    }
+
+    // Job 34: report a player (Warrior's menu) and start a vote-kick that the room carries.
+    [Fact]
+    public void ReportAndVoteKickReachTheServerAndTheFinalVoteKicks()
+    {
+        Status.online = true;
+        VoteManager.Destroy();
+        CurrentRoom.instance.Clear();
+        CurrentRoom.instance.id = 88;
+        try
+        {
+            using (var gs = new ServerPeer())
+            {
+                ClientManager.Report(2, 602, "aimbot");
+                var report = gs.Next<CsReport>();
+                Assert.Equal(new[] { 2, 602, 88 }, new[] { report.reason, report.criminalid, report.roomid });
+
+                VoteManager.VoteKickout(602, 3);
+                var vote = gs.Next<CsVoteKickout>();
+                Assert.Equal(new[] { 88, 602, 3 }, new[] { vote.roomid, vote.kickoutid, vote.reason });
+                gs.Push(new ScVoteKickoutInfo(1001, 602, 3, 2, 30));
+                Assert.True(VoteManager.VoteRole(602));
+                gs.Push(new ScVoteKickoutFinal(602, 1));
+                Assert.Null(VoteManager.Info);
+                Assert.True(VoteManager.IsKickOut(602));
+            }
+        }
+        finally
+        {
+            Status.online = false;
+            VoteManager.Destroy();
+            CurrentRoom.instance.Clear();
+        }
+    }
+
+    // Job 35: rename through RenameDialog's confirm button, then the server's answer.
+    [Fact]
+    public void RenameDialogSendsTheNameAndTheAnswerRenamesTheRole()
+    {
+        UserManager.Reset();
+        new ScUserInfo(1001, new Property { name = "Ann" }).run();
+        var go = new GameObject("ChangeName");
+        go.SetActive(false);
+        var dialog = go.AddComponent<RenameDialog>();
+        dialog.confirm = new GameObject("confirm");
+        dialog.close = new GameObject("close");
+        dialog.dice = new GameObject("dice");
+        dialog.input = go.AddComponent<UIInput>();
+        try
+        {
+            using (var gs = new ServerPeer())
+            {
+                go.SetActive(true);
+                dialog.RenameType = RenameDialog.Type.BUY;
+                dialog.input.text = "Bob";
+                UIEventListener.Get(dialog.confirm).onClick(dialog.confirm);
+                Assert.Equal("Bob", gs.Next<CsChangeName>().rolename);
+
+                gs.Push(new ScChangeName(ScChangeName.ERR_DUPLICATENAME, "Bob"));
+                Assert.Equal("Ann", UserManager.UserName);
+                gs.Push(new ScChangeName(ScChangeName.ERR_SUCCESS, "Bob"));
+                Assert.Equal("Bob", UserManager.UserName);
+            }
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(go);
+            UnityEngine.Object.DestroyImmediate(dialog.confirm);
+            UnityEngine.Object.DestroyImmediate(dialog.close);
+            UnityEngine.Object.DestroyImmediate(dialog.dice);
+            UserManager.Reset();
+        }
+    }
+
+    // Job 35 (other players, icon): a player's card is asked for and kept for ViewModal; a chosen icon is set on its echo.
+    [Fact]
+    public void OtherPlayersProfileIsKeptAndOwnIconSetOnItsEcho()
+    {
+        UserManager.Reset();
+        ViewManager.Initialize();
+        new ScUserInfo(1001, new Property { name = "Ann", iconid = 1 }).run();
+        try
+        {
+            using (var gs = new ServerPeer())
+            {
+                ViewManager.View(602);
+                Assert.Equal(602, gs.Next<CsGetRoleInfo>().roleid);
+                gs.Push(new ScGetRoleInfo { roleid = 602, name = "Eve", rank = 30 });
+                Assert.Equal("Eve", ViewManager.RoleInfo.name);
+
+                gs.Push(new ChangeIcon(7));   // what HeadIconSelectDialog sent, echoed once set
+                Assert.Equal(7, UserManager.userInfo.pro.iconid);
+            }
+        }
+        finally
+        {
+            ViewManager.Initialize();
+            UserManager.Reset();
+        }
+    }
+
+    // Job 36: a present arrives and is claimed; the server's give count opens or closes giving.
+    [Fact]
+    public void PresentArrivesIsClaimedAndGiveTimesGateGiving()
+    {
+        GiftManager.presents.Clear();
+        int changed = 0;
+        Action<int> onChanged = id => changed = id;
+        GiftManager.PresentChanged += onChanged;
+        try
+        {
+            using (var gs = new ServerPeer())
+            {
+                gs.Push(new ScGetItemPresent(new PresentInfo(1, "Ann", 2001, 1, 0, 55)));
+                Assert.True(GiftManager.presents.ContainsKey(55));
+                Assert.Equal(55, changed);
+                changed = 0;
+                gs.Push(new ScReceivePresent(ScReceivePresent.SUCCESS, 55));
+                Assert.False(GiftManager.presents.ContainsKey(55));
+                Assert.Equal(55, changed);
+
+                gs.Push(new ScGiveTimesSync(0));
+                Assert.False(GiftManager.HasPresent(false));
+                gs.Push(new ScGiveTimesSync(2));
+                Assert.True(GiftManager.HasPresent(false));
+            }
+        }
+        finally
+        {
+            GiftManager.PresentChanged -= onChanged;
+            GiftManager.presents.Clear();
+        }
+    }
+
+    // Job 37: the live notice ids arrive after login; the client fetches the unknown one and holds it.
+    [Fact]
+    public void NoticeListMakesTheClientFetchAndKeepTheNotice()
+    {
+        NoticeManager.Initialize();
+        NoticeManager.dynamicNotices.Clear();
+        NoticeManager.noticeids.Clear();
+        NoticeManager.Response(new com.syvanex.openau.ServerIDResponse());   // what the login's last reply hands on
+        int loaded = 0;
+        Action onLoaded = () => loaded++;
+        NoticeManager.NoticeLoaded += onLoaded;
+        try
+        {
+            using (var gs = new ServerPeer())
+            {
+                gs.Push(new ScActivityNoticeInfo(new LinkedList<int>(new[] { 41 })));
+                Assert.Equal(new[] { 41 }, gs.Next<CsGetActivityNotice>().noticeids);
+                gs.Push(new ScGetActivityNotice(41, "Event", "Weekend", "Double gold", 1, 0, 0, 5));
+                Assert.Equal("Double gold", NoticeManager.dynamicNotices[41].content);
+                Assert.Equal(1, loaded);
+            }
+        }
+        finally
+        {
+            NoticeManager.NoticeLoaded -= onLoaded;
+            new ScRemoveActivityNotice(41).run();
+            NoticeManager.Initialize();
+        }
+    }
+
+    // Job 38: the options dialog's "default" button puts every changed setting back, in memory and in PlayerPrefs.
+    [Fact]
+    public void DefaultOptionsRestoreControlsAndTurnSpeed()
+    {
+        GlobalConfigs.isPad = false;
+        GameOptions.ShortcutGrenade = 0;
+        GameOptions.JumpTwins = 1;
+        GlobalConfigs.RotateSpeedX = 77f;
+        Assert.False(GameOptions.IsVisible(LTitle.Grenade));
+        Assert.True(GameOptions.IsVisible(LTitle.Jump2));
+
+        GameOptions.DeleteAll();
+        GlobalConfigs.DeleteConfigs();
+
+        Assert.True(GameOptions.IsVisible(LTitle.Grenade));
+        Assert.False(GameOptions.IsVisible(LTitle.Jump2));
+        Assert.Equal(1, PlayerPrefs.GetInt("ShortcutGrenade", -1));
+        Assert.Equal(40f, GlobalConfigs.RotateSpeedX);
+    }
+
+    // Job 39: the SDK reports a finished share; the server's status decides the share button's reward mark.
+    [Fact]
+    public void FinishedShareIsReportedAndItsRewardStatusKept()
+    {
+        UserManager.Reset();
+        var go = new GameObject("sdk");
+        go.SetActive(false);   // not woken: Awake would take over the log-in flow
+        try
+        {
+            using (var gs = new ServerPeer())
+            {
+                go.AddComponent<SdkHandler>().shareFinished();
+                gs.Next<CsSNSShared>();
+                gs.Push(new ScSNSShareStatus(1));
+                Assert.True(UserManager.isSnsRewarding);
+                gs.Push(new ScSNSShareStatus(0));
+                Assert.False(UserManager.isSnsRewarding);
+            }
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(go);
+            UserManager.Reset();
+        }
+    }
+
+    /// <summary>The global config table, added beside whatever tables another test has put in.</summary>
+    static class Tables
+    {
+        public static int EndlessLevel()
+        {
+            if (typeof(CsGlobalConfig).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null) == null)
+                Put(new GlobalConfigMgr { GlobalConfig = new GlobalConfig { maxRoom = 50, pveLevelIdEndless = 9001 } });
+            return CsGlobalConfig.instance.Configs.pveLevelIdEndless;
+        }
+
+        /// <summary>An empty role table, for players born without a listed role.</summary>
+        public static void Roles()
+        {
+            if (CsRoleMgr.instance != null) return;
+            Put(new RoleMgr { Role = new List<Role>() });
+            CsRoleMgr.InitInstance();
+        }
+
+        static void Put<T>(T table)
+        {
+            var tables = (Dictionary<Type, object>)typeof(Config).GetField("gameDatas", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            if (tables == null) Config.initGameData(tables = new Dictionary<Type, object>());
+            tables[typeof(T)] = table;
+        }
+    }
+}
