@@ -98,18 +98,7 @@ public static class TalkManager
             return;
         }
 
-        Receive(new TalkMessage()
-            {
-                channel = TalkChannel.World,
-                roleid = msg.roleid,
-                rolename = msg.name,
-                vip = msg.viplevel,
-                monthcard = msg.monthcard,
-                icon = msg.icon,
-                rank = msg.rank,
-                content = msg.content,
-                type = ChatType.System
-            }, 0);
+        Receive(Line(TalkChannel.World, msg.roleid, msg.name, msg.viplevel, msg.monthcard, msg.icon, msg.rank, msg.content), 0);
     }
 
     /// <summary>
@@ -127,18 +116,9 @@ public static class TalkManager
             LabaMessage(TextPool.Get(567, msg.name) + msg.content);
         }
 
-        Receive(new TalkMessage()
-            {
-                channel = TalkChannel.World,
-                roleid = msg.roleid,
-                rolename = msg.name,
-                vip = msg.viplevel,
-                monthcard = msg.monthcard,
-                icon = msg.icon,
-                rank = msg.rank,
-                content = msg.content,
-                type = 1
-            }, 0);
+        TalkMessage line = Line(TalkChannel.World, msg.roleid, msg.name, msg.viplevel, msg.monthcard, msg.icon, msg.rank, msg.content);
+        line.type = 1;
+        Receive(line, 0);
     }
 
     /// <summary>
@@ -151,18 +131,7 @@ public static class TalkManager
             return;
         }
 
-        Receive(new TalkMessage()
-            {
-                channel = TalkChannel.Whisper,
-                roleid = msg.roleid,
-                rolename = msg.name,
-                vip = msg.viplevel,
-                monthcard = msg.monthcard,
-                icon = msg.icon,
-                rank = msg.rank,
-                content = msg.content,
-                type = ChatType.System
-            }, msg.roleid);
+        Receive(Line(TalkChannel.Whisper, msg.roleid, msg.name, msg.viplevel, msg.monthcard, msg.icon, msg.rank, msg.content), msg.roleid);
     }
 
     /// <summary>
@@ -192,26 +161,10 @@ public static class TalkManager
             return;
         }
 
-        TalkMessage line = new TalkMessage()
-            {
-                channel = TalkChannel.Guild,
-                roleid = msg.roleid,
-                rolename = string.Empty,
-                content = msg.content,
-                type = ChatType.System
-            };
-
         OnlineChatRoleInfo role;
-        if (SocietyManager.OnlineRoles.TryGetValue(msg.roleid, out role))
-        {
-            line.rolename = role.name;
-            line.vip = role.viplevel;
-            line.monthcard = role.monthcard;
-            line.icon = role.icon;
-            line.rank = role.rank;
-        }
-
-        Receive(line, 0);
+        Receive(SocietyManager.OnlineRoles.TryGetValue(msg.roleid, out role)
+            ? Line(TalkChannel.Guild, msg.roleid, role.name, role.viplevel, role.monthcard, role.icon, role.rank, msg.content)
+            : Line(TalkChannel.Guild, msg.roleid, string.Empty, 0, 0, 0, 0, msg.content), 0);
     }
 
     /// <summary>
@@ -225,26 +178,10 @@ public static class TalkManager
             return;
         }
 
-        TalkMessage line = new TalkMessage()
-            {
-                channel = TalkChannel.Match,
-                roleid = msg.roleid,
-                rolename = string.Empty,
-                content = msg.content,
-                type = ChatType.System
-            };
-
         LeagueMemberInfo member = MatchManager.GetMember(msg.roleid);
-        if (member != null)
-        {
-            line.rolename = member.name;
-            line.vip = member.viplevel;
-            line.monthcard = member.monthcard;
-            line.icon = member.icon;
-            line.rank = member.rank;
-        }
-
-        Receive(line, 0);
+        Receive(member != null
+            ? Line(TalkChannel.Match, msg.roleid, member.name, member.viplevel, member.monthcard, member.icon, member.rank, msg.content)
+            : Line(TalkChannel.Match, msg.roleid, string.Empty, 0, 0, 0, 0, msg.content), 0);
     }
 
     /// <summary>
@@ -264,16 +201,7 @@ public static class TalkManager
     /// </summary>
     public static void Response(ScVipLoginBrd msg)
     {
-        Receive(new TalkMessage()
-            {
-                channel = TalkChannel.World,
-                roleid = msg.roleid,
-                rolename = msg.name,
-                vip = msg.viplevel,
-                icon = msg.icon,
-                content = string.Empty,
-                type = ChatType.System
-            }, 0);
+        Receive(Line(TalkChannel.World, msg.roleid, msg.name, msg.viplevel, 0, msg.icon, 0, string.Empty), 0);
     }
 
     #endregion
@@ -560,25 +488,18 @@ public static class TalkManager
 
     private static TalkMessage FriendLine(int roleid, string content)
     {
-        TalkMessage msg = new TalkMessage()
-            {
-                channel = TalkChannel.Friend,
-                roleid = roleid,
-                rolename = string.Empty,
-                content = content,
-                type = ChatType.System
-            };
-
         FriendStatus friend = FriendManager.getFriend(roleid);
-        if (friend != null)
-        {
-            msg.rolename = friend.property.name;
-            msg.vip = friend.property.vipstatus;
-            msg.monthcard = friend.property.monthcard;
-            msg.icon = friend.property.iconid;
-            msg.rank = friend.property.rank;
-        }
-        return msg;
+        return friend != null
+            ? Line(TalkChannel.Friend, roleid, friend.property.name, friend.property.vipstatus, friend.property.monthcard, friend.property.iconid, friend.property.rank, content)
+            : Line(TalkChannel.Friend, roleid, string.Empty, 0, 0, 0, 0, content);
+    }
+
+    /// <summary>
+    /// A received plain line with its sender's name and badges.
+    /// </summary>
+    private static TalkMessage Line(TalkChannel channel, int roleid, string name, int vip, int monthcard, int icon, int rank, string content)
+    {
+        return new TalkMessage() { channel = channel, roleid = roleid, rolename = name, vip = vip, monthcard = monthcard, icon = icon, rank = rank, content = content, type = ChatType.System };
     }
 
     private static void Enqueue(TalkMessage msg, int partner)
