@@ -1,0 +1,148 @@
+// Account jobs as the program joins them: creating the role in the CreateCharacter scene (job 3: CharacterCreater sends
+// login.CsCreateRole, login.ScCreateRole runs UserManager.onRoleCreateResult), and the log-in answers the log-in
+// screen rests on when the server does not let the player in (job 2: ScLoginRet failure codes, queue, full server).
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using com.syvanex.io;
+using com.syvanex.login;
+using UnityEngine;
+using Xunit;
+
+public class AccountJobTests
+{
+    // Job 3: the confirm button sends the rolled name and the window's default actors; a taken name gives the button
+    // back, and a created role takes the way to the lobby that a log-in with a role takes (SdkHandler.OnGsLogin).
+    [Fact]
+    public void CreatorSendsTheRoleAndACreatedRoleLoadsTheLobby()
+    {
+        var pre = Names("namePre"); var post = Names("namePost");
+        pre.Add("Ann"); post.Add("Bee");   // the name tables GetRadName draws from
+        UIDimmer dimmerBefore = UIDimmer.instance;
+        string levelBefore = Commons.GlobalLevel.SyncLevel;
+        var loader = new GameObject("LevelLoader").AddComponent<LevelLoader>();
+        var dimmer = Part<UIDimmer>("Dimmer");
+        dimmer.background = new GameObject("background");
+        dimmer.gameObject.SetActive(true);
+        var choose = Part<ChooseRole>("ChooseRole");
+        choose.policeCharacter = new[] { 101 };
+        choose.terristCharacter = new[] { 201 };
+        choose.policeTextures = new[] { new GameObject("police").AddComponent<UITexture>() };
+        choose.terristTextures = new[] { new GameObject("terrist").AddComponent<UITexture>() };
+        choose.dorsalioCreater = Part<CharacterDORSALIOCreater>("DORSALIOCreater");
+        var creater = choose.commonCreater = Part<CharacterCreater>("CharacterCreater");
+        creater.choose = choose;
+        creater.nameInput = creater.gameObject.AddComponent<UIInput>();
+        creater.dice = Button("dice");
+        creater.confirm = Button("confirm");
+        try
+        {
+            using (var gs = new ServerPeer(ScLoginRet.JOIN_NO_ROLE))
+            {
+                choose.gameObject.SetActive(true);   // the window shows the common creator, which rolls a name
+                UIEventListener.Get(creater.confirm.gameObject).onClick(creater.confirm.gameObject);
+                var cs = gs.Next<CsCreateRole>();
+                Assert.Equal("AnnBee", cs.name);
+                Assert.Equal(new[] { 101, 201, 0 }, new[] { cs.policeactorid, cs.terristactorid, cs.inviterid });
+                Assert.InRange(cs.iconid, 1, 8);
+                Assert.False(creater.confirm.isEnabled);
+
+                gs.Push(new ScCreateRole(ScCreateRole.ERR_DUPLICATENAME));
+                Assert.True(creater.confirm.isEnabled);
+
+                gs.Push(new ScCreateRole(0));
+                Assert.Equal("MainUI", Commons.GlobalLevel.SyncLevel);
+                Assert.True(ThreadSyncher.Pause);   // the login burst waits for MainUI
+                for (DateTime end = DateTime.UtcNow.AddSeconds(5); Application.loadedLevelName != "GameLoading" && DateTime.UtcNow < end; )
+                    PlayerLoop.Step(0.02f);
+                Assert.Equal("GameLoading", Application.loadedLevelName);
+            }
+        }
+        finally
+        {
+            foreach (var c in new Component[] { loader, dimmer, dimmer.background.transform, choose, creater, choose.dorsalioCreater,
+                                                 choose.policeTextures[0], choose.terristTextures[0], creater.dice, creater.confirm })
+                if (c) UnityEngine.Object.DestroyImmediate(c.gameObject);   // the level load took the rest
+            typeof(LevelLoader).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            typeof(ThreadSyncher).GetField("pause", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+            UIDimmer.instance = dimmerBefore;
+            Commons.GlobalLevel.SyncLevel = levelBefore;
+            pre.Remove("Ann"); post.Remove("Bee");
+        }
+    }
+
+    // Job 2, refused: a wrong password reaches the log-in screen as LoginFailed with the server's code; it is no
+    // log-in, and the link is closed.
+    [Fact]
+    public void RefusedPasswordRaisesLoginFailedWithItsCode()
+    {
+        var failed = new List<string>();
+        Action<ConnectionServer.FailedType, int> onFailed = (type, code) => failed.Add(type + " " + code);
+        GsServer.Instance.LoginFailed += onFailed;
+        try
+        {
+            using (var gs = new ServerPeer(null))
+            {
+                gs.Push(new ScLoginRet(ScLoginRet.JOIN_PASSWORD_ERROR, 0, new Octets()));
+                Assert.Equal(new[] { "TokenFailed 1" }, failed);
+                Assert.Equal(-1, gs.LoginCode);
+                Assert.False(GsServer.Instance.IsConnected);
+            }
+        }
+        finally
+        {
+            GsServer.Instance.LoginFailed -= onFailed;
+        }
+    }
+
+    // Job 2, queue and full server: the queue position reaches the log-in screen's Waiting, and a full server raises
+    // ServerFull, not LoginFailed or LoginSuccess, and closes the link.
+    [Fact]
+    public void QueuedLoginShowsItsPlaceAndAFullServerRaisesServerFull()
+    {
+        string seen = "";
+        Action<int, int, int> onWaiting = (count, position, prior) => seen += "waiting " + count + "," + position + "," + prior + "; ";
+        Action onFull = () => seen += "full; ";
+        Action<ConnectionServer.FailedType, int> onFailed = (type, code) => seen += "failed; ";
+        GsServer.Instance.Waiting += onWaiting;
+        GsServer.Instance.ServerFull += onFull;
+        GsServer.Instance.LoginFailed += onFailed;
+        try
+        {
+            using (var gs = new ServerPeer(null))
+            {
+                gs.Push(new ScLoginQueueInfo(30, 12, 2));
+                gs.Push(new ScLoginRet(ScLoginRet.JOIN_FULL, 0, new Octets()));
+                Assert.Equal("waiting 30,12,2; full; ", seen);
+                Assert.Equal(-1, gs.LoginCode);
+                Assert.False(GsServer.Instance.IsConnected);
+            }
+        }
+        finally
+        {
+            GsServer.Instance.Waiting -= onWaiting;
+            GsServer.Instance.ServerFull -= onFull;
+            GsServer.Instance.LoginFailed -= onFailed;
+        }
+    }
+
+    static List<string> Names(string field)
+    {
+        return (List<string>)typeof(GameData).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameData.instance);
+    }
+
+    /// <summary>A component on an object of its own that stays off until the test (or its window) turns it on.</summary>
+    static T Part<T>(string name) where T : Component
+    {
+        var go = new GameObject(name);
+        go.SetActive(false);
+        return go.AddComponent<T>();
+    }
+
+    static UIButton Button(string name)
+    {
+        var go = new GameObject(name);
+        go.AddComponent<BoxCollider>();
+        return go.AddComponent<UIButton>();
+    }
+}

@@ -1,0 +1,154 @@
+// Boot jobs (jobs.md §1.3): the resource update the Initialize scene runs (Updater.StartUpdate) and the server list
+// a resumed client reads again (ThirdPartyDelegate.DetectServerChange), both against the test's own HTTP site on 127.0.0.1.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+public class BootJobTests
+{
+    /// <summary>The resource site: serves the given paths, answers 404 to anything else.</summary>
+    sealed class Site : IDisposable
+    {
+        readonly HttpListener http = new HttpListener();
+        public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
+        public readonly string Url;
+
+        public Site()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            Url = "http://127.0.0.1:" + port;
+            http.Prefixes.Add(Url + "/");
+            http.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        void Serve()
+        {
+            try
+            {
+                while (true)
+                {
+                    var ctx = http.GetContext();
+                    byte[] body;
+                    lock (Files) Files.TryGetValue(ctx.Request.Url.AbsolutePath, out body);
+                    ctx.Response.StatusCode = body == null ? 404 : 200;
+                    if (body != null) ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    ctx.Response.Close();
+                }
+            }
+            catch (Exception) { }   // listener stopped
+        }
+
+        public void Dispose() { http.Stop(); http.Close(); }
+    }
+
+    static void StepUntil(Func<bool> done)
+    {
+        for (DateTime end = DateTime.UtcNow.AddSeconds(10); !done() && DateTime.UtcNow < end; Thread.Sleep(5))
+            PlayerLoop.Step(0.05f);
+    }
+
+    // Job: the boot's resource update — versionInfo lists md5:id; each id above localVersion is fetched as
+    // <site>/<lan>/<md5>.zip, unpacked into the persistent folder, and localVersion is raised to it.
+    [Fact]
+    public void ResourceUpdateUnpacksTheNewerPatchAndRaisesLocalVersion()
+    {
+        var cache = typeof(AssetLoader).GetField("_persistentDataPath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+        object savedPath = cache.GetValue(null);
+        int savedVersion = AssetLoader.version;
+        string dir = Path.Combine(Path.GetTempPath(), "boot-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        cache.SetValue(null, dir);
+        var go = new GameObject("Updater");
+        try
+        {
+            File.WriteAllText(dir + "/localVersion", "3");
+            var zip = new MemoryStream();
+            using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+            using (var w = new StreamWriter(archive.CreateEntry("data/Text").Open()))
+                w.Write("patched");
+            using (var site = new Site())
+            {
+                site.Files["/versionInfo"] = Encoding.UTF8.GetBytes("a1b2:3\nc3d4:5\n");
+                site.Files["/" + InitializeSystem.GetSystemLanCode() + "/c3d4.zip"] = zip.ToArray();
+                var updater = go.AddComponent<Updater>();
+                updater.infoServer = site.Url;
+                bool finished = false, failed = false;
+                updater.finished = () => finished = true;
+                updater.failed = () => failed = true;
+                updater.StartCoroutine(updater.StartUpdate(false));
+                StepUntil(() => finished || failed);
+
+                Assert.True(finished);
+                Assert.Equal(Updater.SUCCESS, updater.updateStatus);
+                Assert.Equal("patched", File.ReadAllText(dir + "/data/Text"));
+                Assert.Equal("5", File.ReadAllText(dir + "/localVersion"));
+                Assert.Equal(5, AssetLoader.version);
+                Assert.False(updater.forceRestart);   // odd ids need no restart
+            }
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(go);
+            cache.SetValue(null, savedPath);
+            AssetLoader.version = savedVersion;
+            Directory.Delete(dir, true);
+        }
+    }
+
+    // Rule: on resume the client reads the server list again; column 5 is the group, a port must fit a short,
+    // and the saved server (serverGroup + currentServer identifier) becomes GsServer's host. The list is cached.
+    [Fact]
+    public void ServerListOnResumePointsGsServerAtTheSavedServerOfTheSavedGroup()
+    {
+        string savedSite = Environment.GetEnvironmentVariable("RESOURCE_SITE");
+        string savedHost = GsServer.Instance.Host;
+        short savedPort = GsServer.Instance.Port;
+        var go = new GameObject("Initialize");
+        try
+        {
+            string list = "10001+west.invalid+West+s-12+1+0\n70000+bad.invalid+Bad+s-12+1+1\n10003+east.invalid+East+s-12+2+1+busy";
+            using (var site = new Site())
+            {
+                site.Files["/serverlist"] = Encoding.UTF8.GetBytes(list);
+                Environment.SetEnvironmentVariable("RESOURCE_SITE", site.Url);
+                PlayerPrefs.SetString("currentServer", "s-12");
+                PlayerPrefs.SetInt("serverGroup", 1);
+                var sdk = go.AddComponent<DefaultDelegate>();
+                bool done = false;
+                sdk.StartCoroutine(Then(sdk.DetectServerChange(), () => done = true));
+                StepUntil(() => done);
+
+                Assert.Equal("east.invalid", GsServer.Instance.Host);
+                Assert.Equal((short)10003, GsServer.Instance.Port);
+                Assert.Equal(list, Encoding.UTF8.GetString(Convert.FromBase64String(PlayerPrefs.GetString("serverList"))));
+            }
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(go);
+            Environment.SetEnvironmentVariable("RESOURCE_SITE", savedSite);
+            GsServer.Instance.SetHost(savedHost, savedPort);
+            PlayerPrefs.DeleteKey("currentServer");
+            PlayerPrefs.DeleteKey("serverGroup");
+            PlayerPrefs.DeleteKey("serverList");
+            PlayerPrefs.Save();
+        }
+    }
+
+    static System.Collections.IEnumerator Then(System.Collections.IEnumerator routine, Action after)
+    {
+        while (routine.MoveNext()) yield return routine.Current;
+        after();
+    }
+}
