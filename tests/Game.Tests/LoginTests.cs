@@ -36,4 +36,21 @@ public class LoginTests
             Assert.False(UserManager.justLogined);   // OnLoginLastProtocol, after the delegate's hook, ran
         }
     }
+
+    [Fact]
+    public void HandshakeChallengeIsAnsweredAndTheOnlineNoticeLogsIn()
+    {
+        using (var gs = new ServerPeer(null))
+        {
+            gs.Push(new com.syvanex.gnet.Challenge(new Octets(), 1, new gnet.ServerAttr()));
+            var response = gs.Next<com.syvanex.gnet.Response>();
+            Assert.Equal(Octets.wrap("ann$cyyd", "utf-16"), response.identity);
+            Assert.Equal(Octets.wrap("secret", "utf-16"), response.response);
+
+            gs.Push(new com.syvanex.gnet.OnlineAnnounce(1, 2, 0, 0, 0, 0));
+            var login = gs.Next<CsLogin>();
+            Assert.Equal("ann$cyyd", login.username);
+            Assert.Equal("secret", login.password);
+        }
+    }
 }

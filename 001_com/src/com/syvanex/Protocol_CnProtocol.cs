@@ -301,8 +301,7 @@ public class ShowMedal : xio.Protocol {
 namespace gnet
 {
 /// <summary>
-/// Handshake challenge holding a nonce, a version and server attributes; process does nothing on
-/// receipt.
+/// Handshake challenge holding a nonce, a version and server attributes; GsServer answers it.
 /// </summary>
 public class Challenge : xio.Protocol {
 	public const int PROTOCOL_TYPE = 101;
@@ -320,6 +319,7 @@ public class Challenge : xio.Protocol {
 		serverattr = _serverattr_;
 	}
 	protected override void process() {
+		GsServer.Instance.HandleChallenge(this);
 	}
 	public override int getType() {
 		return com.syvanex.gnet.Challenge.PROTOCOL_TYPE;
@@ -591,7 +591,7 @@ public class KeyExchange : xio.Protocol {
 namespace gnet
 {
 /// <summary>
-/// Online notice holding session and zone numbers; process does nothing on receipt.
+/// Online notice holding session and zone numbers; GsServer answers it with the log-in.
 /// </summary>
 public class OnlineAnnounce : xio.Protocol {
 	public const int PROTOCOL_TYPE = 110;
@@ -618,6 +618,7 @@ public class OnlineAnnounce : xio.Protocol {
 		algorithm = _algorithm_;
 	}
 	protected override void process() {
+		GsServer.Instance.HandleOnlineAnnouse(this);
 	}
 	public override int getType() {
 		return com.syvanex.gnet.OnlineAnnounce.PROTOCOL_TYPE;
