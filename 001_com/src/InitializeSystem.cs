@@ -316,6 +316,7 @@ public class InitializeSystem : MonoBehaviour {
 		Screen.sleepTimeout = -1;
 		
 		com.syvanex.gclient.CodecManager.Init();
+		MarshelableBehaviorManager.Init(loader);
 		
 		updater = Updater.Instance;
 		updateServer = ThirdPartyDelegate.Instance.ResourceSite;

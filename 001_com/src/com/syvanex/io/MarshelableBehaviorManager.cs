@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
@@ -30,6 +31,10 @@ namespace com.syvanex.io {
                 BinaryFormatter formatter = new BinaryFormatter();
                 formatter.Binder = new ConfigBinder();
                 configs = (Dictionary<int, byte[]>) formatter.Deserialize(ms);
+            }
+            foreach (Type t in typeof(MarshelableBehaviorManager).Assembly.GetTypes()) {
+                FieldInfo id = t.GetField("MarshalId");
+                if (id != null) types.Add((int) id.GetValue(null), t);
             }
         }
 
