@@ -34,6 +34,7 @@ static class Program
         Default("RESOURCE_SITE", "http://127.0.0.1:18080");
         Default("REPORT_SITE", "http://127.0.0.1:18080");
         Default("UNITY_LEVELS", scene);
+        Default("UNITY_STREAMING_ASSETS", AppContext.BaseDirectory + "StreamingAssets");
         Console.WriteLine($"Player: scene {scene}, RESOURCE_SITE={Environment.GetEnvironmentVariable("RESOURCE_SITE")}, REPORT_SITE={Environment.GetEnvironmentVariable("REPORT_SITE")}");
 
         var types = new[] { Assembly.Load("Assembly-CSharp"), typeof(GameObject).Assembly }
