@@ -2,9 +2,13 @@
 // Its main asset is a TextAsset with the file's bytes, unless the file is a real Unity bundle (starts with "Unity"):
 // then the art inside cannot be read and the main asset is a blank placeholder named after the file
 // (a Texture2D when the path looks like a texture/icon, an AudioClip when it looks like audio, otherwise a GameObject).
+// A file whose first line starts with "#view" is a view description in plain text (see ObjectDescription for the syntax):
+// its objects are built as assets, the first is the main asset, and LoadAsync finds a top object (a GameObject) by name.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Text;
 
 namespace UnityEngine
 {
@@ -14,6 +18,7 @@ namespace UnityEngine
         readonly string m_path;
         readonly List<Object> m_loaded = new List<Object>();
         Object m_mainAsset;
+        List<GameObject> m_view;
         bool m_unloaded;
 
         internal AssetBundle(string path, byte[] bytes)
@@ -37,20 +42,22 @@ namespace UnityEngine
                 if (m_unloaded) return null;
                 if (m_mainAsset == null)
                 {
-                    m_mainAsset = Placeholder.IsUnityBundle(m_bytes) ? Placeholder.Create(GuessArtType(m_path), m_name) : new TextAsset(m_name, m_bytes);
+                    m_mainAsset = Placeholder.IsView(m_bytes) ? View.FirstOrDefault() : Placeholder.IsUnityBundle(m_bytes) ? Placeholder.Create(GuessArtType(m_path), m_name) : new TextAsset(m_name, m_bytes);
                     m_loaded.Add(m_mainAsset);
                 }
                 return m_mainAsset;
             }
         }
 
-        /// <summary>Already done: a TextAsset request gets the file's bytes, any other type a blank placeholder with that name.</summary>
+        /// <summary>Already done: a TextAsset request gets the file's bytes, any other type a blank placeholder with that name
+        /// (from a view, its top object with that name).</summary>
         public AssetBundleRequest LoadAsync(string name, Type type)
         {
             Object asset = null;
             if (!m_unloaded)
             {
-                asset = type == typeof(TextAsset) ? new TextAsset(name, m_bytes) : Placeholder.Create(type, name);
+                asset = type == typeof(TextAsset) ? new TextAsset(name, m_bytes)
+                    : Placeholder.IsView(m_bytes) ? View.FirstOrDefault(o => o.name == name) : Placeholder.Create(type, name);
                 if (asset != null) m_loaded.Add(asset);
             }
             return new AssetBundleRequest(asset);
@@ -64,6 +71,8 @@ namespace UnityEngine
                 foreach (var o in m_loaded) DestroyImmediate(o, true);
             m_loaded.Clear();
         }
+
+        List<GameObject> View => m_view ??= ObjectDescription.Build(Encoding.UTF8.GetString(m_bytes).Split('\n'), true);
 
         static Type GuessArtType(string path)
         {

@@ -48,6 +48,7 @@ namespace UnityEngine
         internal static bool StartsWith(byte[] b, params byte[] sig) => b != null && b.Length >= sig.Length && sig.Select((x, i) => b[i] == x).All(v => v);
         internal static bool IsImage(byte[] b) => StartsWith(b, 0x89, 0x50, 0x4E, 0x47) || StartsWith(b, 0xFF, 0xD8, 0xFF);
         internal static bool IsAudio(byte[] b) => StartsWith(b, (byte)'O', (byte)'g', (byte)'g', (byte)'S') || StartsWith(b, (byte)'R', (byte)'I', (byte)'F', (byte)'F') || StartsWith(b, (byte)'I', (byte)'D', (byte)'3');
+        internal static bool IsView(byte[] b) => StartsWith(b, ObjectDescription.Marker.Select(c => (byte)c).ToArray());
         internal static bool IsUnityBundle(byte[] b) => StartsWith(b, (byte)'U', (byte)'n', (byte)'i', (byte)'t', (byte)'y');
     }
 }
