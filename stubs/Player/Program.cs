@@ -10,16 +10,24 @@
 // Each argument is a line of UnityEngine.ObjectDescription (the engine stand-in's builder, which also builds the views in
 // bundle files; see there for the rest of the syntax). All objects are built inactive and then activated together, so every
 // Awake sees the whole scene, as when Unity loads one.
+// Typed lines on standard input stand for touches, run on the main loop:
+//   click NAME [N]   the NGUI click on the active object named NAME under the UI root (its OnClick message, which
+//                    UIEventListener.onClick answers); N picks the N-th of several such objects (1 = the first, in screen order)
+//   screen           prints the active objects under the UI root (the top object above each active UIPanel), one a line,
+//                    indented by depth, with the text of their labels
 // Settings: RESOURCE_SITE and REPORT_SITE, when not set, point at the server stand-in on this machine (http://127.0.0.1:18080),
 // so a start never calls the addresses written in the code; UNITY_LEVELS, when not set, is the scene name. See README, "Start".
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using UnityEngine;
 
 static class Program
 {
     static volatile bool s_cancel;
+    static readonly ConcurrentQueue<string> s_typed = new ConcurrentQueue<string>();
 
     static int Main(string[] args)
     {
@@ -44,6 +52,7 @@ static class Program
         host.AddComponent<CancelToQuit>();
         UnityEngine.Object.DontDestroyOnLoad(host);
         Console.CancelKeyPress += (_, e) => { e.Cancel = !s_cancel; s_cancel = true; };   // a second Ctrl-C ends the process at once
+        new Thread(() => { string line; while ((line = Console.ReadLine()) != null) s_typed.Enqueue(line); }) { IsBackground = true }.Start();
 
         PlayerLoop.Run();
         Console.WriteLine("Player: quit");
@@ -56,12 +65,37 @@ static class Program
         if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable(name))) Environment.SetEnvironmentVariable(name, value);
     }
 
-    /// <summary>Ctrl-C arrives on another thread; the quit (OnApplicationQuit, PlayerPrefs save) runs on the main loop.</summary>
+    /// <summary>Ctrl-C and typed lines arrive on other threads; the quit (OnApplicationQuit, PlayerPrefs save) and the typed
+    /// clicks run on the main loop.</summary>
     sealed class CancelToQuit : MonoBehaviour
     {
         void Update()
         {
             if (s_cancel) Application.Quit();
+            string line;
+            while (s_typed.TryDequeue(out line)) Typed(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
         }
     }
+
+    static void Typed(string[] words)
+    {
+        int n = 1;
+        if (words.Length == 1 && words[0] == "screen")
+            foreach (var (go, depth) in UiObjects())
+                Console.WriteLine(new string(' ', 2 * depth) + go.name + (go.GetComponent<UILabel>() is UILabel label ? " \"" + label.text + "\"" : ""));
+        else if (words.Length >= 2 && words[0] == "click" && (words.Length == 2 || words.Length == 3 && int.TryParse(words[2], out n)))
+        {
+            var target = UiObjects().Select(o => o.go).Where(go => go.name == words[1]).Skip(n - 1).FirstOrDefault();
+            if (target == null) Console.WriteLine($"Player: no active object '{words[1]}' under the UI root");
+            else target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        }
+        else if (words.Length > 0) Console.WriteLine("Player: type 'click NAME [N]' or 'screen'");
+    }
+
+    /// <summary>The active objects under the UI root, depth first, with their depth.</summary>
+    static IEnumerable<(GameObject go, int depth)> UiObjects() =>
+        UnityEngine.Object.FindObjectsOfType<UIPanel>().Select(p => p.transform.root).Distinct().SelectMany(root => Below(root, 0));
+
+    static IEnumerable<(GameObject go, int depth)> Below(Transform t, int depth) =>
+        t.gameObject.activeInHierarchy ? new[] { (t.gameObject, depth) }.Concat(t.Cast<Transform>().SelectMany(c => Below(c, depth + 1))) : Enumerable.Empty<(GameObject, int)>();
 }
