@@ -3,22 +3,31 @@
 //
 // Usage: Player <scene>:<object> [<object> ...]
 //   <object>    Component+Component...   one GameObject holding these components, found by type name in the game assembly
-//                                        (Assembly-CSharp) or UnityEngine; the object is named after its first component
+//                                        (Assembly-CSharp) or one it references; the object is named after its first component
 //   a component may carry links:  Component.field=Name  sets that field to the scene object called Name
 //                                        (made as an empty GameObject when no object has that name)
 //   e.g. Initialize:InitializeSystem.uiAnchor=UIAnchor+AssetLoader DefaultDelegate SdkHandler Updater LevelLoader ThreadSyncher
-// All objects are built inactive and then activated together, so every Awake sees the whole scene, as when Unity loads one.
+// Each argument is a line of UnityEngine.ObjectDescription (the engine stand-in's builder, which also builds the views in
+// bundle files; see there for the rest of the syntax). All objects are built inactive and then activated together, so every
+// Awake sees the whole scene, as when Unity loads one.
+// Typed lines on standard input stand for touches, run on the main loop:
+//   click NAME [N]   the NGUI click on the active object named NAME under the UI root (its OnClick message, which
+//                    UIEventListener.onClick answers); N picks the N-th of several such objects (1 = the first, in screen order)
+//   screen           prints the active objects under the UI root (the top object above each active UIPanel), one a line,
+//                    indented by depth, with the text of their labels
 // Settings: RESOURCE_SITE and REPORT_SITE, when not set, point at the server stand-in on this machine (http://127.0.0.1:18080),
 // so a start never calls the addresses written in the code; UNITY_LEVELS, when not set, is the scene name. See README, "Start".
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
+using System.Threading;
 using UnityEngine;
 
 static class Program
 {
     static volatile bool s_cancel;
+    static readonly ConcurrentQueue<string> s_typed = new ConcurrentQueue<string>();
 
     static int Main(string[] args)
     {
@@ -37,40 +46,15 @@ static class Program
         Default("UNITY_STREAMING_ASSETS", AppContext.BaseDirectory + "StreamingAssets");
         Console.WriteLine($"Player: scene {scene}, RESOURCE_SITE={Environment.GetEnvironmentVariable("RESOURCE_SITE")}, REPORT_SITE={Environment.GetEnvironmentVariable("REPORT_SITE")}");
 
-        var types = new[] { Assembly.Load("Assembly-CSharp"), typeof(GameObject).Assembly }
-            .SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
-            .Where(t => typeof(Component).IsAssignableFrom(t) && !t.IsAbstract).ToList();
-
-        var built = new List<GameObject>();
-        var links = new List<(Component owner, string field, string target)>();
-        foreach (string spec in objects.Where(s => s.Length > 0))
-        {
-            GameObject go = null;
-            foreach (string part in spec.Split('+'))
-            {
-                string[] link = part.Split('=', 2);
-                string[] typeAndField = link[0].Split('.', 2);
-                var type = types.FirstOrDefault(t => t.Name == typeAndField[0] || t.FullName == typeAndField[0]);
-                if (type == null) { Console.Error.WriteLine($"Player: no component type '{typeAndField[0]}'"); return 2; }
-                if (go == null) { go = new GameObject(type.Name); go.SetActive(false); built.Add(go); }
-                var c = go.GetComponent(type) ?? go.AddComponent(type);
-                if (link.Length == 2 && typeAndField.Length == 2) links.Add((c, typeAndField[1], link[1]));
-            }
-        }
-        foreach (var (owner, field, target) in links)
-        {
-            var f = owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (f == null) { Console.Error.WriteLine($"Player: {owner.GetType().Name} has no field '{field}'"); return 2; }
-            var go = built.FirstOrDefault(o => o.name == target) ?? GameObject.Find(target) ?? new GameObject(target);
-            f.SetValue(owner, f.FieldType == typeof(GameObject) ? go : go.GetComponent(f.FieldType));
-        }
+        try { ObjectDescription.Build(objects, false); }
+        catch (ArgumentException e) { Console.Error.WriteLine("Player: " + e.Message); return 2; }
 
         var host = new GameObject("Player");
         host.AddComponent<CancelToQuit>();
         UnityEngine.Object.DontDestroyOnLoad(host);
         Console.CancelKeyPress += (_, e) => { e.Cancel = !s_cancel; s_cancel = true; };   // a second Ctrl-C ends the process at once
+        new Thread(() => { string line; while ((line = Console.ReadLine()) != null) s_typed.Enqueue(line); }) { IsBackground = true }.Start();
 
-        foreach (var go in built) go.SetActive(true);
         PlayerLoop.Run();
         Console.WriteLine("Player: quit");
         Environment.Exit(0);   // threads the game started (connect timeouts, data loader) do not hold the process
@@ -82,12 +66,37 @@ static class Program
         if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable(name))) Environment.SetEnvironmentVariable(name, value);
     }
 
-    /// <summary>Ctrl-C arrives on another thread; the quit (OnApplicationQuit, PlayerPrefs save) runs on the main loop.</summary>
+    /// <summary>Ctrl-C and typed lines arrive on other threads; the quit (OnApplicationQuit, PlayerPrefs save) and the typed
+    /// clicks run on the main loop.</summary>
     sealed class CancelToQuit : MonoBehaviour
     {
         void Update()
         {
             if (s_cancel) Application.Quit();
+            string line;
+            while (s_typed.TryDequeue(out line)) Typed(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
         }
     }
+
+    static void Typed(string[] words)
+    {
+        int n = 1;
+        if (words.Length == 1 && words[0] == "screen")
+            foreach (var (go, depth) in UiObjects())
+                Console.WriteLine(new string(' ', 2 * depth) + go.name + (go.GetComponent<UILabel>() is UILabel label ? " \"" + label.text + "\"" : ""));
+        else if (words.Length >= 2 && words[0] == "click" && (words.Length == 2 || words.Length == 3 && int.TryParse(words[2], out n)))
+        {
+            var target = UiObjects().Select(o => o.go).Where(go => go.name == words[1]).Skip(n - 1).FirstOrDefault();
+            if (target == null) Console.WriteLine($"Player: no active object '{words[1]}' under the UI root");
+            else target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        }
+        else if (words.Length > 0) Console.WriteLine("Player: type 'click NAME [N]' or 'screen'");
+    }
+
+    /// <summary>The active objects under the UI root, depth first, with their depth.</summary>
+    static IEnumerable<(GameObject go, int depth)> UiObjects() =>
+        UnityEngine.Object.FindObjectsOfType<UIPanel>().Select(p => p.transform.root).Distinct().SelectMany(root => Below(root, 0));
+
+    static IEnumerable<(GameObject go, int depth)> Below(Transform t, int depth) =>
+        t.gameObject.activeInHierarchy ? new[] { (t.gameObject, depth) }.Concat(t.Cast<Transform>().SelectMany(c => Below(c, depth + 1))) : Enumerable.Empty<(GameObject, int)>();
 }
