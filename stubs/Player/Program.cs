@@ -16,7 +16,9 @@
 //   screen           prints the active objects under the UI root (the top object above each active UIPanel), one a line,
 //                    indented by depth, with the text of their labels
 // Settings: RESOURCE_SITE and REPORT_SITE, when not set, point at the server stand-in on this machine (http://127.0.0.1:18080),
-// so a start never calls the addresses written in the code; UNITY_LEVELS, when not set, is the scene name. See README, "Start".
+// so a start never calls the addresses written in the code; UNITY_LEVELS, when not set, is the scene name;
+// UNITY_STREAMING_ASSETS, when not set, is the StreamingAssets folder the build writes beside the Player. See README, "Start".
+// Each later scene change prints a line: those scenes are engine scenes, not written here, so they load empty.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -76,6 +78,8 @@ static class Program
             string line;
             while (s_typed.TryDequeue(out line)) Typed(line.Split(' ', StringSplitOptions.RemoveEmptyEntries));
         }
+
+        void OnLevelWasLoaded(int level) => Console.WriteLine($"Player: scene {Application.loadedLevelName} (an engine scene: not written here)");
     }
 
     static void Typed(string[] words)

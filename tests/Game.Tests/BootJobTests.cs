@@ -1,7 +1,9 @@
-// Boot jobs (jobs.md §1.3): the resource update the Initialize scene runs (Updater.StartUpdate) and the server list
-// a resumed client reads again (ThirdPartyDelegate.DetectServerChange), both against the test's own HTTP site on 127.0.0.1.
+// Boot jobs (jobs.md §1.3): the start (the Player booting the Initialize scene), the resource update that boot runs
+// (Updater.StartUpdate) and the server list a resumed client reads again (ThirdPartyDelegate.DetectServerChange), all
+// against the test's own HTTP site on 127.0.0.1.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
@@ -56,6 +58,53 @@ public class BootJobTests
     {
         for (DateTime end = DateTime.UtcNow.AddSeconds(10); !done() && DateTime.UtcNow < end; Thread.Sleep(5))
             PlayerLoop.Step(0.05f);
+    }
+
+    // Job: the start. The Player builds the Initialize scene, which boots on the shipped files (texts, game data, saved
+    // components, log-in view, fonts): force update, resources up to date, the server list and the first run's pick, which
+    // passes over a server that is down; entering the pick hands the log-in to the PC delegate, which loads Login.
+    [Fact]
+    public void PlayerBootsTheInitializeSceneOnTheShippedFilesToTheServerPick()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "boot-" + Guid.NewGuid().ToString("N"));
+        var output = new List<string>();
+        using (var site = new Site())
+        using (var player = new Process())
+        {
+            site.Files["/forceup/pc"] = Encoding.UTF8.GetBytes("1;none");
+            site.Files["/versionInfo"] = Encoding.UTF8.GetBytes("x:1\n");
+            site.Files["/serverlist"] = Encoding.UTF8.GetBytes("17002+127.0.0.1+Old+old1+0+0\n17001+127.0.0.1+Local+local1+1+0");
+            player.StartInfo = new ProcessStartInfo("dotnet", "run --no-build --project " + AppContext.BaseDirectory + "../../../../../stubs/Player" +
+                " -- Initialize:InitializeSystem.uiAnchor=UIAnchor+AssetLoader DefaultDelegate SdkHandler Updater LevelLoader ThreadSyncher")
+                { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
+            player.StartInfo.Environment["RESOURCE_SITE"] = player.StartInfo.Environment["REPORT_SITE"] = site.Url;
+            player.StartInfo.Environment["UNITY_PERSISTENT_DATA_PATH"] = dir;
+            player.OutputDataReceived += (_, e) => { lock (output) output.Add(e.Data); };
+            player.ErrorDataReceived += (_, e) => { lock (output) output.Add(e.Data); };
+            player.Start();
+            player.BeginOutputReadLine();
+            player.BeginErrorReadLine();
+            Func<string, string, bool> typeUntil = (line, shown) =>
+            {
+                for (DateTime end = DateTime.UtcNow.AddSeconds(30); DateTime.UtcNow < end; Thread.Sleep(200))
+                {
+                    player.StandardInput.WriteLine(line);
+                    lock (output) if (output.Exists(l => l != null && l.Trim().StartsWith(shown))) return true;
+                }
+                return false;
+            };
+            try
+            {
+                Assert.True(typeUntil("screen", "curServer \"Local\""));
+                Assert.True(typeUntil("click btnEnterGame", "Player: scene Login"));
+                lock (output) Assert.DoesNotContain(output, l => l != null && (l.StartsWith("[Error]") || l.StartsWith("[Exception]")));
+            }
+            finally
+            {
+                player.Kill(true);
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            }
+        }
     }
 
     // Job: the boot's resource update — versionInfo lists md5:id; each id above localVersion is fetched as
