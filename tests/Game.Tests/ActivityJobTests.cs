@@ -20,9 +20,6 @@ public class ActivityJobTests
     {
         UserManager.Reset();
         ActivityManager.Initialize();
-        // An offline battle (another test) leaves ThreadSyncher paused, and ServerPeer's unpausing setter would call
-        // SdkHandler, which its scene does not hold; a program starts unpaused.
-        typeof(ThreadSyncher).GetField("pause", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
     }
 
     [Fact]
@@ -56,12 +53,15 @@ public class ActivityJobTests
             {
                 ActivityManager.GemGacha(10);        // GachaWindow's gem draw
                 Assert.Equal(10, gs.Next<CsGemGacha>().multiple);
-                Assert.True(ActivityManager.GachaRequesting);
 
                 gs.Push(new ScGachaResult(new List<int> { 301, 302 }, new List<int> { 0, 1 }));
                 Assert.Equal(new[] { 301, 302 }, prize);
                 Assert.Same(prize, GachaPrizeDialog.itemids);
-                Assert.True(ActivityManager.GachaRequesting);
+
+                ActivityManager.GemGacha(1);         // not sent while the prize screen is up
+                ActivityManager.CompleteGacha();     // GachaPrizeDialog's confirm
+                ActivityManager.GemGacha(5);
+                Assert.Equal(5, gs.Next<CsGemGacha>().multiple);
             }
         }
         finally
@@ -194,7 +194,6 @@ public class ActivityJobTests
             ActivityManager.GoBuyCard(new Card { id = ActivityManager.WeekCardA, priceGem = 80, renewGem = 60 });   // WeekCardWindow
             Assert.Equal(ActivityManager.WeekCardA, gs.Next<CsBuyCard>().cardid);
 
-            gs.Push(new ScBuyCard(ActivityManager.WeekCardA));
             gs.Push(new ScWeekCardSync(ActivityManager.WeekCardA, CalendarUtil.diffTimeFromBase(DateTime.Now.AddDays(7))));
             Assert.InRange(ActivityManager.leftWeekCardATime(), 7 * ActivityManager.SecondPerDay - 60, 7 * ActivityManager.SecondPerDay);
             Assert.True(ActivityManager.leftWeekCardBTime() < 0);

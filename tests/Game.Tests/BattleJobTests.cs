@@ -1,6 +1,5 @@
 // Room, battle, reward and player jobs run through the managers the windows call, with the server's answers
-// pushed through ServerPeer as the client receives them. Room-server (battle) messages are run through their
-// own process() (Protocol.run), as RoomServer's receive loop runs them; the second connection is not opened.
+// pushed through ServerPeer as the client receives them; a second ServerPeer plays the room server for RoomServer.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -8,6 +7,8 @@ using client;
 using com.syvanex.data;
 using com.syvanex.fight;
 using com.syvanex.gclient;
+using com.syvanex.generial;
+using com.syvanex.io;
 using com.syvanex.room;
 using com.syvanex.shop;
 using com.syvanex.user;
@@ -109,36 +110,49 @@ public class BattleJobTests
         return room;
     }
 
-    // Job 31: the room server's score line and round wins. Round wins count only in battles whose rule has no relive.
+    // Job 31: the game server sends the room's log-in; the battle's start connects RoomServer, which pings and logs in
+    // with the token. Then the room server's score line and round wins; round wins count only without relive.
     [Fact]
     public void RoomServerScoresPlayersAndCountsRoundWinsWithoutRelive()
     {
         OfflineTables.Load();   // rule 5 is a relive (kill) battle
-        Tables.Roles();
         Status.online = true;
         DataPool.Reset();
         CurrentRoom.instance.Clear();
+        CurrentRoom.instance.id = 77;
+        CurrentRoom.instance.SynRoomInfo(new RoomInfo { levelid = 5 });
         Status.PoliceWins = Status.TerristWins = 0;
+        var rs = (ConnectionServer)typeof(GsServer).Assembly.GetType("RoomServer").GetField("Instance").GetValue(null);
+        var token = new Octets(new byte[] { 7, 9 });
         var go = new GameObject("level");
         try
         {
             go.AddComponent<Level>();
             DataPool.AddPlayer(new BornData { roleid = 501, side = 1, hp = 100, name = "ann", equipmap = new Dictionary<int, int>() });
-            new ScScore(501, 3, 1, 90).run();
-            Assert.Equal(90, DataPool.GetPlayerData(501).score);
-            Assert.Equal(3, DataPool.GetPlayerData(501).killnum);
+            using (var gs = new ServerPeer())
+            using (var room = new ServerPeer(rs, port => { gs.Push(new ScLoginRoom(77, "127.0.0.1", port, token, 5)); rs.CreateConnection(10); }))
+            {
+                for (int i = 0; i < 5; i++) room.Push(new ScPing(0));
+                Assert.Equal(token, room.Next<CsLogin>().token);
+                room.Push(new ScLoginRet(0));
+                Assert.Equal(0, room.LoginCode);
 
-            CurrentRoom.instance.SynRoomInfo(new RoomInfo { levelid = 5 });
-            new ScWinRound(2, 1).run();
-            Assert.Equal(0, Status.PoliceWins);
-            CurrentRoom.instance.SynRoomInfo(new RoomInfo { levelid = 404 });   // no table rule: a round battle
-            new ScWinRound(2, 1).run();
-            Assert.Equal(2, Status.PoliceWins);
-            Assert.Equal(1, Status.TerristWins);
+                room.Push(new ScScore(501, 3, 1, 90));
+                Assert.Equal(90, DataPool.GetPlayerData(501).score);
+                Assert.Equal(3, DataPool.GetPlayerData(501).killnum);
+
+                room.Push(new ScWinRound(2, 1));
+                Assert.Equal(0, Status.PoliceWins);
+                CurrentRoom.instance.SynRoomInfo(new RoomInfo { levelid = 404 });   // no table rule: a round battle
+                room.Push(new ScWinRound(2, 1));
+                Assert.Equal(2, Status.PoliceWins);
+                Assert.Equal(1, Status.TerristWins);
+            }
         }
         finally
         {
             UnityEngine.Object.DestroyImmediate(go);
+            DataPool.DelegateAnnoucer();   // the room log-in's UDP announcer, which the hero's birth drops
             Status.online = false;
             CurrentRoom.instance.Clear();
             DataPool.Reset();
@@ -429,14 +443,6 @@ public class BattleJobTests
             if (typeof(CsGlobalConfig).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null) == null)
                 Put(new GlobalConfigMgr { GlobalConfig = new GlobalConfig { maxRoom = 50, pveLevelIdEndless = 9001 } });
             return CsGlobalConfig.instance.Configs.pveLevelIdEndless;
-        }
-
-        /// <summary>An empty role table, for players born without a listed role.</summary>
-        public static void Roles()
-        {
-            if (CsRoleMgr.instance != null) return;
-            Put(new RoleMgr { Role = new List<Role>() });
-            CsRoleMgr.InitInstance();
         }
 
         static void Put<T>(T table)

@@ -29,7 +29,7 @@ public class OfflineModeTests
         Status.mode = OfflineEvents.RobotMode;
         AGreenGuider.Reset(true);
         RobotLevelData.SelectLevel(1);
-        var go = new GameObject("level");
+        var go = Scene();
         try
         {
             var server = go.AddComponent<OfflineServer>();
@@ -40,12 +40,13 @@ public class OfflineModeTests
             Assert.Equal(2f, server.DamageRate);
             Assert.False(VirtualServer.AvoidDamaged(Bot, Hero));
 
-            Assert.Equal(0, Shoot(Hero, Bot));
-            Assert.Equal(-1, Shoot(Hero, Bot));
+            Shoot(Hero, Bot);
+            Shoot(Hero, Bot);
+            Assert.Equal(1, VirtualServer.Get(Hero).kills);   // two shots of 20 kill 40 hp
             Assert.False(VirtualServer.InvalidPeriod);
 
             Shoot(Hero, Bot);
-            Assert.Equal(-1, Shoot(Hero, Bot));
+            Shoot(Hero, Bot);
             Assert.True(VirtualServer.InvalidPeriod);
             Assert.True(RobotLevelData.IsMyWin);
             Assert.Equal(1, RobotLevelData.WinSide);
@@ -55,6 +56,7 @@ public class OfflineModeTests
         finally
         {
             Object.DestroyImmediate(go);
+            DataPool.Reset();
         }
     }
 
@@ -63,10 +65,9 @@ public class OfflineModeTests
     {
         Status.mode = OfflineEvents.GreenMode;
         UserManager.isGreenFightFinished = false;
-        var go = new GameObject("level");
+        var go = Scene();
         try
         {
-            go.AddComponent<Level>();
             // Off, as the guide panel it drives is not loaded here; it stays the fight's server.
             go.AddComponent<GreenServer>().enabled = false;
             AGreenGuider.Reset(false);
@@ -89,6 +90,7 @@ public class OfflineModeTests
         {
             Object.DestroyImmediate(go);
             AGreenGuider.Reset(true);
+            DataPool.Reset();
         }
     }
 
@@ -132,34 +134,38 @@ public class OfflineModeTests
         }
     }
 
+    /// <summary>The battle scene's level object: its asset loader and Level.</summary>
+    static GameObject Scene()
+    {
+        var go = new GameObject("level");
+        go.AddComponent<AssetLoader>();
+        go.AddComponent<Level>();
+        return go;
+    }
+
+    /// <summary>Born as the fight server bears a fighter (its record and its player data), the gun drawn.</summary>
     static void Spawn()
     {
-        VirtualServer.Add(Born(Hero, 1, 1));
-        VirtualServer.Add(Born(Bot, 2, 3));
+        foreach (BornData born in new[] { Born(Hero, 1, 1), Born(Bot, 2, 3) })
+        {
+            VirtualServer.Add(born);
+            DataPool.AddPlayer(born).PullWeapon(11);
+        }
     }
 
     static BornData Born(int roleid, int side, int stars)
     {
-        return new BornData { roleid = roleid, side = side, stars = stars, hp = 40, ac = 0, name = "r" + roleid, equipmap = new Dictionary<int, int>() };
+        return new BornData { roleid = roleid, side = side, stars = stars, hp = 40, ac = 0, name = "r" + roleid, equipmap = new Dictionary<int, int> { { 11, OfflineTables.Gun } } };
     }
 
     /// <summary>
-    /// One hit at the default shot damage (20, no weapon data), settled as Commander settles it;
-    /// returns the target's Damage result (-1 = killed).
+    /// One body hit of the gun (20), handed to Commander as a fighter's offline
+    /// behaviour hands it; a killed target is born again, as its server does after the relive wait.
     /// </summary>
-    static int Shoot(int shooterid, int targetid)
+    static void Shoot(int shooterid, int targetid)
     {
-        PlayerRecord shooter = VirtualServer.Get(shooterid);
-        PlayerRecord target = VirtualServer.Get(targetid);
-        int result = target.Damage(VirtualServer.CalcShootDamage(shooterid, 1f, TargetHit.PART_CHEST));
-        if (result == -1)
-        {
-            target.Killed();
-            shooter.Kill(target.stars, false);
-            VirtualServer.SyncKills();
-            target.hp = target.fullhp;
-        }
-        return result;
+        Commander.Shoot(shooterid, Vector3.zero, Vector3.forward, Hit(targetid), 0);
+        if (VirtualServer.Get(targetid).hp <= 0) Spawn();
     }
 
     static List<TargetHit> Hit(int targetid)
@@ -170,12 +176,13 @@ public class OfflineModeTests
 
 /// <summary>
 /// The game tables the offline servers read: rule 5 (map 7, kill mode, 4 kills, relive on), robot
-/// level 1 (half the kills, double damage), a full-damage body hit, and empty effect, audio and
-/// guide tables.
+/// level 1 (half the kills, double damage), a gun and a full-damage body hit, and empty effect,
+/// audio, guide and role tables.
 /// </summary>
 static class OfflineTables
 {
     static bool loaded;
+    public const int Gun = 1901;
 
     public static void Load()
     {
@@ -201,14 +208,18 @@ static class OfflineTables
             tables[typeof(AudioGunMgr)] = new AudioGunMgr { AudioGun = new List<AudioGun>() };
             tables[typeof(AudioMgr)] = new AudioMgr { Audio = new List<Audio>() };
             tables[typeof(GameGuideMgr)] = new GameGuideMgr { GameGuide = new List<GameGuide>() };
+            tables[typeof(RoleMgr)] = new RoleMgr { Role = new List<Role>() };
             Config.initGameData(tables);
+            if (CsRoleMgr.instance == null) CsRoleMgr.InitInstance();
             // Each table can be read once, so the readers take theirs now.
             CsGameRuleMgr rules = CsGameRuleMgr.instance;
             RobotConfigs robots = RobotConfigs.Instance;
             EffectConfigs effects = EffectConfigs.Instance;
             AudioConfigs audios = AudioConfigs.Instance;
             GuideConfigs guides = GuideConfigs.Instance;
-            // The hit-part table is read with the weapon tables; a body hit counts in full.
+            // The weapon tables: a gun of 20 a hit within its range, and a body hit counts in full.
+            GameData.instance.itemMap[Gun] = new Item { id = Gun, equipPos = 11 };
+            GameData.instance.gunData[Gun] = new Gun { id = Gun, basicDamage = 20, effectiveRange = 10 };
             var coefficients = (Dictionary<int, DamageCoefficient>)typeof(GameData)
                 .GetField("coefficients", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .GetValue(GameData.instance);

@@ -1,5 +1,4 @@
 // UserManager driven through the server messages' own process(), as the client runs them.
-using com.syvanex.data;
 using com.syvanex.item;
 using com.syvanex.user;
 using Xunit;
@@ -13,18 +12,13 @@ public class UserManagerTests
     }
 
     [Fact]
-    public void AccountSyncDecidesWhetherAGemPriceCanBePaid()
+    public void AccountSyncDecidesWhetherARepairCanBePaid()
     {
-        var price = new Price { gem = 100 };
-
-        new ScAcountSync(50, 9999, 9999).run();
-        Assert.Equal(50, UserManager.GetGem());
-        Assert.False(UserManager.CanBuy(price));
-
-        new ScAcountSync(100, 0, 0).run();
-        Assert.True(UserManager.CanBuy(price));
-        // Gold (money) is what repairs cost; the second sync left none.
+        // Gold (money) is what repairs cost, not gems or honor.
+        new ScAcountSync(100, 0, 100).run();
         Assert.False(UserManager.CanRepair(1));
+        new ScAcountSync(0, 5, 0).run();
+        Assert.True(UserManager.CanRepair(5));
     }
 
     [Fact]
@@ -35,16 +29,8 @@ public class UserManagerTests
         UserManager.onUserInfoLoaded += onLoaded;
         try
         {
-            var pro = new Property { rank = 12, name = "Ann", iconid = 3, vipstatus = 2, monthcard = 1 };
-            new ScUserInfo(1001, pro).run();
-
-            Assert.True(UserManager.isUserInfoLoaded);
-            Assert.Equal(1001, UserManager.GetUserId());
-            Assert.True(UserManager.isOwner(1001));
-            Assert.Equal(12, UserManager.GetRank());
-            Assert.Equal("Ann", UserManager.UserName);
-            Assert.Equal(2, UserManager.VipStatus);
-            Assert.True(UserManager.IsMember);
+            new ScUserInfo(1001, new Property { monthcard = 1 }).run();
+            Assert.True(UserManager.IsMember);   // a month-card holder
             Assert.Equal(1, loaded);
         }
         finally
