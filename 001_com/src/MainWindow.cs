@@ -511,7 +511,7 @@ public class MainWindow : Window
 
     void OnQuickGame(GameObject go)
     {
-
+        FightManager.ShowLine(true);
     }
 
     void OnQuickOption(GameObject go)

@@ -214,7 +214,7 @@ public class PackPanel : MonoBehaviour {
 	#region Notifications
 	
 	void OnGiftObtain(int giftid) {
-
+		buyPack.isEnabled = !ActivityManager.HasGift(SelectedGiftId);
 	}
 	
 	#endregion

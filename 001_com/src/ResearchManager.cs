@@ -1,12 +1,17 @@
+using System.Collections.Generic;
 using com.syvanex.equip;
 
 
 /// <summary>
-/// Everything here is an empty stub apart from two analytics purchase reports; sends and queries do
-/// nothing.
+/// Buys research parts and keeps their counts (ScPartsInfo, ScBuyParts); the rest is an empty stub
+/// apart from two analytics purchase reports.
 /// </summary>
 public static class ResearchManager
 {
+    private static Dictionary<int, int> parts = new Dictionary<int, int>();
+    // ScBuyParts names no part: its count is that of the part last asked for.
+    private static int buyingPart;
+
     public static void Response(ScRefreshFameTimes refreshFameTimes)
     {
     }
@@ -26,6 +31,7 @@ public static class ResearchManager
 
     public static void Response(ScBuyParts scBuyParts)
     {
+        parts[buyingPart] = scBuyParts.part;
     }
 
     /// <summary>
@@ -42,6 +48,7 @@ public static class ResearchManager
 
     public static void Response(ScPartsInfo scPartsInfo)
     {
+        parts = scPartsInfo.parts;
     }
 
     public static void Response(ScResearch scResearch)
@@ -63,6 +70,8 @@ public static class ResearchManager
 
     public static void BuyParts(int gunid)
     {
+        buyingPart = gunid;
+        GsServer.Instance.Send(new CsBuyParts(gunid));
     }
 
     public static void RefreshFame()
@@ -82,12 +91,12 @@ public static class ResearchManager
     }
 
     /// <summary>
-    /// Always returns 0 whatever the part id; GetMaxVersion below does the same for every model
-    /// type.
+    /// 0 for a part not held; GetMaxVersion below always returns 0, for every model type.
     /// </summary>
     public static int GetPartCount(int pid)
     {
         int count = 0;
+        parts.TryGetValue(pid, out count);
         return count;
     }
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Role selection row with buy and confirm buttons; both handlers do nothing.
+/// Role selection row with buy and confirm buttons for its actor.
 /// </summary>
 public class RoleSelectorItem : MonoBehaviour
 {
@@ -24,9 +24,11 @@ public class RoleSelectorItem : MonoBehaviour
 
     private void buyRole(GameObject sender)
     {
+        EquipManager.BuyActor(actorId);
     }
 
     private void confirmRole(GameObject sender)
     {
+        EquipManager.GoChooseActor(actorId);
     }
 }

@@ -43,10 +43,14 @@ public class WeaponExpireDlg : Dialog
 
     void OnBuyExperience(GameObject go)
     {
+        DepotManager.SendBuy(shopid);
+        DialogMgr.Hide(this);
     }
 
     void OnBuyPermanent(GameObject go)
     {
+        DepotManager.SendBuy(shopid);
+        DialogMgr.Hide(this);
     }
 
     void OnCancel(GameObject go)

@@ -142,6 +142,27 @@ public class EquipmentJobTests
     }
 
     [Fact]
+    public void PartIsBoughtUntilItsStockIsFull()
+    {
+        using (var gs = new ServerPeer())
+        {
+            gs.Push(new ScPackageSync(ScPackageSync.SYNC_ALL, new LinkedList<Item>(new[] { new Item(Rifle, 0, 0, 0, 10) })));
+            gs.Push(new ScPartsInfo(new Dictionary<int, int> { { Rifle, 8 } }, new Dictionary<int, int>()));
+            var go = new GameObject("TransformDetail");
+            go.SetActive(false);   // no scene art
+            var detail = go.AddComponent<TransformDetail>();
+            detail.SetDataSource(Rifle);    // 8 of 8 held: refused
+            detail.OnBuy(go);
+            detail.SetDataSource(Rifle2);
+            detail.OnBuy(go);
+            UnityEngine.Object.DestroyImmediate(go);
+            Assert.Equal(Rifle2, gs.Next<CsBuyParts>().gunid);
+            gs.Push(new ScBuyParts(0, 1));
+            Assert.Equal(1, ResearchManager.GetPartCount(Rifle2));
+        }
+    }
+
+    [Fact]
     public void GunPromotesToItsNextVersionAndResearchProgresses()
     {
         using (var gs = new ServerPeer())
@@ -263,7 +284,7 @@ public class EquipmentJobTests
 
 /// <summary>
 /// The item, shop, part, fusion, role and star-score rows these jobs read: a sniper rifle (model 50,
-/// versions 1 and 2, promoted with 5 pieces), an armour, a gun fused from 10 chips, and the Medic actor.
+/// versions 1 and 2, promoted with 5 pieces), an armour, a gun fused from 10 chips, the Medic actor, the global config.
 /// Added beside whatever tables other tests load.
 /// </summary>
 static class EquipTables
@@ -298,6 +319,7 @@ static class EquipTables
             data.shopItems[RifleShop.id] = RifleShop;
             data.shopItems[ArmorShop.id] = ArmorShop;
             data.fusions[3001] = new Fusion { partsId = 3001, itemId = 1201, number = 10 };
+            tables[typeof(GlobalConfigMgr)] = new GlobalConfigMgr { GlobalConfig = new GlobalConfig { maxRoom = 50, pveLevelIdEndless = 9001 } };
 
             tables[typeof(StarScoreMgr)] = new StarScoreMgr { StarScore = new List<StarScore> { new StarScore { star = 1, itemScore = 10, starScore = 8 } } };
             tables[typeof(ResearcherMgr)] = new ResearcherMgr { Researcher = new List<Researcher>() };

@@ -2,6 +2,7 @@
 // (or panel) a window's button calls, read back as the client sent it; the answer pushed as the server's message and
 // run on the main thread, checked where the job's windows read it.
 using System.Collections.Generic;
+using System.Reflection;
 using com.syvanex.chart;
 using com.syvanex.data;
 using com.syvanex.fight;
@@ -216,6 +217,22 @@ public class SocialJobTests
                 Object.DestroyImmediate(go);
                 Object.DestroyImmediate(art);
             }
+        }
+    }
+
+    [Fact]
+    public void QuickGameAsksForLinesAndTheAnswerPicksOne()
+    {
+        EquipTables.Load();   // the global config the answer reads
+        var go = new GameObject("MainWindow");
+        go.SetActive(false);
+        using (var gs = new ServerPeer())
+        {
+            typeof(MainWindow).GetMethod("OnQuickGame", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(go.AddComponent<MainWindow>(), new object[] { go });
+            Object.DestroyImmediate(go);
+            gs.Next<CsShowLineStatus>();
+            gs.Push(new ScLineInfo(new List<int> { 0, 0, 0 }));
+            Assert.Equal(2, FightManager.currentLine);   // rank 20 starts at the third
         }
     }
 
