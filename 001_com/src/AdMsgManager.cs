@@ -35,8 +35,8 @@ public static class AdMsgManager  {
     }
 
     /// <summary>
-    /// Adds stored ids to Ad_Reads without clearing it first; call this after Initialize. Nothing
-    /// shown here writes the list back.
+    /// Adds stored ids to Ad_Reads without clearing it first; call this after Initialize, once the
+    /// key's server and role are known (ServerIDResponse). Read writes the list back.
     /// </summary>
     public static void LoadAdMsg() {
         string tag = AdMsgKey;
@@ -63,6 +63,7 @@ public static class AdMsgManager  {
         if (rcvMsgs.ContainsKey(id)) {
             Ad_Reads.Add(id);
             rcvMsgs.Remove(id);
+            LocalDB.instance.Save(AdMsgKey, new List<int>(Ad_Reads));
         }
     }
 

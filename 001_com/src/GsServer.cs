@@ -45,6 +45,11 @@ public class GsServer : ConnectionServer{
 		connection.Send(new CsLogin(password, userName, 1 ));
 	}
 	
+	public void HandleErrorInfo(ErrorInfo error)
+	{
+		OnLoginFailed(FailedType.TokenFailed, error.errcode);
+	}
+	
 	protected override void DoLogin ()
 	{	
 		// UTF-8 encoded; a null name or password would throw here.

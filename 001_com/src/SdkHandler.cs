@@ -325,6 +325,7 @@ public class SdkHandler : MonoBehaviour
         MatchManager.Initialize();
         Strengthener.Initialize();
         AdMsgManager.Initialize();
+        UserPrompts.Initialize();
         CoffeeSportMgr.Initialize();
         UserManager.Reset();
         if (code == 0)

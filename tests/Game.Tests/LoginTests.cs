@@ -1,7 +1,10 @@
 // The log-in job as the program joins it: GsServer connects to the game server (the tests' peer on 127.0.0.1)
 // and sends login.CsAuanyLogin; the login.ScLoginRet answer, run on the main thread by the scene's ThreadSyncher
 // as the player loop steps, raises GsServer's LoginSuccess (what SdkHandler.OnGsLogin listens to).
+using System;
+using System.Reflection;
 using System.Text;
+using com.syvanex.chat;
 using com.syvanex.io;
 using com.syvanex.login;
 using Xunit;
@@ -52,5 +55,47 @@ public class LoginTests
             Assert.Equal("ann$cyyd", login.username);
             Assert.Equal("secret", login.password);
         }
+    }
+
+    [Fact]
+    public void RefusedHandshakeFailsTheLogin()
+    {
+        int failed = 0;
+        Action<ConnectionServer.FailedType, int> onFailed = (t, code) => failed = code;
+        GsServer.Instance.LoginFailed += onFailed;
+        using (var gs = new ServerPeer(null))
+        {
+            gs.Push(new com.syvanex.gnet.ErrorInfo(3, new Octets()));
+            Assert.Equal(3, failed);
+        }
+        GsServer.Instance.LoginFailed -= onFailed;
+    }
+
+    [Fact]
+    public void ReadAdvertStaysReadAndPromptsRestartAtNextLogin()
+    {
+        EquipTables.Load();   // tables the log-in's managers read
+        UserManager.Reset();
+        int shown = 0;
+        Action<ScAdMessage> onAd = ad => shown++;
+        AdMsgManager.Arrival += onAd;
+        var id = new com.syvanex.openau.ServerIDResponse(0, new Octets(Encoding.ASCII.GetBytes("7")));
+        bool prompted;
+        using (var gs = new ServerPeer())
+        {
+            gs.Push(id);
+            gs.Push(new ScAdMessage("", "", 5));
+            AdMsgManager.Read(5);   // adTips' close
+            try { typeof(SdkHandler).GetMethod("OnGsLogin", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { 5 }); }
+            catch (TargetInvocationException) { }   // no LevelLoader for its scene change
+            prompted = UserPrompts.ServerResponsed;
+            gs.Push(id);
+            gs.Push(new ScAdMessage("", "", 5));
+        }
+        AdMsgManager.Arrival -= onAd;
+        LocalDB.instance.Remove(AdMsgManager.AdMsgKey);
+        LocalDB.instance.Flush();
+        Assert.False(prompted);
+        Assert.Equal(1, shown);
     }
 }

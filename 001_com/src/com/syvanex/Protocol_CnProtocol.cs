@@ -386,7 +386,7 @@ public class Challenge : xio.Protocol {
 namespace gnet
 {
 /// <summary>
-/// Error reply: a numeric code plus raw info bytes; process does nothing on receipt.
+/// Error reply: a numeric code plus raw info bytes; GsServer fails the log-in with the code.
 /// </summary>
 public class ErrorInfo : xio.Protocol {
 	public const int PROTOCOL_TYPE = 102;
@@ -400,6 +400,7 @@ public class ErrorInfo : xio.Protocol {
 		info = _info_;
 	}
 	protected override void process() {
+		GsServer.Instance.HandleErrorInfo(this);
 	}
 	public override int getType() {
 		return com.syvanex.gnet.ErrorInfo.PROTOCOL_TYPE;
@@ -1019,6 +1020,7 @@ public class ServerIDResponse : xio.Protocol {
 		// These handlers run in a fixed order, and UserManager.OnLoginLastProtocol comes last,
 		// after every other handler has seen this reply.
 		UserPrompts.Response(this);
+		AdMsgManager.LoadAdMsg();
 		NoticeManager.Response(this);
 		RoleShow.OnProcess(this);
 		ThirdPartyDelegate.Instance.onServerIdFetched();
