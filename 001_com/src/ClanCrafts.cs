@@ -162,7 +162,7 @@ public class ClanCrafts : ClanPanel
     }
     void OnObtain(UnityEngine.GameObject go)
     {
-
+        GsServer.Instance.Send(new com.syvanex.society.CsGetReward());
     }
     void OnCheckClan(UnityEngine.GameObject go)
     {

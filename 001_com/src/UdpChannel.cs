@@ -52,13 +52,21 @@ public class UdpChannel
 
     /// <summary>
     /// Runs on a socket thread. Packets that are not from serverAddr are dropped, and receiving is
-    /// always re-armed.
+    /// re-armed, but for a receive whose socket a rebind in Send closed (Send arms the new one).
     /// </summary>
     void OnReceive(IAsyncResult result)
     {
         result.AsyncWaitHandle.Close();
         
-        byte[] buf = client.EndReceive(result, ref remoteAddr);
+        byte[] buf;
+        try
+        {
+            buf = client.EndReceive(result, ref remoteAddr);
+        }
+        catch (Exception)
+        {
+            return;
+        }
         if (remoteAddr.Equals(serverAddr))
             TryProcess(buf);
 

@@ -2,7 +2,9 @@
 // but for Text.txt, and three BinaryFormatter files made with the game's own types (assembly Assembly-CSharp):
 //   Text       the text table (TextMgr) from Text.txt, one "id<TAB>text" a line
 //   ConfigsDE  one table for each com.syvanex.data type the code reads with Config.getCfgData<T>, its lists empty, but for
-//              the rows GameData's loading needs: relive cost 1 and a first hide-and-seek prop
+//              the rows the boot and the log-in need: relive cost 1 and a first hide-and-seek prop (GameData), seven gem
+//              tiers (RechargeManager), a part in each name table (the creator's rolled name) and the two default roles,
+//              101 and 201, of the role creation and the loading screen (CsRoleMgr)
 //   MSerial    the saved components' streams (MarshelableBehaviorManager): none
 // Usage: DataGen <repository root> <output folder>
 using System.Reflection;
@@ -24,6 +26,12 @@ var tables = new[] { "001_com/src", "002_comsyvanexdata/src" }
     .Distinct().Select(n => typeof(TextMgr).Assembly.GetType("com.syvanex.data." + n)).Where(t => t != null).Select(Make).ToArray();
 tables.OfType<CostReliveMgr>().Single().CostRelive.Add(new CostRelive { id = 1 });
 tables.OfType<SeekPropMgr>().Single().SeekProp.Add(new SeekProp());
+for (int i = 1; i <= 7; i++)
+    tables.OfType<RechargeGemMgr>().Single().RechargeGem.Add(new RechargeGem { id = i, rmb = 6 * i, gem = 60 * i });
+tables.OfType<PlayerName1Mgr>().Single().PlayerName1.Add(new PlayerName1 { id = 1, name = "Red" });
+tables.OfType<PlayerName2Mgr>().Single().PlayerName2.Add(new PlayerName2 { id = 1, name = "Fox" });
+foreach (int id in new[] { 101, 201 })
+    tables.OfType<RoleMgr>().Single().Role.Add(new Role { id = id, camp = id / 100, fp = "fp" + id, tp = "tp" + id, icon = "role" + id });
 Write("ConfigsDE", tables);
 
 Write("MSerial", new Dictionary<int, byte[]>());

@@ -7,7 +7,8 @@
 //                                      after its first component ("Name:" alone is an empty object); '-' builds it inactive
 //   Component.field=Name               sets the field to the object called Name, or to its component of the field's type;
 //                                      an array field takes a list (Name,Name...); a field of another type takes the value
-//                                      (Component.field=false)
+//                                      (Component.field=false); a field holding an asset that is no GameObject or
+//                                      component (a Font) takes a new blank one of that type, called Name
 //   a line indented deeper than the one above is a child of it; a line ending in '+' goes on in the next; '#' starts a comment line
 // Links find the objects described first; in a scene, then the scene's object of that name, else a new empty one.
 using System;
@@ -68,6 +69,12 @@ namespace UnityEngine
                 }
                 var targets = value.Split(',').Select<string, Object>(target =>
                 {
+                    if (!typeof(Component).IsAssignableFrom(type) && !type.IsAssignableFrom(typeof(GameObject)))
+                    {
+                        var blank = (Object)Activator.CreateInstance(type);
+                        blank.name = target;
+                        return blank;
+                    }
                     var go = built.Select(b => b.go).FirstOrDefault(o => o.name == target)
                              ?? (asset ? null : GameObject.Find(target) ?? new GameObject(target));
                     if (go == null) throw new ArgumentException($"no object '{target}' for {owner.GetType().Name}.{field}");

@@ -152,7 +152,6 @@ public class BattleJobTests
         finally
         {
             UnityEngine.Object.DestroyImmediate(go);
-            DataPool.DelegateAnnoucer();   // the room log-in's UDP announcer, which the hero's birth drops
             Status.online = false;
             CurrentRoom.instance.Clear();
             DataPool.Reset();
