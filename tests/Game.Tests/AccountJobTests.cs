@@ -11,63 +11,66 @@ using Xunit;
 
 public class AccountJobTests
 {
-    // Job 3: the confirm button sends the rolled name and the window's default actors; a taken name gives the button
-    // back, and a created role takes the way to the lobby that a log-in with a role takes (SdkHandler.OnGsLogin).
+    // Job 3, in a process of its own on the shipped game data, loaded by the boot's own loader: a log-in without a role
+    // runs the log-in's handlers (SdkHandler.OnGsLogin: the managers, the gem tiers among them) and opens CreateCharacter.
+    // The creator rolls its name from the shipped name tables and the window shows the shipped roles; the confirm button
+    // sends the name and the window's default actors; a taken name gives the button back, and a created role takes the
+    // way to the lobby that a log-in with a role takes.
     [Fact]
     public void CreatorSendsTheRoleAndACreatedRoleLoadsTheLobby()
     {
-        var pre = Names("namePre"); var post = Names("namePost");
-        pre.Add("Ann"); post.Add("Bee");   // the name tables GetRadName draws from
-        UIDimmer dimmerBefore = UIDimmer.instance;
-        string levelBefore = Commons.GlobalLevel.SyncLevel;
-        var loader = new GameObject("LevelLoader").AddComponent<LevelLoader>();
-        var dimmer = Part<UIDimmer>("Dimmer");
-        dimmer.background = new GameObject("background");
-        dimmer.gameObject.SetActive(true);
-        var choose = Part<ChooseRole>("ChooseRole");
-        choose.policeCharacter = new[] { 101 };
-        choose.terristCharacter = new[] { 201 };
-        choose.policeTextures = new[] { new GameObject("police").AddComponent<UITexture>() };
-        choose.terristTextures = new[] { new GameObject("terrist").AddComponent<UITexture>() };
-        choose.dorsalioCreater = Part<CharacterDORSALIOCreater>("DORSALIOCreater");
-        var creater = choose.commonCreater = Part<CharacterCreater>("CharacterCreater");
-        creater.choose = choose;
-        creater.nameInput = creater.gameObject.AddComponent<UIInput>();
-        creater.dice = Button("dice");
-        creater.confirm = Button("confirm");
-        try
+        if (!OwnProcess.Inside(nameof(AccountJobTests) + "." + nameof(CreatorSendsTheRoleAndACreatedRoleLoadsTheLobby))) return;
+        var boot = new GameObject("Initialize");
+        boot.SetActive(false);
+        var assets = boot.AddComponent<AssetLoader>();
+        var init = boot.AddComponent<InitializeSystem>();
+        init.enabled = false;   // its Start is the whole boot
+        boot.AddComponent<SdkHandler>().enabled = false;   // its Start sends the log to the report site
+        boot.AddComponent<LevelLoader>();
+        boot.SetActive(true);
+        assets.StartCoroutine((System.Collections.IEnumerator)typeof(InitializeSystem)
+            .GetMethod("LoadGameData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(init, null));
+        StepUntil(() => CsRoleMgr.instance != null);
+        using (var gs = new ServerPeer(ScLoginRet.JOIN_NO_ROLE))
         {
-            using (var gs = new ServerPeer(ScLoginRet.JOIN_NO_ROLE))
-            {
-                choose.gameObject.SetActive(true);   // the window shows the common creator, which rolls a name
-                UIEventListener.Get(creater.confirm.gameObject).onClick(creater.confirm.gameObject);
-                var cs = gs.Next<CsCreateRole>();
-                Assert.Equal("AnnBee", cs.name);
-                Assert.Equal(new[] { 101, 201, 0 }, new[] { cs.policeactorid, cs.terristactorid, cs.inviterid });
-                Assert.InRange(cs.iconid, 1, 8);
-                Assert.False(creater.confirm.isEnabled);
+            StepUntil(() => Application.loadedLevelName == "CreateCharacter");
+            Assert.Equal("CreateCharacter", Application.loadedLevelName);
+            var dimmer = Part<UIDimmer>("Dimmer");
+            dimmer.background = new GameObject("background");
+            dimmer.gameObject.SetActive(true);
+            var choose = Part<ChooseRole>("ChooseRole");
+            choose.policeCharacter = new[] { 101 };
+            choose.terristCharacter = new[] { 201 };
+            choose.policeTextures = new[] { new GameObject("police").AddComponent<UITexture>() };
+            choose.terristTextures = new[] { new GameObject("terrist").AddComponent<UITexture>() };
+            choose.policeTrans = new GameObject("policeTrans");
+            choose.terristTrans = new GameObject("terristTrans");
+            choose.dorsalioCreater = Part<CharacterDORSALIOCreater>("DORSALIOCreater");
+            var creater = choose.commonCreater = Part<CharacterCreater>("CharacterCreater");
+            creater.choose = choose;
+            creater.nameInput = creater.gameObject.AddComponent<UIInput>();
+            creater.dice = Button("dice");
+            creater.confirm = Button("confirm");
+            choose.gameObject.SetActive(true);   // the window shows the common creator, which rolls a name
+            choose.OnAnimationFinished();   // the open animation's end: the window loads its roles' pictures and slides them in
+            StepUntil(() => choose.policeTrans.GetComponent<TweenPosition>() != null);
+            Assert.NotNull(choose.policeTrans.GetComponent<TweenPosition>());
 
-                gs.Push(new ScCreateRole(ScCreateRole.ERR_DUPLICATENAME));
-                Assert.True(creater.confirm.isEnabled);
+            UIEventListener.Get(creater.confirm.gameObject).onClick(creater.confirm.gameObject);
+            var cs = gs.Next<CsCreateRole>();
+            Assert.Equal("RedFox", cs.name);   // the shipped name parts
+            Assert.Equal(new[] { 101, 201, 0 }, new[] { cs.policeactorid, cs.terristactorid, cs.inviterid });
+            Assert.InRange(cs.iconid, 1, 8);
+            Assert.False(creater.confirm.isEnabled);
 
-                gs.Push(new ScCreateRole(0));
-                Assert.Equal("MainUI", Commons.GlobalLevel.SyncLevel);
-                Assert.True(ThreadSyncher.Pause);   // the login burst waits for MainUI
-                for (DateTime end = DateTime.UtcNow.AddSeconds(5); Application.loadedLevelName != "GameLoading" && DateTime.UtcNow < end; )
-                    PlayerLoop.Step(0.02f);
-                Assert.Equal("GameLoading", Application.loadedLevelName);
-            }
-        }
-        finally
-        {
-            foreach (var c in new Component[] { loader, dimmer, dimmer.background.transform, choose, creater, choose.dorsalioCreater,
-                                                 choose.policeTextures[0], choose.terristTextures[0], creater.dice, creater.confirm })
-                if (c) UnityEngine.Object.DestroyImmediate(c.gameObject);   // the level load took the rest
-            typeof(LevelLoader).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            typeof(ThreadSyncher).GetField("pause", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-            UIDimmer.instance = dimmerBefore;
-            Commons.GlobalLevel.SyncLevel = levelBefore;
-            pre.Remove("Ann"); post.Remove("Bee");
+            gs.Push(new ScCreateRole(ScCreateRole.ERR_DUPLICATENAME));
+            Assert.True(creater.confirm.isEnabled);
+
+            gs.Push(new ScCreateRole(0));
+            Assert.Equal("MainUI", Commons.GlobalLevel.SyncLevel);
+            Assert.True(ThreadSyncher.Pause);   // the login burst waits for MainUI
+            StepUntil(() => Application.loadedLevelName == "GameLoading");
+            Assert.Equal("GameLoading", Application.loadedLevelName);
         }
     }
 
@@ -126,9 +129,10 @@ public class AccountJobTests
         }
     }
 
-    static List<string> Names(string field)
+    static void StepUntil(Func<bool> done)
     {
-        return (List<string>)typeof(GameData).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameData.instance);
+        for (DateTime end = DateTime.UtcNow.AddSeconds(10); !done() && DateTime.UtcNow < end; )
+            PlayerLoop.Step(0.02f);
     }
 
     /// <summary>A component on an object of its own that stays off until the test (or its window) turns it on.</summary>

@@ -236,6 +236,32 @@ public class SocialJobTests
         }
     }
 
+    // The guild challenge panel's obtain button claims the reward with its request.
+    [Fact]
+    public void GuildChallengeObtainButtonClaimsTheReward()
+    {
+        var go = new GameObject("ClanCrafts");
+        go.SetActive(false);
+        var crafts = go.AddComponent<ClanCrafts>();
+        var buttons = new[] { "exchange", "RankClan", "RankPerson", "check", "obtain", "start" };
+        foreach (string name in buttons) typeof(ClanCrafts).GetField(name).SetValue(crafts, new GameObject(name));
+        crafts.records = new ClanCrafts.ClanRecord[0];
+        go.SetActive(true);
+        try
+        {
+            using (var gs = new ServerPeer())
+            {
+                UIEventListener.Get(crafts.obtain).onClick(crafts.obtain);
+                gs.Next<CsGetReward>();
+            }
+        }
+        finally
+        {
+            foreach (string name in buttons) Object.DestroyImmediate((GameObject)typeof(ClanCrafts).GetField(name).GetValue(crafts));
+            Object.DestroyImmediate(go);
+        }
+    }
+
     static UIButton Button(string name)
     {
         var go = new GameObject(name);
