@@ -30,10 +30,10 @@ public class AccountJobTests
         boot.SetActive(true);
         assets.StartCoroutine((System.Collections.IEnumerator)typeof(InitializeSystem)
             .GetMethod("LoadGameData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(init, null));
-        StepUntil(() => CsRoleMgr.instance != null);
+        BootJobTests.StepUntil(() => CsRoleMgr.instance != null);
         using (var gs = new ServerPeer(ScLoginRet.JOIN_NO_ROLE))
         {
-            StepUntil(() => Application.loadedLevelName == "CreateCharacter");
+            BootJobTests.StepUntil(() => Application.loadedLevelName == "CreateCharacter");
             Assert.Equal("CreateCharacter", Application.loadedLevelName);
             var dimmer = Part<UIDimmer>("Dimmer");
             dimmer.background = new GameObject("background");
@@ -53,7 +53,7 @@ public class AccountJobTests
             creater.confirm = Button("confirm");
             choose.gameObject.SetActive(true);   // the window shows the common creator, which rolls a name
             choose.OnAnimationFinished();   // the open animation's end: the window loads its roles' pictures and slides them in
-            StepUntil(() => choose.policeTrans.GetComponent<TweenPosition>() != null);
+            BootJobTests.StepUntil(() => choose.policeTrans.GetComponent<TweenPosition>() != null);
             Assert.NotNull(choose.policeTrans.GetComponent<TweenPosition>());
 
             UIEventListener.Get(creater.confirm.gameObject).onClick(creater.confirm.gameObject);
@@ -69,7 +69,7 @@ public class AccountJobTests
             gs.Push(new ScCreateRole(0));
             Assert.Equal("MainUI", Commons.GlobalLevel.SyncLevel);
             Assert.True(ThreadSyncher.Pause);   // the login burst waits for MainUI
-            StepUntil(() => Application.loadedLevelName == "GameLoading");
+            BootJobTests.StepUntil(() => Application.loadedLevelName == "GameLoading");
             Assert.Equal("GameLoading", Application.loadedLevelName);
         }
     }
@@ -127,12 +127,6 @@ public class AccountJobTests
             GsServer.Instance.ServerFull -= onFull;
             GsServer.Instance.LoginFailed -= onFailed;
         }
-    }
-
-    static void StepUntil(Func<bool> done)
-    {
-        for (DateTime end = DateTime.UtcNow.AddSeconds(10); !done() && DateTime.UtcNow < end; )
-            PlayerLoop.Step(0.02f);
     }
 
     /// <summary>A component on an object of its own that stays off until the test (or its window) turns it on.</summary>

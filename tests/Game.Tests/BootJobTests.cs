@@ -54,7 +54,7 @@ public class BootJobTests
         public void Dispose() { http.Stop(); http.Close(); }
     }
 
-    static void StepUntil(Func<bool> done)
+    internal static void StepUntil(Func<bool> done)
     {
         for (DateTime end = DateTime.UtcNow.AddSeconds(10); !done() && DateTime.UtcNow < end; Thread.Sleep(5))
             PlayerLoop.Step(0.05f);
