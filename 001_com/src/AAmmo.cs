@@ -68,7 +68,12 @@ public static class AAmmo
 		hole.transform.localPosition = hitInfo.point;
 		hole.transform.localRotation = Quaternion.LookRotation(-hitInfo.normal);
 		
-		GameObject fxHit = ACache.GetPrototype(ammo.fx_hit);
+		GameObject fxHit = string.IsNullOrEmpty(ammo.fx_hit) ? null : ACache.GetPrototype(ammo.fx_hit);
+		if (fxHit == null)
+		{
+			HitFX(ammo.fx_hit, hitInfo.point, dir);
+			return;
+		}
 		GameObject fx = Spawner.Create(fxHit);
 		fx.transform.localPosition = hitInfo.point;
 		fx.transform.localRotation = Quaternion.LookRotation(dir);
