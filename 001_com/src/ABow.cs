@@ -270,8 +270,8 @@ public class ABow : AWeapon,
 		// already restored is kept.
 		if (ammoid < 0) ammoid = bowData.ammoid;
 		if (ammoInClip < 0) ammoInClip = data.clip;
-		// The starting reserve counts one extra clip on top of the full reserve.
-		if (ammoReserve < 0) ammoReserve = ammoTotalReserve + data.clip;
+		// The starting reserve is the full reserve.
+		if (ammoReserve < 0) ammoReserve = ammoTotalReserve;
 		if (!CurrentRoom.instance.isBlackMode) this.AttachFX(fxtype, warrior);
 
 		bool hasMF = warrior.isUserDeed;
