@@ -53,6 +53,7 @@ public class AExplosivePad : AWeapon
                 // Bumping the index makes a running Planting loop see a mismatch and stop without
                 // setting prepared.
                 ++plantIndex;
+                operating = false;
             }
         }
     }
