@@ -127,7 +127,7 @@ public class AGrenade : AProjectile
     /// </summary>
     public void OnContinousCollisionDetected(Vector3 point)
     {
-        if (triggered && blastType > 0)
+        if (DataPool.IsRelated(owner.roleid) && triggered && blastType > 0)
         {
             if (!IsTimeOut) Explode(owner.roleid, point);
             return;
