@@ -745,9 +745,9 @@ public class AGun : AWeapon
 				WeaponAnimator.PlayAction("Reload1", reloadTimes[0], false);
 				yield return new WaitForSeconds(reloadTimes[0]);
 				
-				// reloadType 3 loads one round per Reload2 cycle. fill is also incremented inside
-				// the loop, so each completed cycle advances it by two.
-				for (int fill = 0; fill < fills; ++fill)
+				// reloadType 3 loads one round per Reload2 cycle. fill is incremented inside
+				// the loop, so each completed cycle advances it by one.
+				for (int fill = 0; fill < fills; )
 				{
 					if (tmpReloadIndex != reloadIndex)
 					{
