@@ -79,7 +79,7 @@ public class ALineLaser : MonoBehaviour
         }
 
         RaycastHit hitInfo;
-        if (Physics.Raycast(origin.position, direct, out hitInfo, 1 << 20))
+        if (Physics.Raycast(origin.position, direct, out hitInfo, distance, 1 << 20))
         {
             // The end is pushed 0.2 units past the hit point, so the beam reaches a little into
             // the surface.
@@ -125,8 +125,8 @@ public class ALineLaser : MonoBehaviour
         lineRenderer.SetPosition(1, from);
 
         float time = 0;
-        // The growth time is the start-to-end distance divided by velTransfer.
-        float duration = Vector3.Distance(from, end) / velTransfer;
+        // The growth time is the beam distance divided by velTransfer.
+        float duration = distance / velTransfer;
 
         while (tmpIndex == diffuseIndex && time < duration)
         {
