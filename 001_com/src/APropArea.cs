@@ -42,8 +42,8 @@ public class APropArea : ATransparentArea
 			}
 		}
 		
-		// This passes the stay event to the base exit handler.
-		base.OnTriggerExit (c);
+		// This passes the stay event to the base stay handler.
+		base.OnTriggerStay (c);
 	}
 	
 	public override void OnTriggerExit(Collider c)
