@@ -18,6 +18,7 @@ public abstract class AbstractScoreBoard : MonoBehaviour, IRender {
 			client.CountDown countDown = (client.CountDown)data;
 			// The running job is always stopped first, so every mode begins from a stopped timer.
 			timer.StopJob();
+			jobIndex++;
 		
 			switch(countDown.mode) {
 			case client.CountDownMode.Run:
