@@ -72,10 +72,11 @@ public class AudioTools
             {
                 foreach (KeyValuePair<AudioClip, float> playInfo in playedInfo)
                 {
-                    // A destroyed key only sets the flag; its entry stays in playedInfo.
+                    // A destroyed key sets the flag and its entry is dropped from playedInfo.
                     if (playInfo.Key == null)
                     {
                         destroyed = true;
+                        playedInfo.Remove(playInfo.Key);
                         break;
                     }
 
@@ -128,6 +129,8 @@ public class AudioTools
         AudioClip clip;
         if (!clips.TryGetValue(path, out clip))
         {
+            if (!loadIfNotExists)
+                return null;
             if (Level.Instance != null)
                 clip = Level.Instance.AssetLoader.LoadAudioClip(path);
             else
