@@ -52,6 +52,9 @@ public class BasicCarouselItemCell : CarouselItemCell
 			break;
 		}
 
+		StopAllCoroutines ();
+		item.mainTexture = null;
+
 		// Amount shown as "x" plus the count, for example x250.
 		value.text = string.Format ("x{0}", data.num);
 
@@ -73,6 +76,8 @@ public class BasicCarouselItemCell : CarouselItemCell
 
 	public override void Clear()
 	{
+		StopAllCoroutines ();
+		item.mainTexture = null;
 		value.text = string.Empty;
 		money.gameObject.SetActive(false);
 		// Reset to the empty slot background.
