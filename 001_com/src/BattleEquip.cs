@@ -79,6 +79,11 @@ public class BattleEquip : Window {
         BattleEquipCarouselItem item = selectedItem.GetComponent<BattleEquipCarouselItem>();
         if (item.itemSlot.Length == 0)
         {
+            equipRendered = true;
+            if (roleRendered)
+            {
+                IsRendering = false;
+            }
             yield break;
         }
 
@@ -255,6 +260,11 @@ public class BattleEquip : Window {
         string path = CsRoleMgr.instance.GetFullBodyPath(role);
         if (path == null)
         {
+            roleRendered = true;
+            if (equipRendered)
+            {
+                IsRendering = false;
+            }
             yield break;
         }
 
