@@ -89,11 +89,11 @@ public class BattleEquipItemSlot : MonoBehaviour
 		// reference only if it still points at this slot.
 		if (isactive)
 		{
-			if (gHighlight != null)
+			if (gHighlight != null && gHighlight != highlight)
 			{
 				gHighlight.SetActive(false);
 			}
-			if (gPattern != null)
+			if (gPattern != null && gPattern != pattern)
 			{
 				gPattern.color = Color.white;
 			}
