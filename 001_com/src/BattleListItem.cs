@@ -78,9 +78,8 @@ public class BattleListItem : BaseListItem<RoomItemData>
     //点两下时要执行的Function 
     private void OnItemDoubleClick(GameObject go)
     {
-        // Reads status without a null check, unlike RenderTask; a row with no status must not
-        // receive a double click.
-        int euqiplimit = data.status.roominfo.equiplimitid;
+        // Reads status with the same null check as RenderTask; a row with no status uses limit 0.
+        int euqiplimit = data.status != null ? data.status.roominfo.equiplimitid : 0;
         bool bHaveEquip = EquipManager.HasEquip(euqiplimit);
         if (!bHaveEquip)
         {
