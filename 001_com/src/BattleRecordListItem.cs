@@ -32,6 +32,7 @@ public class BattleRecordListItem : BaseListItem<BattleRecordItemData>
     public GameObject ace;
     private Vector3 mvpScale;
     private Vector3 aceScale;
+    private BattleRecordItemData reported;
 
     /// <summary>
     /// Background sprite for the row. Biochemistry modes and modes 4, 11 and 18 ignore side; side 1
@@ -143,6 +144,7 @@ public class BattleRecordListItem : BaseListItem<BattleRecordItemData>
     /// </summary>
     void OnReported(string info)
     {
+        reported = data;
         report.isEnabled = false;
     }
 
@@ -196,8 +198,8 @@ public class BattleRecordListItem : BaseListItem<BattleRecordItemData>
 
 
 
-        // Buttons are only disabled, never re-enabled, so a reused row keeps them off after it
-        // showed the owner.
+        // Buttons are disabled on the owner's row and enabled again when the row shows another
+        // player; report stays disabled while the row still shows the player it reported.
         if (data.isowner)
         {
             if (add != null)
@@ -210,17 +212,37 @@ public class BattleRecordListItem : BaseListItem<BattleRecordItemData>
                 report.isEnabled = false;
             }
         }
+        else
+        {
+            if (add != null)
+            {
+                add.isEnabled = true;
+            }
+
+            if (report != null && data != reported)
+            {
+                report.isEnabled = true;
+            }
+        }
 
         if (mvp != null && data.ismvp)
         {
             mvp.SetActive(true);
             TweenScale.Begin(mvp, 0.3f, mvpScale * 2, mvpScale);
         }
+        else if (mvp != null)
+        {
+            mvp.SetActive(false);
+        }
 
         if (ace != null && data.isace)
         {
             ace.SetActive(true);
             TweenScale.Begin(ace, 0.3f, aceScale * 2, aceScale);
+        }
+        else if (ace != null)
+        {
+            ace.SetActive(false);
         }
 
         if (mark != null)
