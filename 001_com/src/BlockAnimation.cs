@@ -24,7 +24,7 @@ public class BlockAnimation : MonoBehaviour {
 
 	public void DoReset (bool close = true) {
 		// Any running slide stops, since its saved index no longer matches.
-		tweenIndex = 1;
+		tweenIndex++;
 		closed = close;
 		Position (close ? onpos : offpos);
 	}
