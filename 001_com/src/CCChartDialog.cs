@@ -196,9 +196,8 @@ public class CCChartDialog : CloseDialog, IMarshalableBehavior, IMarshalableBeha
             {
                 pageControl.Set(number);
                 showMe = false;
-                // This request passes the board id, whereas the other requests pass the board
-                // type.
-                CoffeeSportMgr.RequestRank(selectedData.id, number - 1);
+                // This request passes the board type, as the other requests do.
+                CoffeeSportMgr.RequestRank(selectedData.type, number - 1);
             }
         }
         else
