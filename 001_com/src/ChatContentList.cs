@@ -53,13 +53,13 @@ public class ChatContentList : MonoBehaviour
     {
         MessageListItem messageItem = null;
         // When full, the first child is detached and reused, and everything left is shifted up by
-        // its height.
+        // its height plus marginY.
         if (count >= maxCount)
         {
             messageItem = transform.GetChild(0).GetComponent<MessageListItem>();
             // Detached before the loop so the shift does not move the reused item.
             messageItem.transform.parent = null;
-            float height = NGUIMath.CalculateRelativeWidgetBounds(messageItem.transform).size.y;
+            float height = NGUIMath.CalculateRelativeWidgetBounds(messageItem.transform).size.y + marginY;
             for (int i = 0, imax = transform.childCount; i < imax; ++i)
             {
                 Transform t = transform.GetChild(i);
