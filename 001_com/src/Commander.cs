@@ -96,8 +96,8 @@ public static class Commander
             int temp = targetData.ac - acDamage;
             if (temp < 0)
             {
+                float a = targetData.ac / ((float)acDamage);
                 acDamage = targetData.ac;
-                int a = (int)(targetData.ac / ((float)acDamage));
                 hpDamage = hpDamage * a + (1 - a) * atkProp.damage * base_coefficient;
             }
         }
