@@ -63,11 +63,11 @@ public class ConfirmBox : BaseModal
     }
 
     /// <summary>
-    /// Despite the okid parameter this shows Yes and No, with the OK label unused.
+    /// Shows a single OK button labelled with the okid concept.
     /// </summary>
     public void Show(string text, string theme, int okid, bool showClose = false)
     {
-        Show(text, theme, Type.YesNo, okid, 118, 119, showClose);
+        Show(text, theme, Type.OK, okid, 118, 119, showClose);
     }
 
     private void Show(string text, string theme, Type type, int okid, int yesid, int noid, bool showClose = false)
