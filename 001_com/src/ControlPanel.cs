@@ -46,6 +46,7 @@ public class ControlPanel : MonoBehaviour
         }
         this.oldbar = this.toolbar;
 
+        this.tweenTransform.onFinished -= _Hide;
         this.tweenTransform.Play(true);
     }
 
@@ -87,6 +88,7 @@ public class ControlPanel : MonoBehaviour
     /// </summary>
     public void Toggle(int tab)
     {
+        IToolbar previous = toolbar;
         switch (tab)
         {
             case 1:
@@ -112,6 +114,7 @@ public class ControlPanel : MonoBehaviour
         }
         else
         {
+            toolbar = previous;
             Hide();
         }
     }
