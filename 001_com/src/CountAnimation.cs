@@ -15,10 +15,12 @@ public class CountAnimation : MonoBehaviour {
                 playing = value;
                 if(playing) {
                     for (int i = 0; i < animations.size; ++i) {
-                        if (animations[i] != null) {
-                            // Reassigning the stored target wakes the rolling that was held back
-                            // while paused; no new value needs to be sent.
-                            animations[i].valueToChange = animations[i].mValueToChange;
+                        CountAnimation a = animations[i];
+                        if (a != null && !a.rolling && a.enabled && a.gameObject.activeInHierarchy) {
+                            // Restarting the rolling that was held back while paused; no new value
+                            // needs to be sent.
+                            a.rolling = true;
+                            a.StartCoroutine(a.doRolling());
                         }
                     }
                 }
@@ -80,12 +82,17 @@ public class CountAnimation : MonoBehaviour {
         if (!animations.Contains(this)) {
             animations.Add(this);
         }
+        if (playing && !rolling && mLabel != null && mLabel.text != mValueToChange.ToString()) {
+            rolling = true;
+            StartCoroutine(doRolling());
+        }
     }
 
     protected void OnDisable() {
         if (animations.Contains(this)) {
             animations.Remove(this);
         }
+        rolling = false;
     }
     
 
