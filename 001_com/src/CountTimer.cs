@@ -71,10 +71,11 @@ public class CountTimer : MonoBehaviour
 
             yield return new WaitForSeconds(1);
             float elapse = Time.time - time;
-            // Steps by the real time elapsed, rounded up, so long frames do not make the display
+            // Steps by the whole seconds elapsed and keeps the remainder, so long frames do not make the display
             // fall behind.
-            value = Mathf.CeilToInt(value + (down ? -elapse : elapse));
-            time += elapse;
+            int steps = Mathf.FloorToInt(elapse);
+            value += down ? -steps : steps;
+            time += steps;
         }
     }
 }
