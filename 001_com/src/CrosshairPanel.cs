@@ -93,7 +93,9 @@ public class CrosshairPanel : MonoBehaviour {
 			NGUITools.SetActive(holographic.gameObject, type == 1);
 			NGUITools.SetActive(biochem.gameObject, type == 4);
 			
-			NGUITools.SetActive(arrow.gameObject, type == 5);
+			if (arrow != null) {
+				NGUITools.SetActive(arrow.gameObject, type == 5);
+			}
 		}
 	}
 	
