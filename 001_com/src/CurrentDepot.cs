@@ -135,8 +135,8 @@ public static class CurrentDepot
     }
 
     /// <summary>
-    /// Keeps only the items whose slot Judger.IsSubjoin accepts; the group list is not checked for
-    /// null here.
+    /// Keeps only the items whose slot Judger.IsSubjoin accepts; a null group list leaves the
+    /// list empty.
     /// </summary>
     public static void InitSubjoinGroup(int tab)
     {
@@ -145,6 +145,8 @@ public static class CurrentDepot
 
         BetterList<Item> items = DepotManager.GetGroupItems(tab);
         filteredItems.Clear();
+        if (items == null)
+            return;
         foreach (Item item in items)
         {
             if (Judger.IsSubjoin(item.equipPos))
