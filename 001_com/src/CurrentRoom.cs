@@ -461,8 +461,8 @@ public class CurrentRoom
         if (playerToRemove != null)
         {
             police.Remove(playerToRemove);
-            // This early return skips the orgMembers removal, so a removed side 1 player still
-            // counts as a member.
+            // A removed side 1 player is dropped from orgMembers before this early return.
+            orgMembers.Remove(roleid);
             return playerToRemove;
         }
 
