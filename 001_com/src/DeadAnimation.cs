@@ -171,6 +171,7 @@ public class DeadAnimation : MonoBehaviour
                         // along dir.
                         dir = -Vector3.up * offsetY - killerDir * Offset_Z;
                         destPos = killerTrans.position - dir;
+                        fromPos = cacheTrans.position;
                         Quaternion fromQuat = cameraTrans.rotation;
                         Quaternion destQuat = Quaternion.LookRotation(dir) * Quaternion.Euler(TP_Pitch, 0, 0);
                         float dis = Vector3.Distance(destPos, cacheTrans.position);
