@@ -464,6 +464,8 @@ public class DepotWindow : Window {
 		itemName.text = string.Empty;
 		
 		mDepotListMgr.gameObject.SetActive(false);
+		giftListMgr.gameObject.SetActive(false);
+		giftDetail.gameObject.SetActive(false);
 		partListMgr.gameObject.SetActive(true);
 		partDetail.gameObject.SetActive(false);
 		control.gameObject.SetActive(false);
