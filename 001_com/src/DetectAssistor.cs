@@ -124,7 +124,7 @@ public class DetectAssistor : MonoBehaviour
                 RaycastHit h;
                 // Counts only if the straight ray to the hit point reaches that same collider
                 // first, so cover blocks detection.
-                if (Physics.Raycast(ray, out h, 1114113f) && h.collider == r.collider)
+                if (Physics.Raycast(ray, out h, Mathf.Infinity, 1114113) && h.collider == r.collider)
                 {
                     SetDetect(false, true, r.point);
                     return null;
