@@ -269,7 +269,9 @@ public class DialogMgr : MonoBehaviour {
 		// One-shot handler: removed at once so each close pops at most one dialog.
 		UIWindow.onAnimationHide -= onDialogHide;
 		NGUITools.SetActive (dlgObj.gameObject, false);
-		PopDialog (); 
+		if (AutoQueuePop) {
+			PopDialog ();
+		}
 	}
 
 	private static void PopDialog () {
