@@ -37,6 +37,7 @@ public class DynamicList<T> : MonoBehaviour {
 			if (this.showDimmerWhileLoading) {
 				UIDimmer.instance.Hide();
 			}
+			this.draggablePanel.paused = false;
 			this.rendering = false;
 		}
 		
@@ -156,7 +157,7 @@ public class DynamicList<T> : MonoBehaviour {
 				float lastX = (testItem.transform.localPosition.x + (this.grid.cellWidth / 2));
 				// The view's right edge overshoots the last item by less than half a cell, so no
 				// page is requested yet.
-				if (clipEndX > lastX && (clipEndX - lastX) < (this.grid.cellWidth / 2)) {
+				if (clipEndX <= lastX || (clipEndX - lastX) < (this.grid.cellWidth / 2)) {
 					yield break;
 				}
 			}
@@ -184,7 +185,7 @@ public class DynamicList<T> : MonoBehaviour {
 					yield break;
 				}
 				float lastY = (testItem.transform.localPosition.y + (this.grid.cellHeight / 2));
-				if (lastY > clipEndY && (lastY - clipEndY) < (this.grid.cellHeight / 2)) {
+				if (lastY <= clipEndY || (lastY - clipEndY) < (this.grid.cellHeight / 2)) {
 					yield break;
 				}
 			}
