@@ -68,9 +68,8 @@ public class EffectCharger : MonoBehaviour
 		}
 		if(effect != null)
 		{
-			// This also destroys the referenced effect object itself, with asset destruction
-			// allowed.
-			DestroyImmediate (effect, true);
+			// This only releases the reference; the shared effect template itself is left intact.
+			effect = null;
 		}
 	}
 	
