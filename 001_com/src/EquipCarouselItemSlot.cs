@@ -135,13 +135,15 @@ public class EquipCarouselItemSlot : MonoBehaviour {
                 pbr.Item equip1 = GameData.instance.getItem(equipItem);
                 weaponPickers[i].SetDataSource(equip1);
                 weaponPickers[i].RenderGeneralInfo();
+            } else {
+                weaponPickers[i].Reset();
             }
         }
         mainWeaponSlot.RenderGeneralInfo(mainWeaponId);
         minorWeaponSlot.RenderGeneralInfo(minorWeaponId);
         for (int i = 0; i < weaponPickers.Length; i++) {
-            // Pickers at positions absent from the group keep their old data, which is still
-            // loaded and drawn.
+            // Pickers at positions absent from the group were reset above; only pickers holding
+            // data are loaded and drawn.
             if (weaponPickers[i].data != null) {
                 yield return StartCoroutine(weaponPickers[i].PrepareResource());
             }
