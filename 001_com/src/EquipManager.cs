@@ -237,12 +237,16 @@ public static class EquipManager
         // tab must be a valid index into the loaded groups or the indexer throws.
         var equipgroup = mEquipGroups[scEquipChange.tab];
 
-        // A negative weaponid means removal. This path returns early without rescoring the tab or
-        // refreshing the weapon flags.
+        // A negative weaponid means removal. This path rescores the tab and refreshes the weapon
+        // flags before returning early.
         if (scEquipChange.weaponid < 0)
         {
             // 从一个队伍包中移除某个武器 
             equipgroup.equipmap.Remove(scEquipChange.position);
+            var removedScore = new EquipScore();
+            CsEquipScoreMgr.instance.getEquipScore(equipgroup.equipmap.Values, ref removedScore);
+            mEquipScores[scEquipChange.tab] = removedScore;
+            UpdateWeaponStatus();
             if (onEquipRemoved is Action<int, int>)
             {
                 onEquipRemoved(scEquipChange.tab, scEquipChange.position);
@@ -299,12 +303,16 @@ public static class EquipManager
     }
 
     /// <summary>
-    /// Only the slot is removed; the score and weapon flags keep their previous values.
+    /// The slot is removed, then the tab is rescored and the weapon flags are refreshed.
     /// </summary>
     public static void Response(ScDeEquip scDeEquip)
     {
         var equipgroup = mEquipGroups[scDeEquip.tab];
         equipgroup.equipmap.Remove(scDeEquip.position);
+        var equipScore = new EquipScore();
+        CsEquipScoreMgr.instance.getEquipScore(equipgroup.equipmap.Values, ref equipScore);
+        mEquipScores[scDeEquip.tab] = equipScore;
+        UpdateWeaponStatus();
 
         if (onEquipRemoved is Action<int, int>)
         {
