@@ -124,8 +124,8 @@ public class EquipWindow : Window {
     /// </summary>
     public void onRepair() {
         if (selectedTab >= 0) {
-            // The cost is read from CurrentDepot.group, but the repair goes to selectedTab.
-            pbr.Equip equip = EquipManager.GetEquip(CurrentDepot.group);
+            // The cost is read from selectedTab, the same group the repair goes to.
+            pbr.Equip equip = EquipManager.GetEquip(selectedTab);
             int totalCost = 0;
             foreach (var keyValue in equip.equipmap) {
                 com.syvanex.item.Item item = DepotManager.GetDynamic(keyValue.Value);
