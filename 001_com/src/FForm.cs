@@ -16,7 +16,8 @@ public abstract class FForm : MonoBehaviour
     public virtual void Awake()
     {
         // Reuse an existing loader or add one.
-        loader = gameObject.GetComponent<AssetLoader>() ?? gameObject.AddComponent<AssetLoader>();
+        loader = gameObject.GetComponent<AssetLoader>();
+        if (loader == null) loader = gameObject.AddComponent<AssetLoader>();
     }
 
 	public virtual void OnDestroy()
