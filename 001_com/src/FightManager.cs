@@ -343,9 +343,8 @@ public static class FightManager
 			int index = 0;
 			int secondPos = 2;
 			currentLine = lineItemData[index].line;
-			// Players above rank 19 start from index 2, so at least three lines must exist or
-			// lineItemData[2] throws.
-			if ( UserManager.GetRank() > 19 )
+			// Players above rank 19 start from index 2 when at least three lines exist.
+			if ( UserManager.GetRank() > 19 && lineItemData.Length > 2 )
 			{
 				index = 2;
 				secondPos = 3;
