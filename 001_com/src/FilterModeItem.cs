@@ -24,7 +24,8 @@ public class FilterModeItem : BaseListItem<com.syvanex.data.FilterMode>,
         int index;
         // Reuses an existing holder and adds one only when there is none, so repeated calls do not
         // stack components.
-        ResourceHolder holder = this.GetComponent<ResourceHolder>() ?? this.gameObject.AddComponent<ResourceHolder>();
+        ResourceHolder holder = this.GetComponent<ResourceHolder>();
+        if (holder == null) holder = this.gameObject.AddComponent<ResourceHolder>();
 
         index = 0;
 
