@@ -66,6 +66,7 @@ public class FilterPanel : MonoBehaviour
 		}
 		
 		NGUITools.SetActive(gameObject, true);
+		tweenTransform.onFinished -= HideFinished;
 		tweenTransform.Play(true);
 		if (panels.IndexOf(this) == -1)
 		{
