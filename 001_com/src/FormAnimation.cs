@@ -42,6 +42,7 @@ public class FormAnimation : MonoBehaviour
         if (form != null)
         {
             // The new form starts transparent, and Update raises its alpha.
+            fading.Remove(form);
             form.SetAlphaRecursive(0f, false);
         }
         Active = form;
