@@ -51,6 +51,10 @@ public class FormMgr : UnityEngine.MonoBehaviour {
         }
 
         if (s_ActiveForm != null) {
+            if (s_ActiveForm.fullScreen && !form.fullScreen) {
+                MainUI.mainUI.gameObject.SetActive(true);
+                MainUI.mainUI.ShowTooBar(true);
+            }
             s_ActiveForm.gameObject.SetActive(false);
         }
 
@@ -81,18 +85,17 @@ public class FormMgr : UnityEngine.MonoBehaviour {
     }
 
     /// <summary>
-    /// The form is deactivated when the fade-out ends. If another form became active in the
-    /// meantime, that form is the one switched off.
+    /// The form is deactivated when the fade-out ends. The form that faded out is the one switched
+    /// off, even if another form became active in the meantime.
     /// </summary>
     private static void TriggerHide(UITweener tweener) {
         tweener.onFinished -= TriggerHide;
-        if (s_ActiveForm == null) {
+        UnityEngine.GameObject formObj = tweener.gameObject;
+        if (s_ActiveForm != null && s_ActiveForm.gameObject == formObj) {
             return;
         }
-        UnityEngine.GameObject formObj = s_ActiveForm.gameObject;
         if (formObj.activeInHierarchy) {
             formObj.SetActive(false);
-            s_ActiveForm = null;
         }
     }
 
@@ -111,6 +114,7 @@ public class FormMgr : UnityEngine.MonoBehaviour {
             MainUI.mainUI.gameObject.SetActive(true);
             MainUI.mainUI.ShowTooBar(true);
         }
+        s_ActiveForm = null;
     }
 
     public static void Hide(string formName) {
