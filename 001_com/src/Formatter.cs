@@ -9,7 +9,7 @@ public static class Formatter
 {
     public static readonly Regex WhiteRegex = new Regex("[ ]{2,}");
     public static string[] CodeSeps = new string[] { "_|_" };
-    public static readonly Regex EndCode = new Regex("[[\\-]]{1,}");
+    public static readonly Regex EndCode = new Regex("\\[-\\]");
     public static readonly Regex BeginCode = new Regex("\\[[a-fA-F\\d]{6}\\]");
     public static LinkedList<Regex> CodeRegex;
     /// <summary>
