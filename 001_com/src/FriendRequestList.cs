@@ -53,15 +53,15 @@ public class FriendRequestList : RenderableDialog
     {
         // Pauses ThreadSyncher while a row is added, and resumes it only if this call was the one
         // that paused it.
-        pauseThreadSyncher = !ThreadSyncher.Pause;
-        if (pauseThreadSyncher)
+        bool pausedHere = !ThreadSyncher.Pause;
+        if (pausedHere)
         {
-            ThreadSyncher.Pause = true;
+            pauseThreadSyncher = ThreadSyncher.Pause = true;
         }
 
         yield return StartCoroutine(list.AddChild(friendStatus));
 
-        if (pauseThreadSyncher)
+        if (pausedHere)
         {
             ThreadSyncher.Pause = pauseThreadSyncher = false;
         }
