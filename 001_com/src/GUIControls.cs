@@ -58,12 +58,14 @@ public sealed class GUIControls
         {
             // When parsing fails, the field text is replaced by text entry 2025 and the method
             // returns false.
-            if (!float.TryParse(sValue, out value))
+            float parsed;
+            if (!float.TryParse(sValue, out parsed))
             {
                 sValue = TextPool.Get(2025);
             }
             else
             {
+                value = parsed;
                 changed = true;
             }
         }
