@@ -131,8 +131,8 @@ public class GachaPrizeDialog : Dialog
         {
             GameObject shareObj = share.gameObject;
 
-            // The share button stays hidden when sharing is unavailable. ClearProps and
-            // DelayComfirm also keep it inactive.
+            // The share button stays hidden when sharing is unavailable. ClearProps also hides
+            // it, and DelayComfirm shows it only when sharing is available.
             if (!ThirdPartyDelegate.Instance.enableShare())
             {
                 shareObj.SetActive(false);
@@ -364,7 +364,7 @@ public class GachaPrizeDialog : Dialog
         again.SetActive(true);
         if (share != null)
         {
-            share.gameObject.SetActive(false);
+            share.gameObject.SetActive(ThirdPartyDelegate.Instance.enableShare());
         }
         TweenScale.Begin(confirm, TimeScale, Vector3.one * 2.0f, Vector3.one);
         TweenScale.Begin(again, TimeScale, Vector3.one * 2.0f, Vector3.one);
