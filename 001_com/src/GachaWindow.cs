@@ -505,8 +505,7 @@ public class GachaWindow : Window
 
     void RequestGacha(Type type, int times)
     {
-        // The dimmer stays up until the prize reply runs Renderer, or until the window is
-        // disabled.
+        // The dimmer stays up until the prize reply arrives, or until the window is disabled.
         ShowDimmer(true);
         switch (type)
         {
@@ -551,10 +550,12 @@ public class GachaWindow : Window
 
     private void OnGachaPrize(IList<int> prizes)
     {
-        // An empty or null prize list only turns the buttons back on; no prize dialog opens.
+        // An empty or null prize list turns the buttons back on and hides the dimmer; no prize
+        // dialog opens.
         if (prizes == null || prizes.Count < 1)
         {
             Enable(true);
+            ShowDimmer(false);
         }
         else
         {
