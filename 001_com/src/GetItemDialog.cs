@@ -296,6 +296,11 @@ public class GetItemDialog : BaseRewardDialog<KeyValuePair<int, int>>
 
     protected override void Draw()
     {
+        if (item == null)
+        {
+            return;
+        }
+
         Texture2D texture = AssetLoader.getResource<Texture2D>(itemPath);
 
         itemName.text = GameData.ItemName(item, DepotManager.GetNewTime(item.id), false);
