@@ -38,7 +38,7 @@ public class GiftBoxDetail : MonoBehaviour {
             var shop = GameData.instance.getShop(giftData.present.itemid);
             // Shop entry 1001 does not claim directly: it opens the rename dialog, which carries
             // the present id, so claiming happens once the new name is chosen.
-            if (shop != null && shop.itemId == 1001)
+            if (giftData.present.presenttype == 0 && shop != null && shop.itemId == 1001)
             {
                 RenameDialog renameDlg = DialogMgr.Load("ChangeName", false) as RenameDialog;
                 if (renameDlg != null)
