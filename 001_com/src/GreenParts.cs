@@ -23,7 +23,7 @@ public class GreenParts : MonoBehaviour
     public AudioClip clickAudio;
 
     /// <summary>
-    /// Stays null when the guide id has no config; Indicate(int) reads it without a check.
+    /// Stays null when the guide id has no config; Indicate(int) checks it before reading.
     /// </summary>
     private com.syvanex.data.GameGuide guideData;
     private Transform indicateTrans;
@@ -244,7 +244,7 @@ public class GreenParts : MonoBehaviour
         var go = GreenPanel.Instance != null ? GreenPanel.Instance.GetIndicateObj(guideid) : null;
         // For the pause step the pointer is drawn pointing up.
         var dir = guideid == 16 ? GlintDirection.Up : GlintDirection.Down;
-        if (go != null)
+        if (go != null && guideData != null)
         {
             TransIndicator(guideData.indicator, go.transform, false, dir);
         }
@@ -254,7 +254,7 @@ public class GreenParts : MonoBehaviour
         }
 
         // With neither title nor tip, the tip panel stays closed and no picture is loaded.
-        if (string.IsNullOrEmpty(guideData.title) && string.IsNullOrEmpty(guideData.tip))
+        if (guideData == null || (string.IsNullOrEmpty(guideData.title) && string.IsNullOrEmpty(guideData.tip)))
         {
             return;
         }
