@@ -155,10 +155,13 @@ public class GreenServer : FightServer
 
     void TaskFinished(int guideid)
     {        
-        // Requires GreenPanel.Instance to exist.
-        GreenPanel.Instance.Indicate(null, string.Empty);
+        // Panel updates apply only when GreenPanel.Instance exists.
+        if (GreenPanel.Instance != null)
+        {
+            GreenPanel.Instance.Indicate(null, string.Empty);
 
-        GreenPanel.Instance.CloseTip();
+            GreenPanel.Instance.CloseTip();
+        }
 
         switch (guideid)
         {
