@@ -74,13 +74,14 @@ public class GunFusionDialog : BaseModal
 
         yield return StartCoroutine(PrepareResources());
 
-        Draw();
+        if (item != null) Draw();
+        else OnClose(close);
     }
 
     IEnumerator PrepareResources()
     {
-        // When the loader or item is missing, Draw still runs and uses whatever item and path were
-        // set last.
+        // When the loader or item is missing, item is left null and Render skips to the next id.
+        item = null;
         if (loader == null) yield break;
         item = GameData.instance.getItem(itemIds.First.Value);
         if (item == null) yield break;
