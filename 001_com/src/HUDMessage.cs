@@ -176,6 +176,8 @@ public class HUDMessage : MonoBehaviour
 
     void OnDisable()
     {
+        StopAllCoroutines();
+        mRemained = false;
         // Walks backwards so RemoveAt does not skip entries; entries whose content was destroyed
         // elsewhere are dropped.
         for( int i = mList.Count; i > 0; )
