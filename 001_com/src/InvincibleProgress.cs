@@ -34,7 +34,7 @@ public class InvincibleProgress : MonoBehaviour
 		duration -= 0.3F;
 		while (tmpIndex == advanceIndex)
 		{
-			float lerp = time / duration;
+			float lerp = duration > 0 ? time / duration : 1;
 			if (lerp >= 1)
 			{
 				slider.sliderValue = 1;
