@@ -34,8 +34,10 @@ public class KillMessage : MonoBehaviour
         // Any pending clear is stopped, so the 2 s timer restarts on each new kill.
         StopAllCoroutines();
         // kill信息
-        string names = DataPool.GetPlayerData(notice.killerid).name;
-        string named = DataPool.GetPlayerData(notice.deadid).name;
+        client.data.PlayerData killer = DataPool.GetPlayerData(notice.killerid);
+        client.data.PlayerData dead = DataPool.GetPlayerData(notice.deadid);
+        string names = killer != null ? killer.name : string.Empty;
+        string named = dead != null ? dead.name : string.Empty;
         Item item = GameData.instance.getItem(notice.weaponid);
         string message = TextPool.Get(75, names, GameData.instance.GetIconStretchPath(item), named);
         // 增加信息展示框
