@@ -102,8 +102,8 @@ public class KillNoticeMgr : MonoBehaviour
         {
             return;
         }
-        // The last slot is not included in this loop.
-        for (int i = 0; i < noticeMsgs.Length - 1; i++)
+        // Every slot is included in this loop.
+        for (int i = 0; i < noticeMsgs.Length; i++)
         {
             if (noticeMsgs[i].gameObject.activeSelf)
             {
