@@ -39,6 +39,8 @@ public class LieDown : MonoBehaviour
         {
             if (lieDown != null && lieDown.gameObject != null)
             {
+                // The pooled body stays active, so its timer is stopped here as Clear does.
+                lieDown.StopAllCoroutines();
                 Spawner.Destroy(lieDown.gameObject, false, false);
             }
             lieDowns.Remove(roleid);
@@ -232,7 +234,15 @@ public class LieDown : MonoBehaviour
             // Whatever remains of duration after falling is spent lying still before removal.
             yield return new WaitForSeconds(duration);
         }
-        Remove(this.lieroleid);
+        LieDown current;
+        if (lieDowns.TryGetValue(this.lieroleid, out current) && current == this)
+        {
+            Remove(this.lieroleid);
+        }
+        else
+        {
+            Spawner.Destroy(gameObject, false, false);
+        }
 
         if (this.lod != null)
         {
