@@ -117,15 +117,17 @@ public class ListComponent<T> : MonoBehaviour {
 		if (refreshing && showDimmerWhileLoading) {
 			if (ModalDimmer.instance != null) ModalDimmer.instance.Hide();
 		}
+		refreshing = false;
+		if (mDraggablePanel.paused) mDraggablePanel.paused = false;
 	}
 
 	public void StopCoroutines() {
         bool showDimmer = this.showDimmerWhileLoading;
         if (refreshing && showDimmer) {
-            refreshing = false;
             if (ModalDimmer.instance != null) ModalDimmer.instance.Hide();
-          	if (mDraggablePanel.paused) mDraggablePanel.paused = false;
         }
+        refreshing = false;
+      	if (mDraggablePanel.paused) mDraggablePanel.paused = false;
 
 		StopAllCoroutines();
 	}
@@ -314,7 +316,7 @@ public class ListComponent<T> : MonoBehaviour {
 			}
 			item.gameObject.SetActive(true);
 			this.AddChild(item);
-			UIEventListener.Get(item.gameObject).onClick += onSelected;
+			if (!NoSelected) UIEventListener.Get(item.gameObject).onClick += onSelected;
 
 			// Set by hand because no Reposition is done here; the item is placed at the slot of
 			// its index.
