@@ -47,9 +47,9 @@ public class LocatePanel : MonoBehaviour, IMarshalableBehavior
             var crm = Lod.LodCamera;
             if (crm == null)
             {
-                // Leaving here skips the line at the bottom, so the marker stays visible and
-                // locateVisible stays true.
-                yield break;
+                // Leaving the loop runs the line at the bottom, so the marker is hidden and
+                // locateVisible is cleared.
+                break;
             }
             var point = crm.WorldToScreenPoint(ClientManager.locatable.BodyPosition);
             // Moves the origin to screen centre, which matches the UI root's local origin.
