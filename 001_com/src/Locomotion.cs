@@ -71,7 +71,7 @@ class CrouchState : MoveState {
                 if (animStates[BACK] == null)
                     animStates[BACK] = GetAnimationState("CrouchWalk_Back");
                 animWeights[BACK] = t;
-                animStates[BACK].speed = speedF / SPEED_WALK;
+                animStates[BACK].speed = AbsSpeedF / SPEED_WALK;
             }
 
         } else {
@@ -87,7 +87,7 @@ class CrouchState : MoveState {
                 if (animStates[LEFT] == null)
                     animStates[LEFT] = GetAnimationState("CrouchWalk_Left");
                 animWeights[LEFT] = t;
-                animStates[LEFT].speed = speedH / SPEED_WALK;
+                animStates[LEFT].speed = AbsSpeedH / SPEED_WALK;
             }
         }
         if (animWeights[IDLE] > 0 && animStates[IDLE] == null) {
