@@ -87,6 +87,7 @@ public class Lod : MonoBehaviour
         dc.y = 0;
         Vector3 forward = cacheCameraTrans.forward;
         forward.y = 0;
+        forward.Normalize();
         float dis = dc.magnitude;
 
         LodLevel level = LodLevel.Low;
