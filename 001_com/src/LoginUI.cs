@@ -196,6 +196,7 @@ public class LoginUI : MonoBehaviour
 	void RetryConnectGs(GameObject go)
 	{
 		failedGo.SetActive(false);
+		UIEventListener.Get(btnRetry).ClearClickHandler();
 		enterGameGo.SetActive(true);
 	}
 
@@ -551,7 +552,7 @@ public class LoginUI : MonoBehaviour
 			isWaiting = true;
 			infoGo.SetActive(false);
 			waitingGo.SetActive(true);
-			StartCoroutine(SimulatePersonDown());
+			StartCoroutine("SimulatePersonDown");
 		}
 	}
 
@@ -563,9 +564,16 @@ public class LoginUI : MonoBehaviour
 	{
 		ShowWaitInfo(curWaitingCount, curPosition, curPriornum);
 		int curGuys = curPosition;
+		float lastSync = syncWaitingTime;
 		while (enabled)
 		{
 			yield return new WaitForSeconds(0.3f);
+			if (lastSync != syncWaitingTime)
+			{
+				lastSync = syncWaitingTime;
+				curGuys = curPosition;
+				ShowWaitInfo(curWaitingCount, curGuys, curPriornum);
+			}
 			float nextSyncTime = syncWaitingTime + 30;
 			float curTime = Time.time;
 			// A weighted average over the 30 seconds: at 0 s it equals curGuys, at 30 s curGuys/2.
@@ -610,7 +618,8 @@ public class LoginUI : MonoBehaviour
 		waitingGo.SetActive(false);
 		annoucePanelGo.SetActive(false);
 		OnShowServers();
-		// isWaiting is reset, but the coroutine keeps running while the component is enabled.
+		// isWaiting is reset and the queue animation is stopped.
+		StopCoroutine("SimulatePersonDown");
 		isWaiting = false;
 	}
 }
