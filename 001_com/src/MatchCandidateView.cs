@@ -59,9 +59,9 @@ public class MatchCandidateView : CloseForm, IMarshalableBehavior {
             }
         }
         
-        // Stops one slot short, so the last slot is not cleared when fewer candidates fill the
+        // Clears every remaining slot when fewer candidates fill the
         // list.
-        while (i < members.Length - 1) {
+        while (i < members.Length) {
             members[i++].Clear();
         }
     }
