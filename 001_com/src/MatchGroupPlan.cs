@@ -104,6 +104,7 @@ public class MatchGroupPlan : MonoBehaviour
             }
 
             MatchManager.lastMatchPairRequestTime = Time.realtimeSinceStartup;
+            index = i;
             return;
         }
 
