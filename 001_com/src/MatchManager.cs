@@ -1166,7 +1166,7 @@ public static class MatchManager
 
         // The countdown starts one second above lefttime, so the first tick shows the server's own
         // value.
-        WindowMgr.instance.StartCoroutine(UpdateCheckInFight(confirm.content, core.lefttime + 1));
+        confirm.StartCoroutine(UpdateCheckInFight(confirm.content, core.lefttime + 1));
     }
 
     static void OnGoFight(ConfirmBox.Style type)
