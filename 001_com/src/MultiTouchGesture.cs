@@ -39,7 +39,7 @@ public class MultiTouchGesture : TouchRecorder
 
         //开始追踪第二个触点
         while (isTouching && isPressed(secondFingerId)) {
-            IdentifyGesture (Input.touches[secondFingerId].position);
+            IdentifyGesture (GetTouchPosition(secondFingerId));
             yield return 0;
         }
         //结束追踪第二个触点
@@ -47,9 +47,22 @@ public class MultiTouchGesture : TouchRecorder
         TouchManager.Instance.processTouch (secondFingerId);
     }
 
+    static Vector2 GetTouchPosition(int id){
+        foreach (var touch in Input.touches) {
+            if (touch.fingerId == id) {
+                return touch.position;
+            }
+        }
+        return Vector2.zero;
+    }
+
     static bool isPressed(int fingleId){
-        Touch touch = Input.touches [fingleId];
-        return touch.phase == TouchPhase.Moved || touch.phase == TouchPhase.Stationary;
+        foreach (var touch in Input.touches) {
+            if (touch.fingerId == fingleId) {
+                return touch.phase == TouchPhase.Moved || touch.phase == TouchPhase.Stationary;
+            }
+        }
+        return false;
     }
 
     protected virtual void StartTrack(){}
