@@ -246,7 +246,7 @@ public class NavMap : MonoBehaviour {
                 client.data.PlayerData selfData = DataPool.GetPlayerData(observedId);
                 // Before any tracker exists, side is taken from the observed player, or the hero
                 // when no one is observed. A missing record counts as an enemy.
-                isEnemy = (selfData == null) || Util.IsSimilar(selfData.side, miniInfo.warrior.side);
+                isEnemy = (selfData == null) || isSingleMode || !Util.IsSimilar(selfData.side, miniInfo.warrior.side);
             } else {
                 isEnemy = isSingleMode || miniInfo.warrior.side != currentSide;
             }
