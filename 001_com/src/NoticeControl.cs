@@ -24,11 +24,11 @@ public class NoticeControl : MonoBehaviour
     protected virtual void OnMessage( int textid , int duration  )
     {
         
-        // A negative textid or a duration over 100 cancels. Resetting elapseIndex makes running
+        // A negative textid or a duration over 100 cancels. Advancing elapseIndex makes running
         // countdowns see a mismatch and stop.
         if( textid < 0 || duration > 100 )
         {
-            elapseIndex = 0;
+            elapseIndex++;
             content.text = string.Empty;
         }
         else
