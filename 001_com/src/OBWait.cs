@@ -30,8 +30,10 @@ public class OBWait : BaseModal
 
     public static void Queue(int roomid, int queue, int myqueue,int vipqueue)
     {
-        // Load returns null if blocked or missing, so the cast result must not be null here.
+        // Load returns null if blocked or missing, so the cast result is checked here.
         OBWait w = (OBWait)ModalMgr.Load("OBWait");
+        if (w == null)
+            return;
         w.ObRoomid = roomid;
         w.content.text = TextPool.Get(554, queue, myqueue, vipqueue);
     }
