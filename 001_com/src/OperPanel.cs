@@ -42,10 +42,12 @@ public class OperPanel : MonoBehaviour
     public UILabel watchLabel;
 
     /// <summary>
-    /// Countdown token: each ReadCountdown takes ++readyIndex, and any reset to 0 or newer start
-    /// ends older loops. 0 means no countdown is running.
+    /// Countdown token: each ReadCountdown takes a new number from readySerial, and any reset to 0
+    /// or newer start ends older loops. 0 means no countdown is running.
     /// </summary>
     protected int readyIndex;
+
+    private int readySerial;
 
 	protected virtual void Awake()
     {
@@ -306,11 +308,13 @@ public class OperPanel : MonoBehaviour
         if (IsOwner)
         {
             int mid = mapid;
-            // Steps past maps whose status isn't 1. This loops forever if no map for the mode has
-            // status 1.
+            // Steps past maps whose status isn't 1. Gives up if no map for the mode has status 1.
+            HashSet<int> seen = new HashSet<int>();
             while(true)
             {
                 mid = CsGameRuleMgr.instance.GetPrevMapId(mid, CurrentRoom.instance.gamemode);
+                if (mid == -1 || !seen.Add(mid))
+                    return;
                 Map m = CsGameRuleMgr.instance.getMap(mid);
                 if (m != null && m.status == 1)
                     break;
@@ -324,9 +328,12 @@ public class OperPanel : MonoBehaviour
         if (IsOwner)
         {
             int mid = mapid;
+            HashSet<int> seen = new HashSet<int>();
             while (true)
             {
                 mid = CsGameRuleMgr.instance.GetNextMapId(mid, CurrentRoom.instance.gamemode);
+                if (mid == -1 || !seen.Add(mid))
+                    return;
                 Map m = CsGameRuleMgr.instance.getMap(mid);
                 if (m != null && m.status == 1)
                     break;
@@ -577,7 +584,7 @@ public class OperPanel : MonoBehaviour
     {
         // Label text plus "({0})" for the seconds, e.g. "Ready(5)".
         String format = new StringBuilder(TextPool.Get(textid)).Append("({0})").ToString();
-        int tmpIndex = ++readyIndex;
+        int tmpIndex = readyIndex = ++readySerial;
 
         // Stops when a newer countdown or a reset changes readyIndex, or the user readies some
         // other way.
@@ -596,7 +603,8 @@ public class OperPanel : MonoBehaviour
             --cd;
         }
 
-        // Also clears the token when a superseded loop exits, which stops the newer countdown too.
-        readyIndex = 0;
+        // Clears the token only if no newer countdown has taken it.
+        if (tmpIndex == readyIndex)
+            readyIndex = 0;
     }
 }
