@@ -48,9 +48,8 @@ public class PartListItem : BaseListItem<PartListData>, IMarshalableBehavior, IM
 
     public void ChangeCount(int count)
     {
-        // The label text reads data.item.subcount, not the count argument, which only decides
-        // whether to show it.
-        countLabel.text = count > 1 ? TextPool.Get(641, data.item.subcount.ToString()) : string.Empty;
+        // The label text reads the count argument, which also decides whether to show it.
+        countLabel.text = count > 1 ? TextPool.Get(641, count.ToString()) : string.Empty;
     }
 
     public void OnDisable()
