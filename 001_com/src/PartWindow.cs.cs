@@ -392,6 +392,7 @@ public class PartWindow:Window, IMarshalableBehavior, IMarshalableBehaviorPrev12
 			// Four spare copies are used up by the upgrade.
 			s_instance.partList.AppendParts(s_instance.curPartId, -4);
 			s_instance.StartCoroutine(s_instance.RefreshGunInfo());
+			s_instance.StartCoroutine(s_instance.RefreshGunPartsInfo());
 			string partName, partLevel;
 			GameData.instance.GetPartNameLevel(targetPartId, out partName, out partLevel);
 			s_instance.PlayEffect(s_instance.upgradePartEffs[p.pos]);
