@@ -39,7 +39,8 @@ public class PieceDetail : DetailComponent<Item>
 			if(null != fus)
 			{
 				var dyn = DepotManager.GetDynamic(data.id);
-				saleInfo.text = TextPool.Get(657, new object[] {fus.number, dyn.subcount, fus.number - dyn.subcount});
+				var held = null != dyn ? dyn.subcount : 0;
+				saleInfo.text = TextPool.Get(657, new object[] {fus.number, held, fus.number - held});
 			}
 			else
 				saleInfo.text = TextPool.Get(658);
