@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Globalization;
 
 public class PrintMessage : MonoBehaviour 
 {
@@ -73,7 +74,7 @@ public class PrintMessage : MonoBehaviour
                     yield return 0;
                     float speed;
                     // Parsed each frame, so a bad entry falls back to 1 on every frame.
-                    if (!float.TryParse(speeds[count], out speed))
+                    if (!float.TryParse(speeds[count], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out speed))
                     {
                         speed = 1f;
                     }
@@ -106,7 +107,7 @@ public class PrintMessage : MonoBehaviour
                 {
                     yield return 0;
                     float speed;
-                    if (!float.TryParse(speeds[count], out speed))
+                    if (!float.TryParse(speeds[count], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out speed))
                     {
                         speed = 1f;
                     }
@@ -138,7 +139,9 @@ public class PrintMessage : MonoBehaviour
     public static void Play(bool play)
     {
         if (instance == null) return;
+        bool wasRunning = instance.gameObject.activeInHierarchy && instance.enabled;
         instance.Reset();
         NGUITools.SetActive(instance.gameObject, play);
+        if (play && wasRunning) instance.StartCoroutine(instance.UpdateUV());
     }
 }
