@@ -77,12 +77,19 @@ public class PrivateNotice : MonoBehaviour
         yield return new WaitForSeconds(0.2f);
         if (!panel.activeSelf)
         {
+            int tmpIndex = sustainIndex += 1;
             panel.SetActive(true);
             blowObj.SetActive(true);
             panel.transform.localScale = Vector3.zero;
             TweenScale tweener = TweenScale.Begin(panel, TimeScale, Vector3.one);
             tweener.method = UITweener.Method.EaseIn;
-
+            yield return new WaitForSeconds(TimeSustain);
+            if (tmpIndex == sustainIndex)
+            {
+                sustainIndex = 0;
+                blowObj.SetActive(false);
+                panel.SetActive(false);
+            }
         }
     }
 
@@ -167,6 +174,7 @@ public class PrivateNotice : MonoBehaviour
             sustainIndex = 0;
             plate.SetActive(false);
             plate2.SetActive(false);
+            blowObj.SetActive(false);
             panel.SetActive(false);
             for (int i = 0; i < kills.Length; ++i)
             {
@@ -230,11 +238,16 @@ public class PrivateNotice : MonoBehaviour
     IEnumerator Godlike(int plus)
     {
         int tmpIndex = godlikeIndex += 1;
-        if (!panel.activeSelf)
+        sustainIndex += 1;
+        plate.SetActive(false);
+        plate2.SetActive(false);
+        blowObj.SetActive(false);
+        for (int i = 0; i < kills.Length; ++i)
         {
-            panel.SetActive(true);
-            godlike.SetActive(true);
+            kills[i].SetActive(false);
         }
+        panel.SetActive(true);
+        godlike.SetActive(true);
         panel.transform.localScale = Vector3.zero;
         TweenScale tweenIn = TweenScale.Begin(panel, GodlikeTimeIn, Vector3.one);
         tweenIn.method = UITweener.Method.BounceIn;
