@@ -75,7 +75,7 @@ public class PrizeWindow : Window {
 		// it; zero means no pending reward.
 		bool prizeAvail = UserManager.nextOnlineRewardTime > 0 && UserManager.nextOnlineRewardTime <= Time.realtimeSinceStartup;
 		// The prize flag also lights while today's daily reward has not been taken.
-		FlagHolder.Changed(prizeFlag, prizeAvail || UserManager.scDailyRewardInfo.rewarded == 0);
+		FlagHolder.Changed(prizeFlag, prizeAvail || (UserManager.scDailyRewardInfo != null && UserManager.scDailyRewardInfo.rewarded == 0));
 		FlagHolder.Changed(taskFlag, ActivityManager.IsDailyTaskAvail);
 	}
 	
