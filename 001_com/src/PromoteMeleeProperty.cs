@@ -205,8 +205,10 @@ public class PromoteMeleeProperty : MonoBehaviour
 	/// </summary>
 	public OctetsStream marshal(OctetsStream os)
 	{
-		ResourceHolder holder = GetComponent<ResourceHolder>()
-			?? gameObject.AddComponent<ResourceHolder>();
+		ResourceHolder holder = GetComponent<ResourceHolder>();
+		if (holder == null) {
+			holder = gameObject.AddComponent<ResourceHolder>();
+		}
 		int i = 0, count = 5;
 		holder.holdedResource = new UnityEngine.Object[count];
 		holder.holdedResource[i++] = damageBar;
