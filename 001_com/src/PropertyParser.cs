@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 
 public class PropertyParser {
     private readonly Dictionary<string, string> values = new Dictionary<string, string>();
@@ -16,6 +17,8 @@ public class PropertyParser {
                 continue;
 
             string[] kv = line.Split('=');
+            if (kv.Length < 2)
+                continue;
             values.Add(kv[0], kv[1]);
         }
     }
@@ -23,7 +26,7 @@ public class PropertyParser {
     public float GetFloat(string key) {
         string value;
         float result;
-        if (values.TryGetValue(key, out value) && float.TryParse(value, out result)) {
+        if (values.TryGetValue(key, out value) && float.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out result)) {
             return result;
         }
         // Missing or unparsable values give NaN, so callers must test with float.IsNaN rather than
