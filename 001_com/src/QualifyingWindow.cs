@@ -130,6 +130,7 @@ public class QualifyingWindow : Window
 				// A quick-joined qualifying team readies itself as soon as it is drawn.
 				if (isQuickJoin)
 				{
+					isQuickJoin = false;
 					RankManager.Ready();
 				}
 				leagueScore.gameObject.SetActive(false);
