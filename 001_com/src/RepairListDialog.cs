@@ -42,6 +42,8 @@ public class RepairListDialog : Dialog {
         base.OnEnable ();
         // Close starts hidden; it only appears once every listed item has been repaired.
         close.gameObject.SetActive(false);
+        repair.gameObject.SetActive(true);
+        cancel.gameObject.SetActive(true);
         EquipManager.onEquipItemRepaired +=OnEquipItemRepaired;
     }
     public override void OnDisable ()
