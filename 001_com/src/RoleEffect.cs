@@ -222,6 +222,10 @@ public class RoleEffect : MonoBehaviour
 		// Reset first, so attaching twice restores the previous warrior's materials before saving
 		// the new ones.
 		this.Reset();
+		if (this.warrior != null)
+		{
+			this.warrior.OnReset -= this.OnReset;
+		}
 		this.warrior = warrior;
 		this.ReplaceRoleShader();
 		this.ReplaceWeaponShader();
@@ -242,7 +246,7 @@ public class RoleEffect : MonoBehaviour
     private void OnGrenadeHooked(GameObject grenade)
     {
         Renderer[] renders = grenade.GetComponentsInChildren<Renderer>();
-        MaterialRecover recover = warrior.weapon.GetComponent<MaterialRecover>()
+        MaterialRecover recover = (warrior.weapon != null ? warrior.weapon.GetComponent<MaterialRecover>() : null)
 			?? grenade.AddComponent<MaterialRecover>();
         Dictionary<string, Material> new_materials = new Dictionary<string, Material>();
         foreach (Renderer render in renders)
