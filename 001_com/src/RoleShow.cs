@@ -245,6 +245,7 @@ public class RoleShow : MonoBehaviour
         }
         
         warrior.EnableViewing(role);
+        AddSubjoins();
         
         if (warrior.isZombie) {
             warrior.arsenal.ReshapeZombie(warrior.RoleInfo);
@@ -301,6 +302,8 @@ public class RoleShow : MonoBehaviour
             weapon = go.GetComponent<AWeapon>();
 
             ShaderItem(go);
+        } else if (!warrior.isZombie) {
+            transform.Find("camera").gameObject.SetActive(true);
         }
     }
 
