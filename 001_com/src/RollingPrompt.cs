@@ -58,11 +58,6 @@ public class RollingPrompt : MonoBehaviour
 
     readonly LinkedList<string> pops = new LinkedList<string>();
 
-    public void Awake()
-    {
-        Destroy(this);
-    }
-
 	public void Start () {
         instance = this;
         startTime = Time.time;
