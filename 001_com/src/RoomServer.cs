@@ -101,6 +101,7 @@ class RoomServer : ConnectionServer {
 		// Resets the ping count so every new connection measures five fresh pings.
 		willClosed = false;
 		pingIndex = 0;
+		currentTotalDelay = 0;
 		base.CreateConnection (maxRetry);		
 	}
 }
