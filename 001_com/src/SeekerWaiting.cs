@@ -63,6 +63,7 @@ public class SeekerWaiting : MonoBehaviour
 
     public void Final(int sec, bool heroIsProp)
     {
+        ++timeIndex;
         NGUITools.SetActive(gameObject, true);
         if (heroIsProp)
         {
