@@ -39,7 +39,7 @@ public class SingleFingerRotator : TouchRecorder
         if (angleSpeed.magnitude < 1) {
             return;
         }
-        StartCoroutine(DampRotate());
+        StartCoroutine("DampRotate");
     }
 
     IEnumerator DampRotate(){
