@@ -13,7 +13,7 @@ public class SlotStake : MonoBehaviour
 		check = transform.FindChild("Checked").gameObject;
 		// Sibling stakes are cached once; a stake added later under the same parent is not cleared
 		// by Select.
-		stakes = root.GetComponentsInChildren<SlotStake>();
+		stakes = root.GetComponentsInChildren<SlotStake>(true);
 	}
 	
 	public void OnEnable()
