@@ -36,12 +36,14 @@ public class SuitInfoDetail : DetailComponent<com.syvanex.data.Item>, IMarshalab
             yield break;
         int i = 0;
         // Assumes the set has no more members than suitNames has labels; labels beyond the set
-        // count keep their text.
+        // count are cleared.
         foreach (int itemId in suit.suitItems)
         {
             var item = GameData.instance.getItem(itemId);
             suitNames[i++].text = (item != null) ? item.name : string.Empty;
         }
+        for (; i < suitNames.Length; ++i)
+            suitNames[i].text = string.Empty;
         info.text = data.info;
 
         string path = GameData.instance.GetIconPath(data);
