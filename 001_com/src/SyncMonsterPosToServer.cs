@@ -29,8 +29,8 @@ public class SyncMonsterPosToServer : MonoBehaviour
 
         RoomServer.Instance.LoginSuccess += Enable;
 
-		// Events are subscribed on enable and unsubscribed on disable. LoginSuccess cannot
-		// re-enable it once disabled.
+		// Events are subscribed on enable and unsubscribed on disable; a disable by ConnectionLost
+		// subscribes LoginSuccess again, so the next login re-enables it.
 		StartCoroutine( PositionSyncTask() );
 	}
 
@@ -43,9 +43,14 @@ public class SyncMonsterPosToServer : MonoBehaviour
 		StopAllCoroutines();
 	}
 
-	void Enable( int code ) { enabled = true; }
+	public void OnDestroy()
+	{
+        RoomServer.Instance.LoginSuccess -= Enable;
+	}
 
-	void Disable(bool isServerClose, ConnectionServer.State state) { enabled = false;}
+	void Enable( int code ) { RoomServer.Instance.LoginSuccess -= Enable; enabled = true; }
+
+	void Disable(bool isServerClose, ConnectionServer.State state) { enabled = false; RoomServer.Instance.LoginSuccess += Enable; }
 
 	private IEnumerator PositionSyncTask()
 	{
