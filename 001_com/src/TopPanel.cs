@@ -214,9 +214,10 @@ public class TopPanel : MonoBehaviour {
             StopCoroutine("WaitRecording");
             StartCoroutine("WaitRecording");
         } else {
-            if (recordGo.activeSelf) {
-                lastAudioRecordTime = Time.time;
+            if (!recordGo.activeSelf) {
+                return;
             }
+            lastAudioRecordTime = Time.time;
             recordGo.SetActive(false);
             GWPlugin.stopRecordVoice();
             StopCoroutine("WaitRecording");
