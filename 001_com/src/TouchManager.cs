@@ -102,8 +102,7 @@ public class TouchManager: MonoBehaviour {
         TouchInfo touchInfo;
         bool flag = this.touchInfoMap.TryGetValue (fingerId, out touchInfo);
         if (flag) {
-            touchInfo.handler.OnTouchEnd (touchInfo);
-            TouchInfo.Free (touchInfo);
+            this.HandleTouchEnd (fingerId, touchInfo);
         }
         if (this.broadcastToGameobjects) {
             if (Camera.main == null) {
