@@ -69,6 +69,7 @@ public abstract class TouchRecorder : MonoBehaviour
             if (dic_touch.ContainsKey(touchInfo.fingerId)) {
                 TouchRecord record = dic_touch[touchInfo.fingerId];
                 record.current.Set(touchInfo.touchPoint.x, touchInfo.touchPoint.y);
+                dic_touch[touchInfo.fingerId] = record;
                 if (enabled)
                 this._OnTouchMove(touchInfo);
             }
