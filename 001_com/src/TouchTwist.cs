@@ -62,7 +62,7 @@ class TouchTwist : MultiTouchGesture
         if (!enableRotation || Mathf.Abs(angleSpeed) < 1) {
             return;
         }
-        StartCoroutine(DampRotate());
+        StartCoroutine("DampRotate");
     }
 
     IEnumerator DampRotate(){
