@@ -56,6 +56,7 @@ public class UI3StateControl : MonoBehaviour
     {
         interlining.fillAmount = foreground.fillAmount;
         tasks.Clear();
+        StopAllCoroutines();
     }
 
     private IEnumerator FadeRender()
