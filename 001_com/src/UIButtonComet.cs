@@ -147,6 +147,7 @@ public class UIButtonComet : WaitForAnimator
 
 	public void OnDisable()
 	{
+		isRunning = false;
 		trailRenderer.time = 0;
 	}
 }
