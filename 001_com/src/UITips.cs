@@ -72,10 +72,11 @@ public class UITips: MonoBehaviour {
         int tmpIndex = ++waggleIndex;
         float time = 0;
         var local = cachedTrans.localPosition;
+        float baseX = local.x;
         while (tmpIndex == waggleIndex)
         {
-            // Swings back and forth within waggle units on each side of ox.
-            local.x = ox + (Mathf.PingPong(time * 20, waggle * 2) - waggle);
+            // Swings back and forth within waggle units on each side of the placed position.
+            local.x = baseX + (Mathf.PingPong(time * 20, waggle * 2) - waggle);
             cachedTrans.localPosition = local;
             yield return 0;
 			time += Time.deltaTime;
