@@ -251,7 +251,7 @@ public static class Util
         }
 
         // const radius span, then angle random ?? 
-        float da = radius / (numParticles - 1);
+        float da = radius / numParticles;
         float startR = 0;
         for (int i = 0; i < numParticles; ++i)
         {
@@ -436,7 +436,7 @@ public static class Util
 	{
         // Positive root of h = v·t + g·t²/2 when v is downward, e.g. v = 0, h = 20, g = 10 gives 2
         // s; |v| treats any v as downward.
-        return (Mathf.Sqrt(v * v + 2 * g * h) + Mathf.Abs(v)) / g;
+        return (Mathf.Sqrt(v * v + 2 * g * h) - Mathf.Abs(v)) / g;
     }
 
     public static Octets AsOctets(this string self)
@@ -677,7 +677,7 @@ public static class Util
             }
             for (int i = 0; i < IPV4Length; i++)
             {
-                int tempInt = System.Convert.ToInt32(ips[i]);
+                int tempInt = System.Convert.ToInt32(ips[i + IPV6Length - IPV4ParmLength]);
                 ips[i] = tempInt.ToString("x");
                 for (int j = 0; j < (IPV4ParmLength - ips[i].Length); j++)
                 {
