@@ -24,11 +24,11 @@ public class ViewBlock : MonoBehaviour
 
     public void SetVisible(bool visible)
     {
-        // Changed fires only on a real change; bg is only switched off in Awake, never in
-        // SetVisible.
+        // Changed fires only on a real change; bg is switched along with the flag.
         if (visibled != visible)
         {
             visibled = visible;
+            bg.SetActive(visibled);
             if (Changed != null)
             {
                 Changed();
