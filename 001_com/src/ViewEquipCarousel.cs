@@ -24,7 +24,7 @@ public class ViewEquipCarousel : MonoBehaviour
 
     public IEnumerator Render()
     {
-        // One page per loadout; with zero loadouts the Clamp below would yield index -1.
+        // One page per loadout; with zero loadouts RenderEquip renders nothing.
         mCarousel.SetItemCount(ViewManager.RoleInfo.equip.Count);
         mCarousel.indicator.setCurrentIndicator(viewModal.selectEquip);
 
@@ -44,6 +44,8 @@ public class ViewEquipCarousel : MonoBehaviour
 
     private IEnumerator RenderEquip(GameObject selectedItem,int position)
     {
+        if (ViewManager.RoleInfo.equip.Count == 0)
+            yield break;
         activeGroup = selectedItem.GetComponent<RoleEquipGroup>();
         System.Collections.Generic.List<Equip> equips = ViewManager.RoleInfo.equip;
         // Clamp keeps a stale position from indexing past the list. Three loadouts and position 5
