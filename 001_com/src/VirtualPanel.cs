@@ -31,6 +31,14 @@ public class VirtualPanel
         if (press)
         {
             // A new touch clears any earlier hold, so at most one button counts as pressed.
+            if (pressGrenade && GameUIFacade.OnGrenadePress != null)
+            {
+                GameUIFacade.OnGrenadePress(false);
+            }
+            if (pressFlash && GameUIFacade.OnFlashPress != null)
+            {
+                GameUIFacade.OnFlashPress(false);
+            }
             Reset();
             if (Operations.Instance == null)
             {
