@@ -75,7 +75,9 @@ public static class VirtualServer
 		if (DataPool.IsHero(bornData.roleid) && AGreenGuider.IsUndone) weaponpos = 12;
 		record.weaponid = EffectiveWeapon(bornData.equipmap, weaponpos);
 		// The record is re-added to its side table so a changed side takes effect. Other sides,
-		// such as 4, go in neither table, and a side change leaves the old side's entry in place.
+		// such as 4, go in neither table, and a side change drops the old side's entry.
+		allianceRecords.Remove(bornData.roleid);
+		rebelRecords.Remove(bornData.roleid);
 		if (record.side == 1)
 		{
 			if (allianceRecords.ContainsKey(bornData.roleid))
