@@ -18,6 +18,7 @@ public class VoteIndicator : MonoBehaviour
     public UIButton refuse;
 
     private bool counting;
+    private Coroutine countdown;
 
     public static VoteIndicator Instance { get; private set; }
 
@@ -63,15 +64,20 @@ public class VoteIndicator : MonoBehaviour
         if (!counting)
         {
             counting = true;
-            StartCoroutine(TimeCountdown(time));
+            countdown = StartCoroutine(TimeCountdown(time));
         }
     }
 
     public void Hide()
     {
         panel.SetActive(false);
-        // Clearing counting ends the running countdown at its next step.
+        // Clearing counting and stopping the coroutine ends the running countdown.
         counting = false;
+        if (countdown != null)
+        {
+            StopCoroutine(countdown);
+            countdown = null;
+        }
     }
 
     public void VoteChange(int accepts, int rejects)
