@@ -307,11 +307,23 @@ class WalkRunState : MoveState
 
         // update current weight
 
+        if (animStates[RUN_BACK] != null && animStates[RUN_BACK] == animStates[WALK_BACK])
+        {
+            animWeights[WALK_BACK] += animWeights[RUN_BACK];
+
+            animWeights[RUN_BACK] = 0f;
+        }
+
         for (int i = 0; i < animWeights.Length; i++)
         {
             // Each step moves 20% toward the target weight. Below 0.01 the state is disabled so it
             // stops costing sampling.
             currentWeights[i] = Mathf.Lerp(currentWeights[i], animWeights[i], 0.2f);
+
+            if (i == RUN_BACK && animStates[RUN_BACK] == animStates[WALK_BACK])
+            {
+                continue;
+            }
 
             if (animStates[i] != null)
             {
