@@ -1249,8 +1249,8 @@ public class Warrior : Antiknock
     {
         var tmpIndex = ++fogIndex;
         skillSpeedPlus = -skill.fogSpeedMinus;
-        // jumpSpeedRate scales gravity in percent. For example, 50 halves gravity.
-        Gravity = GravityInit * skill.jumpSpeedRate * 0.01f;
+        // jumpSpeedRate scales gravity in percent. For example, 50 halves gravity; 0 keeps it.
+        Gravity = skill.jumpSpeedRate != 0 ? GravityInit * skill.jumpSpeedRate * 0.01f : GravityInit;
         // The fog skill hides remote characters. They are shown again only if the round is still
         // running and they are alive.
         if (!isUserDeed) ShowRenders(false);
