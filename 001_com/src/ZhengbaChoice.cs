@@ -87,7 +87,11 @@ public class ZhengbaChoice : Dialog, IMarshalableBehavior, IMarshalableBehaviorP
     /// </summary>
     public OctetsStream marshal( OctetsStream os )
     {
-        ResourceHolder holder = (GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>());
+        ResourceHolder holder = GetComponent<ResourceHolder>();
+        if (holder == null)
+        {
+            holder = gameObject.AddComponent<ResourceHolder>();
+        }
         int index = 0;
         const int size = 4;
         holder.holdedResource = new UnityEngine.Object[size];
