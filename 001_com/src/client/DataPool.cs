@@ -79,9 +79,9 @@ namespace client
                 side = 2,
                 monsterid = bean.modelid,
             };
-            // Unlike the ScMonsterBorn overload, there is no null check here, so an unknown
-            // modelid throws.
-            data.actorid = GameData.instance.GetChallengeMonster(bean.modelid).actorid;
+            // Like the ScMonsterBorn overload, an unknown modelid keeps the model id as actorid.
+            var challengemon = GameData.instance.GetChallengeMonster(bean.modelid);
+            if (challengemon != null) data.actorid = challengemon.actorid;
             data.hp = bean.hp;
             data.ac = bean.ac;
             data.hpmax = bean.fullhp;
@@ -607,9 +607,10 @@ namespace client
 			if (RoomServer.Instance.IsConnected)
 			{
 				float dt = Time.realtimeSinceStartup - lastUpdateTime;
-				// Uses the same 20/80 smoothing, but dt is in seconds and there is no clamp here,
-				// so rtti tends to fall toward 0 while updates keep arriving.
-				rtti = (int)(((dt) * 2 + rtti * 8) / 10);
+				// Uses the same 20/80 smoothing with dt converted to milliseconds, and the same
+				// 5..200 ms clamp.
+				rtti = (int)(((dt * 1000) * 2 + rtti * 8) / 10);
+				rtti = Mathf.Clamp(rtti, 5, 200);
 			}
 		}
 
