@@ -90,6 +90,7 @@ namespace client.data
             {
                 if (count < delta) return false; //< BAD!
                 vipAmmos[bulletid] = count - delta;
+                return true;
             }
             return false; //< GOOD
         }
