@@ -81,7 +81,7 @@ public class CsMultiShoot : xio.Protocol
 		{
 			CsMultiShoot _o_ = (CsMultiShoot) _o1_;
 			if (roleid != _o_.roleid) return false;
-			if (!shoots.Equals(_o_.shoots)) return false;
+			if (!System.Linq.Enumerable.SequenceEqual(shoots, _o_.shoots)) return false;
 			return true;
 		}
 		return false;
@@ -91,7 +91,7 @@ public class CsMultiShoot : xio.Protocol
 	{
 		int __h__ = 0;
 		__h__ += roleid;
-		__h__ += shoots.GetHashCode();
+		foreach (ShootHit _v_ in shoots) __h__ += _v_.GetHashCode();
 		return __h__;
 	}
 

@@ -65,8 +65,8 @@ namespace com.syvanex.gclient{
 					return false;
 				if (!dir.Equals(_o_.dir))
 					return false;
-				// targets.Equals compares list references, not their contents.
-				if (!targets.Equals(_o_.targets))
+				// targets are compared entry by entry, in order.
+				if (!System.Linq.Enumerable.SequenceEqual(targets, _o_.targets))
 					return false;
 				return true;
 			}
@@ -77,7 +77,7 @@ namespace com.syvanex.gclient{
 			int _h_ = 0;
 			_h_ += this.position.GetHashCode();
 			_h_ += this.dir.GetHashCode();
-			_h_ += targets.GetHashCode();
+			foreach (TargetHit _v_ in targets) _h_ += _v_.GetHashCode();
 			return _h_;
 		}
 		
