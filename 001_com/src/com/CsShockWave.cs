@@ -93,10 +93,21 @@ public class CsShockWave : xio.Protocol
 			CsShockWave _o_ = (CsShockWave) _o1_;
 			if (skillid != _o_.skillid) return false;
 			if (!shockerpos.Equals(_o_.shockerpos)) return false;
-			if (!roles.Equals(_o_.roles)) return false;
+			if (!_rolesEqual_(roles, _o_.roles)) return false;
 			return true;
 		}
 		return false;
+	}
+
+	private static bool _rolesEqual_(System.Collections.Generic.Dictionary<int, Vec3> _a_, System.Collections.Generic.Dictionary<int, Vec3> _b_)
+	{
+		if (_a_.Count != _b_.Count) return false;
+		foreach (System.Collections.Generic.KeyValuePair<int, Vec3> _e_ in _a_)
+		{
+			Vec3 _v_;
+			if (!_b_.TryGetValue(_e_.Key, out _v_) || !object.Equals(_e_.Value, _v_)) return false;
+		}
+		return true;
 	}
 
 	public override int GetHashCode()
@@ -104,7 +115,7 @@ public class CsShockWave : xio.Protocol
 		int __h__ = 0;
 		__h__ += skillid;
 		__h__ += shockerpos.GetHashCode();
-		__h__ += roles.GetHashCode();
+		__h__ += roles.Count;
 		return __h__;
 	}
 
