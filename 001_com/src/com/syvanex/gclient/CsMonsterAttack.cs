@@ -4,6 +4,7 @@ using System;
 using xio;
 using com.syvanex.gclient;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace com.syvanex.gclient
 {
@@ -130,8 +131,8 @@ public class CsMonsterAttack : Protocol
 			if (monsterid != _o_.monsterid) return false;
 			if (!pos.Equals(_o_.pos)) return false;
 			if (!quat.Equals(_o_.quat)) return false;
-			// Compares the target lists with List.Equals.
-			if (!targetid.Equals(_o_.targetid)) return false;
+			// Compares the target lists element by element, in order.
+			if (!targetid.SequenceEqual(_o_.targetid)) return false;
 			if (!targetpos.Equals(_o_.targetpos)) return false;
 			if (attackindex != _o_.attackindex) return false;
 			if (skillid != _o_.skillid) return false;
@@ -147,7 +148,7 @@ public class CsMonsterAttack : Protocol
 		_h_ += monsterid;
 		_h_ += pos.GetHashCode();
 		_h_ += quat.GetHashCode();
-		_h_ += targetid.GetHashCode();
+		foreach (int _v_ in targetid) _h_ += _v_;
 		_h_ += targetpos.GetHashCode();
 		_h_ += attackindex;
 		_h_ += skillid;
