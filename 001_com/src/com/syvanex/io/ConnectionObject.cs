@@ -213,6 +213,7 @@ namespace com.syvanex.io {
                 } catch (Exception e) {
                     OnRemoteClosed(e);
                     isConnected = false;
+                    closed = true;
                 }
 
                 if (ConnectedDelegate != null) {
@@ -294,6 +295,7 @@ namespace com.syvanex.io {
         }
 
         private int TryProcess(byte[] receveiBuf, int start, int maxSize) {
+            while (true) {
             var os = OctetsStream.wrap(Octets.wrap(receveiBuf, maxSize));
             os.position(start);
 
@@ -321,7 +323,7 @@ namespace com.syvanex.io {
             } catch (MarshalException) {
                 return start;
             }
-            return TryProcess(receveiBuf, start, maxSize);
+            }
         }
 
         private void OnRemoteClosed(Exception e) {
