@@ -103,7 +103,7 @@ namespace com.syvanex.society
 				ScSocietyList _o_ = (ScSocietyList)_o1_;
 				if (this.pageindex != _o_.pageindex) return false;
 				if (this.totalpage != _o_.totalpage) return false;
-				if (!this.societylist.Equals(_o_.societylist)) return false;
+				if (!System.Linq.Enumerable.SequenceEqual(this.societylist, _o_.societylist)) return false;
 				return true;
 			}
 			return false;
@@ -114,7 +114,8 @@ namespace com.syvanex.society
 			int __h__ = 0;
 			__h__ += this.pageindex;
 			__h__ += this.totalpage;
-			__h__ += this.societylist.GetHashCode();
+			foreach (com.syvanex.society.SocietyBriefInfo _v_ in this.societylist)
+				__h__ += _v_.GetHashCode();
 			return __h__;
 		}
 		                
