@@ -89,7 +89,7 @@ namespace gnet
 				{
 					return false;
 				}
-				if (!extra.Equals(_o_.extra))
+				if (!ExtraEquals(extra, _o_.extra))
 				{
 					return false;
 				}
@@ -103,8 +103,32 @@ namespace gnet
 			int _h_ = 0;
 			_h_ += flags;
 			_h_ += load;
-			_h_ += extra.GetHashCode();
+			foreach (KeyValuePair<int, int> _e_ in extra)
+			{
+				_h_ += _e_.Key ^ _e_.Value;
+			}
 			return _h_;
+		}
+
+		private static bool ExtraEquals(Dictionary<int, int> _a_, Dictionary<int, int> _b_)
+		{
+			if (_a_ == _b_)
+			{
+				return true;
+			}
+			if (_a_.Count != _b_.Count)
+			{
+				return false;
+			}
+			foreach (KeyValuePair<int, int> _e_ in _a_)
+			{
+				int _v_;
+				if (!_b_.TryGetValue(_e_.Key, out _v_) || _v_ != _e_.Value)
+				{
+					return false;
+				}
+			}
+			return true;
 		}
 
 		public override string ToString()
