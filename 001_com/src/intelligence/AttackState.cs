@@ -124,7 +124,7 @@ public class AttackState : BaseState {
                 prescore = GetScore();
                 if (fireCount > 0) {
                     /*射击*/
-                    if (state != -1 || 0 != robot.fireDodging) {
+                    if (state == -1 || 0 != robot.fireDodging) {
                         // The aim-adjust pause comes only before the first shot of each burst.
                         if (fireCount == fires) {
                             yield return new WaitForSeconds(robot.fireAdjust);
