@@ -889,7 +889,7 @@ public class AssetLoader : MonoBehaviour
 
             }
         }
-        if (releaseAsset)
+        if (releaseAsset && loader.assetBundle)
         {
             loader.assetBundle.Unload(false);
         }
