@@ -82,7 +82,7 @@ public class GunMaterialHolder : MonoBehaviour
                                 }
                             }
 
-                            if (color != null) sharedMat.color = color.Value;
+                            if (fx != null && color != null) sharedMat.color = color.Value;
                         }
 
                         if (materialNames[j].Equals(sharedMat.name))
