@@ -11,7 +11,7 @@ public class Releaser : MonoBehaviour
     public void addAutoReleaseResource(UnityEngine.Object obj)
     {
         Object old;
-        if (releaseObjs.TryGetValue(obj.name, out old))
+        if (releaseObjs.TryGetValue(obj.name, out old) && old != obj)
         {
             Object.DestroyImmediate(old);
         }
