@@ -104,11 +104,13 @@ public sealed class Spawner : UnityEngine.Object
 		Spawner pool;
 		if (!pathPool.TryGetValue (path, out pool)) {
 			GameObject obj = (GameObject)Resources.Load (path);
-			pool = new Spawner (obj, 0, moveToUnreachablePos);
-			pathPool.Add (path, pool);
 			// Path pools are also registered by their loaded object, so the heavy-object freeing
 			// and the prefab overloads see them.
-			poolSystems.Add (obj, pool);
+			if (!poolSystems.TryGetValue (obj, out pool)) {
+				pool = new Spawner (obj, 0, moveToUnreachablePos);
+				poolSystems.Add (obj, pool);
+			}
+			pathPool.Add (path, pool);
 		}
 
 		pool.moveToUnreachablePos = moveToUnreachablePos;
@@ -124,9 +126,11 @@ public sealed class Spawner : UnityEngine.Object
 		Spawner pool;
 		if (!pathPool.TryGetValue (path, out pool)) {
 			GameObject obj = (GameObject)Resources.Load (path);
-			pool = new Spawner (obj, count, moveToUnreachablePos);
+			if (!poolSystems.TryGetValue (obj, out pool)) {
+				pool = new Spawner (obj, count, moveToUnreachablePos);
+				poolSystems.Add (obj, pool);
+			}
 			pathPool.Add (path, pool);
-			poolSystems.Add (obj, pool);
 		}
 		pool.Reserve (count);
 	}
@@ -310,8 +314,7 @@ public sealed class Spawner : UnityEngine.Object
 	public void ReleaseInstance (GameObject element, bool disposed = false, bool igoreToUnreachable = false) 
 	{
 		if (disposed) {
-			activeObjects.Remove(element);
-			bool success = false;
+			bool success = activeObjects.Remove(element);
 			for(var itr = inactiveObjects.First; itr != null; itr = itr.Next) {
 				if(itr.Value.go == element) {
 					inactiveObjects.Remove(itr);
@@ -356,6 +359,7 @@ public sealed class Spawner : UnityEngine.Object
 						activeObjects.RemoveFirst();
 						if(element != null) {
 							element.SetActive(false);
+							element.SetActive(true);
 							break;
 						}
 					}
