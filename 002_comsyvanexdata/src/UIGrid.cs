@@ -265,7 +265,7 @@ public class UIGrid : MonoBehaviour
                 this.curIndex = 0;
             else if (this.curIndex >= transform.childCount)
                 this.curIndex = transform.childCount - 1;
-            posOffset.y = -this.curIndex * cellHeight;
+            posOffset.y = this.curIndex * cellHeight;
         }
         drag.ClearMove();
         SpringPanel.Begin(drag.gameObject, new Vector3(posOffset.x + originalPos.x, posOffset.y + originalPos.y, 0), 13f);
