@@ -48,9 +48,10 @@ public class UIImageButtonEffectColor : MonoBehaviour
         imageButton.StateChanged += OnStateChanged;
 
         Color color;
-        // The normal sprite only decides whether to add the outline. Its colour is not kept, and
-        // the unpressed outline is always white.
+        // The normal sprite decides whether to add the outline and gives the unpressed outline
+        // colour, white for any other name.
         bool followNormal = TryGetColor(imageButton.normalSprite, out color);
+        normalColor = color;
         // The outline follows the pressed state only when the pressed sprite is one of the known
         // names.
         followColor = TryGetColor(imageButton.pressedSprite, out color);
@@ -125,7 +126,7 @@ public class UIImageButtonEffectColor : MonoBehaviour
     {
         if (followColor && label != null)
         {
-            label.effectColor = IsPressed ? selectColor : Color.white;
+            label.effectColor = IsPressed ? selectColor : normalColor;
         }
         if (clrWidgets != null)
         {
