@@ -43,6 +43,8 @@ public class MailAttachmentCarouselItemCell : MonoBehaviour {
                     break;
                 }
         }
+        StopAllCoroutines();
+        item.mainTexture = null;
         value.text = string.Format("x{0}", data.num);
         money.gameObject.SetActive(true);
     }
@@ -61,6 +63,8 @@ public class MailAttachmentCarouselItemCell : MonoBehaviour {
     }
 
     public void Clear() {
+        StopAllCoroutines();
+        item.mainTexture = null;
         value.text = string.Empty;
         money.gameObject.SetActive(false);
         bg.spriteName = "BG_Attachment";
