@@ -371,7 +371,7 @@ public class MainWindow : Window
         // A prize is pending when the daily reward is unclaimed, when a positive online-reward
         // time has passed, or when a daily task is available. A next time of 0 or less means no
         // online reward is scheduled.
-        bool hasPrize = UserManager.scDailyRewardInfo.rewarded == 0 ||
+        bool hasPrize = (UserManager.scDailyRewardInfo != null && UserManager.scDailyRewardInfo.rewarded == 0) ||
             (0 < UserManager.nextOnlineRewardTime && UserManager.nextOnlineRewardTime <= Time.realtimeSinceStartup) ||
             ActivityManager.IsDailyTaskAvail;
         FlagHolder.Changed(onlineFlag, hasPrize);
