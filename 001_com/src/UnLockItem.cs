@@ -52,7 +52,7 @@ public class UnLockItem : BaseRewardDialog<int>
         Texture2D itemTex = AssetLoader.getResource<Texture2D>(itemPath);
         itemTexture.mainTexture = itemTex;
         var item = GameData.instance.getItem(curData);
-        Judger.SetLevelTag(levelTag, item.levelTag);
+        Judger.SetLevelTag(levelTag, item != null ? item.levelTag : null);
     }
 
     public override void OnDisable()
