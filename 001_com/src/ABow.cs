@@ -1098,7 +1098,8 @@ public class ABow : AWeapon,
 
 	public OctetsStream marshal(OctetsStream os)
 	{
-		ResourceHolder holder = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+		ResourceHolder holder = GetComponent<ResourceHolder>();
+		if (holder == null) holder = gameObject.AddComponent<ResourceHolder>();
 		int size = 0;
 		holder.holdedResource = new UnityEngine.Object[size];
 

@@ -11,7 +11,8 @@ public abstract class BaseModal : MonoBehaviour
     public virtual void Awake()
     {
         // Reuses an existing loader component before adding one.
-        loader = gameObject.GetComponent<AssetLoader>() ?? gameObject.AddComponent<AssetLoader>();
+        loader = gameObject.GetComponent<AssetLoader>();
+        if (loader == null) loader = gameObject.AddComponent<AssetLoader>();
     }
 
     public virtual void OnDestroy()

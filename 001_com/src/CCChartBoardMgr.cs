@@ -14,7 +14,8 @@ public class CCChartBoardMgr : ListComponent<CCBoard>, IMarshalableBehavior, IMa
     public OctetsStream marshal(OctetsStream os)
     {
         // Slot order must match unmarshal.
-        ResourceHolder loader = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+        ResourceHolder loader = GetComponent<ResourceHolder>();
+        if (loader == null) loader = gameObject.AddComponent<ResourceHolder>();
         loader.holdedResource =  new UnityEngine.Object[3];
         loader.holdedResource[0] = grid;
         loader.holdedResource[1] = listItemPrefab;

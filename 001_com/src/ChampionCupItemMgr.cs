@@ -11,7 +11,8 @@ public class ChampionCupItemMgr : ListComponent<ChampionCup>, com.syvanex.io.IMa
 	/// </summary>
 	public com.syvanex.io.OctetsStream marshal(com.syvanex.io.OctetsStream os)
 	{
-		var holder = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+		var holder = GetComponent<ResourceHolder>();
+		if (holder == null) holder = gameObject.AddComponent<ResourceHolder>();
 
 		holder.holdedResource = new Object[3];
 		holder.holdedResource[0] = grid;

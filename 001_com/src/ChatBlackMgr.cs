@@ -40,7 +40,8 @@ public class ChatBlackMgr : ListComponent<ChatBlackRecord>, IMarshalableBehavior
 
     public new OctetsStream marshal(OctetsStream os)
     {
-        var resource = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+        var resource = GetComponent<ResourceHolder>();
+        if (resource == null) resource = gameObject.AddComponent<ResourceHolder>();
         resource.holdedResource = new Object[3];
         resource.holdedResource[0] = grid;
         resource.holdedResource[1] = listItemPrefab;

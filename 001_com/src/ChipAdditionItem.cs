@@ -81,7 +81,8 @@ public class ChipAdditionItem : BaseListItem<ChipAdditionData>, IMarshalableBeha
 	/// </summary>
 	public OctetsStream marshal (OctetsStream os)
 	{
-		ResourceHolder rh = base.GetComponent<ResourceHolder>() ?? base.gameObject.AddComponent<ResourceHolder>();
+		ResourceHolder rh = base.GetComponent<ResourceHolder>();
+		if (rh == null) rh = base.gameObject.AddComponent<ResourceHolder>();
 		// marshal ref object
 		int refid = 0; int refcnt = 3;
 		rh.holdedResource = new Object[refcnt];

@@ -10,7 +10,8 @@ public class Dialog : IToolbar
 	
 	protected virtual void InitLoader()
 	{
-		loader = gameObject.GetComponent<AssetLoader>() ?? gameObject.AddComponent<AssetLoader>();
+		loader = gameObject.GetComponent<AssetLoader>();
+		if (loader == null) loader = gameObject.AddComponent<AssetLoader>();
 	}
 	
 	public void onAction( GameObject sender )

@@ -14,7 +14,8 @@ public class FilterModeMgr : ListComponent<com.syvanex.data.FilterMode>,
     public OctetsStream marshal(OctetsStream os)
     {
         int index;
-        ResourceHolder holder = this.GetComponent<ResourceHolder>() ?? this.gameObject.AddComponent<ResourceHolder>();
+        ResourceHolder holder = this.GetComponent<ResourceHolder>();
+        if (holder == null) holder = this.gameObject.AddComponent<ResourceHolder>();
 
         index = 0;
 

@@ -54,7 +54,8 @@ public class PartAddDialog : Dialog, IMarshalableBehavior, IMarshalableBehaviorP
     /// </summary>
     public OctetsStream marshal(OctetsStream os)
     {
-        ResourceHolder holder = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+        ResourceHolder holder = GetComponent<ResourceHolder>();
+        if (holder == null) holder = gameObject.AddComponent<ResourceHolder>();
         int i = 0;
         int capacity = 3;
 

@@ -72,7 +72,8 @@ public class PartAllInfoDialog : Dialog, IMarshalableBehavior, IMarshalableBehav
     /// </summary>
     public OctetsStream marshal(OctetsStream os)
     {
-        ResourceHolder holder = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+        ResourceHolder holder = GetComponent<ResourceHolder>();
+        if (holder == null) holder = gameObject.AddComponent<ResourceHolder>();
         int i = 0;
         int capacity = 2;
 

@@ -104,7 +104,8 @@ public class PartCombinePanel : BaseRankingPanel, IMarshalableBehavior, IMarshal
 
 	public OctetsStream marshal(OctetsStream os)
 	{
-		ResourceHolder holder = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+		ResourceHolder holder = GetComponent<ResourceHolder>();
+		if (holder == null) holder = gameObject.AddComponent<ResourceHolder>();
 		int index = 0;
 		// The slot order here must match the read order in unmarshal exactly, ten entries.
 		holder.holdedResource = new Object[10];

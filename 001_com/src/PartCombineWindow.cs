@@ -222,7 +222,8 @@ public class PartCombineWindow : Window, IMarshalableBehavior, IMarshalableBehav
     /// stream order must also match.
     /// </summary>
     public OctetsStream marshal(OctetsStream os) {
-        ResourceHolder rh = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+        ResourceHolder rh = GetComponent<ResourceHolder>();
+        if (rh == null) rh = gameObject.AddComponent<ResourceHolder>();
         int idx = 0, length = 9;
         rh.holdedResource = new Object[length];
         rh.holdedResource[idx++] = partItemFrom != null ? partItemFrom.gameObject : null;

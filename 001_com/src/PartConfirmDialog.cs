@@ -42,7 +42,8 @@ public class PartConfirmDialog : Dialog, IMarshalableBehavior, IMarshalableBehav
     /// </summary>
     public OctetsStream marshal(OctetsStream os)
     {
-        ResourceHolder holder = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+        ResourceHolder holder = GetComponent<ResourceHolder>();
+        if (holder == null) holder = gameObject.AddComponent<ResourceHolder>();
         int i = 0;
         int capacity = 3;
 

@@ -75,7 +75,8 @@ public class PartDetail : DetailComponent<PartListData>, IMarshalableBehavior, I
 	/// The order here must match unmarshal.
 	/// </summary>
 	public OctetsStream marshal(OctetsStream os) {
-		ResourceHolder holder = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+		ResourceHolder holder = GetComponent<ResourceHolder>();
+		if (holder == null) holder = gameObject.AddComponent<ResourceHolder>();
 		
 		int index = 0;
 		int length = 5;

@@ -111,7 +111,8 @@ public class PartDialog : Dialog, IMarshalableBehavior, IMarshalableBehaviorPrev
     {
         // Stores the widget references in a ResourceHolder rather than the stream; the stream is
         // returned unchanged.
-        ResourceHolder holder = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+        ResourceHolder holder = GetComponent<ResourceHolder>();
+        if (holder == null) holder = gameObject.AddComponent<ResourceHolder>();
         int i = 0;
         int nSize = 5;
         // The slot order here must match unmarshal exactly, and nSize must equal the number of

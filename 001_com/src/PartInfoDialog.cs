@@ -25,7 +25,8 @@ public class PartInfoDialog : Dialog, IMarshalableBehavior, IMarshalableBehavior
     public OctetsStream marshal(OctetsStream os)
     {
         // Slot order must match unmarshal: label first, then the OK button.
-        ResourceHolder holder = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+        ResourceHolder holder = GetComponent<ResourceHolder>();
+        if (holder == null) holder = gameObject.AddComponent<ResourceHolder>();
         int i = 0;
         int nSize = 2;
         holder.holdedResource = new UnityEngine.Object[nSize];

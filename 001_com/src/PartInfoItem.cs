@@ -44,7 +44,8 @@ public class PartInfoItem : MonoBehaviour, IMarshalableBehavior, IMarshalableBeh
     /// Slot order must match unmarshal, and the stream itself is not written.
     /// </summary>
     public OctetsStream marshal(OctetsStream os) {
-        ResourceHolder rh = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+        ResourceHolder rh = GetComponent<ResourceHolder>();
+        if (rh == null) rh = gameObject.AddComponent<ResourceHolder>();
         int idx = 0, length = 4;
         rh.holdedResource = new Object[length];
         rh.holdedResource[idx++] = partTex;

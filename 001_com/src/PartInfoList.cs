@@ -65,7 +65,8 @@ public class PartInfoList : MonoBehaviour, IMarshalableBehavior, IMarshalableBeh
     }
     
     public OctetsStream marshal(OctetsStream os) {
-        ResourceHolder rh = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+        ResourceHolder rh = GetComponent<ResourceHolder>();
+        if (rh == null) rh = gameObject.AddComponent<ResourceHolder>();
         int idx = 0, length = 1;
         rh.holdedResource = new Object[length];
         rh.holdedResource[idx++] = partInfoItemPrefab;

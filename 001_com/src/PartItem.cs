@@ -133,7 +133,8 @@ public class PartItem : MonoBehaviour, IMarshalableBehavior, IMarshalableBehavio
     /// Slot order must match unmarshal.
     /// </summary>
     public OctetsStream marshal(OctetsStream os) {
-        ResourceHolder rh = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+        ResourceHolder rh = GetComponent<ResourceHolder>();
+        if (rh == null) rh = gameObject.AddComponent<ResourceHolder>();
         int idx = 0, length = 6;
         rh.holdedResource = new Object[length];
         rh.holdedResource[idx++] = bgSpr;

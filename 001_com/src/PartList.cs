@@ -505,7 +505,8 @@ public class PartList : MonoBehaviour, IMarshalableBehavior, IMarshalableBehavio
     public OctetsStream marshal(OctetsStream os)
     {
         // 参照をIMarshalableBehaviorの外に出す。
-        var ResTable = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+        var ResTable = GetComponent<ResourceHolder>();
+        if (ResTable == null) ResTable = gameObject.AddComponent<ResourceHolder>();
         // The slot order here must match unmarshal exactly. There are 16 slots for 16 references.
         int count = 0;
         int max = 16;

@@ -65,7 +65,8 @@ public class PartListItem : BaseListItem<PartListData>, IMarshalableBehavior, IM
     /// </summary>
     public OctetsStream marshal(OctetsStream os)
     {
-        ResourceHolder holder = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+        ResourceHolder holder = GetComponent<ResourceHolder>();
+        if (holder == null) holder = gameObject.AddComponent<ResourceHolder>();
 
         int i = 0, count = 3;
         holder.holdedResource = new UnityEngine.Object[count];
@@ -137,7 +138,8 @@ public class PartListMgr : ListComponent<PartListData>, IMarshalableBehavior, IM
     /// </summary>
     public OctetsStream marshal(OctetsStream os)
     {
-        ResourceHolder holder = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+        ResourceHolder holder = GetComponent<ResourceHolder>();
+        if (holder == null) holder = gameObject.AddComponent<ResourceHolder>();
 
         int i = 0, count = 3;
         holder.holdedResource = new UnityEngine.Object[count];

@@ -617,7 +617,8 @@ public class PartWindow:Window, IMarshalableBehavior, IMarshalableBehaviorPrev12
 	/// </summary>
 	public OctetsStream marshal(OctetsStream os)
 	{
-		var gr = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+		var gr = GetComponent<ResourceHolder>();
+		if (gr == null) gr = gameObject.AddComponent<ResourceHolder>();
 		int bi = 0;
 		// The 8 single fields are the six gun widgets, combinePartEff and partList.
 		int count = 8;

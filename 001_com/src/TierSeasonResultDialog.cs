@@ -63,7 +63,8 @@ public class TierSeasonResultDialog : CloseDialog, com.syvanex.io.IMarshalableBe
     {
         int i = 0;
         int count = 3;
-        ResourceHolder holder = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+        ResourceHolder holder = GetComponent<ResourceHolder>();
+        if (holder == null) holder = gameObject.AddComponent<ResourceHolder>();
         holder.holdedResource    = new UnityEngine.Object[count];
         holder.holdedResource[i++] = (UnityEngine.Object)close;
         holder.holdedResource[i++] = (UnityEngine.Object)icon;
