@@ -96,6 +96,36 @@ public class ActivityJobTests
         }
     }
 
+    // The advanced roulette's cell cover: a refill (DoReset) during a slide, then a slide in the same frame, ends the
+    // old slide, so the cell's completion runs once.
+    [Fact]
+    public void CoverRefilledDuringASlideCompletesTheNextSlideOnce()
+    {
+        var go = new UnityEngine.GameObject("block");
+        try
+        {
+            var block = go.AddComponent<BlockAnimation>();
+            block.left = new UnityEngine.GameObject("left").transform;
+            block.right = new UnityEngine.GameObject("right").transform;
+            block.left.parent = block.right.parent = go.transform;
+            int completed = 0;
+            block.DoReset(false);
+            block.DoClose(true, () => completed++);
+            UnityEngine.PlayerLoop.Step(0.05f);
+
+            block.DoReset(false);
+            block.DoClose(true, () => completed++);
+            for (int i = 0; i < 20; i++) UnityEngine.PlayerLoop.Step(0.05f);
+
+            Assert.Equal(1, completed);
+            Assert.True(block.closed);
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(go);
+        }
+    }
+
     [Fact]
     public void BroadcastRedPacketIsGrabbedAndLeavesTheBoard()
     {

@@ -17,6 +17,22 @@ using Xunit;
 
 public class BattleJobTests
 {
+    // The shield bar (InvincibleProgress) for a shield shorter than its 0.3 s close.
+    [Fact]
+    public void ShortShieldBarFillsAndHides()
+    {
+        var go = new GameObject("shield");
+        go.SetActive(false);
+        var bar = go.AddComponent<InvincibleProgress>();
+        bar.slider = go.AddComponent<UISlider>();
+        bar.Show(0.2f);
+        go.SetActive(true);
+        for (int i = 0; i < 40 && go.activeSelf; i++) PlayerLoop.Step(0.05f);
+        Assert.False(go.activeSelf);
+        Assert.Equal(1f, bar.slider.sliderValue);
+        UnityEngine.Object.Destroy(go);
+    }
+
     // Job 30: create a room from the lobby, get ready (OperPanel), change side (BattleSide), quit (TableWindow).
     [Fact]
     public void RoomIsCreatedThenReadiedSidedAndQuit()
@@ -101,6 +117,22 @@ public class BattleJobTests
         }
     }
 
+    // Job 30 (spectate): the server's wait-queue notice reaches OBWait.Queue (LobbyWindow) while the modals are blocked.
+    [Fact]
+    public void SpectateWaitNoticeWhileModalsAreBlockedShowsNoWaitScreen()
+    {
+        ModalMgr.Blocking = true;
+        try
+        {
+            OBWait.Queue(31, 5, 2, 1);
+            Assert.Null(ModalMgr.Load("OBWait"));
+        }
+        finally
+        {
+            ModalMgr.Blocking = false;
+        }
+    }
+
     static RoomStatus Room(int roomid, int flags)
     {
         var room = new RoomStatus { roomid = roomid, memberscount = 1 };
@@ -147,6 +179,46 @@ public class BattleJobTests
                 room.Push(new ScWinRound(2, 1));
                 Assert.Equal(2, Status.PoliceWins);
                 Assert.Equal(1, Status.TerristWins);
+            }
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(go);
+            Status.online = false;
+            CurrentRoom.instance.Clear();
+            DataPool.Reset();
+        }
+    }
+
+    // Job 31: a room link that drops during its five pings leaves no delay behind; the next link's RTT is its own.
+    [Fact]
+    public void RoomServerRttOfANewLinkCountsOnlyItsOwnPings()
+    {
+        OfflineTables.Load();
+        Status.online = true;
+        DataPool.Reset();
+        CurrentRoom.instance.Clear();
+        CurrentRoom.instance.id = 77;
+        CurrentRoom.instance.SynRoomInfo(new RoomInfo { levelid = 5 });
+        var rs = (ConnectionServer)typeof(GsServer).Assembly.GetType("RoomServer").GetField("Instance").GetValue(null);
+        var token = new Octets(new byte[] { 7, 9 });
+        var go = new GameObject("level");
+        try
+        {
+            go.AddComponent<Level>();
+            using (var gs = new ServerPeer())
+            {
+                using (var room = new ServerPeer(rs, port => { gs.Push(new ScLoginRoom(77, "127.0.0.1", port, token, 5)); rs.CreateConnection(10); }))
+                {
+                    System.Threading.Thread.Sleep(1000);
+                    room.Push(new ScPing(0));   // one slow ping, then the link drops
+                }
+                using (var room = new ServerPeer(rs, port => { gs.Push(new ScLoginRoom(77, "127.0.0.1", port, token, 5)); rs.CreateConnection(10); }))
+                {
+                    for (int i = 0; i < 5; i++) room.Push(new ScPing(0));
+                    room.Next<CsLogin>();
+                    Assert.True(DataPool.initRtti < 150, "RTT " + DataPool.initRtti + " ms");
+                }
             }
         }
         finally
@@ -222,6 +294,43 @@ public class BattleJobTests
             FightManager.onSelfFightDetail -= onDetail;
             FightManager.onRepairLastEquip -= onRepair;
             CurrentRoom.Destroy();
+        }
+    }
+
+    // Job 33: the repair list that the reward dialog queues; once all is repaired it shows close only, and shown again
+    // for a new list it offers repair and cancel again.
+    [Fact]
+    public void RepairListShownAgainOffersRepairAndCancel()
+    {
+        var go = new GameObject("RepairListDialog");
+        go.SetActive(false);
+        try
+        {
+            var dlg = go.AddComponent<RepairListDialog>();
+            Func<string, GameObject> child = name => { var c = new GameObject(name); c.transform.parent = go.transform; return c; };
+            dlg.repairs = child("list").AddComponent<RepairListMgr>();
+            dlg.repair = child("repair").AddComponent<UIButton>();
+            dlg.cancel = child("cancel").AddComponent<UIButton>();
+            dlg.close = child("close").AddComponent<UIButton>();
+            dlg.price = child("price").AddComponent<UILabel>();
+            RepairListDialog.repairItems.Clear();
+            RepairListDialog.repairItems.Add(new RepairItemData { item = new com.syvanex.item.Item(9901, 0, 0, 0, 10) });
+            dlg.repairs.SetDataSouce(RepairListDialog.repairItems);
+            go.SetActive(true);
+            EquipManager.Response(new com.syvanex.equip.ScRepairItemRet(9901, 0, 30));
+            Assert.True(dlg.close.gameObject.activeSelf);
+            Assert.False(dlg.repair.gameObject.activeSelf);
+
+            go.SetActive(false);   // hidden, then shown again for a new list
+            go.SetActive(true);
+            Assert.True(dlg.repair.gameObject.activeSelf);
+            Assert.True(dlg.cancel.gameObject.activeSelf);
+            Assert.False(dlg.close.gameObject.activeSelf);
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(go);
+            RepairListDialog.repairItems.Clear();
         }
     }
 
@@ -432,6 +541,26 @@ public class BattleJobTests
             UnityEngine.Object.DestroyImmediate(go);
             UserManager.Reset();
         }
+    }
+
+    // A monster whose model the challenge table lacks appears with its model as its actor.
+    [Fact]
+    public void MonsterOfAnUnlistedModelAppears()
+    {
+        BornData data = new ScMonsterAppear { monsterid = 5001, modelid = 987654 }.toBornData();
+        Assert.Equal(987654, data.actorid);
+    }
+
+    // An effect pooled by its prefab is later spawned by its path.
+    [Fact]
+    public void PooledPrefabIsSpawnedByItsPath()
+    {
+        const string path = "Tests/PooledByPath";
+        GameObject byPrefab = Spawner.Create(Resources.Load(path));
+        GameObject byPath = Spawner.Create(path);
+        Assert.NotNull(byPath);
+        Spawner.Destroy(byPath, true);
+        Spawner.Destroy(byPrefab, true);
     }
 
     /// <summary>The global config table, added beside whatever tables another test has put in.</summary>

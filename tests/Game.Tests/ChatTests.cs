@@ -66,4 +66,11 @@ public class ChatTests
         Assert.Equal("Cat", seen.rolename);
         Assert.Same(seen, TalkManager.GetInterMsgs((int)TalkChannel.World, 0).Last.Value);
     }
+
+    [Fact]
+    public void SentTextLosesItsColourTagsWhole()
+    {
+        // ChatBoard's send filter.
+        Assert.Equal("Hi there", Formatter.Filter("[ff0000]Hi[-] there", true, true));
+    }
 }

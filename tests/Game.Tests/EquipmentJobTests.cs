@@ -124,6 +124,26 @@ public class EquipmentJobTests
     }
 
     [Fact]
+    public void RemovingTheOnlySniperClearsItsFlagAndRescoresTheTab()
+    {
+        using (var gs = new ServerPeer())
+        {
+            var lobby = Lobby();
+            try
+            {
+                gs.Push(new ScEquipChange(0, 11, -1));   // a negative weapon id takes the rifle out of tab 0
+                Assert.Equal(-1, EquipManager.GetEquipId(0, 11));
+                Assert.False(EquipManager.HasEquip(EquipCondition.Snipe));
+                Assert.Equal(5, EquipManager.getEquipScore(0).score);   // the empty tab's base score
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(lobby);
+            }
+        }
+    }
+
+    [Fact]
     public void BoughtActorBecomesOwnedAndDefault()
     {
         using (var gs = new ServerPeer())

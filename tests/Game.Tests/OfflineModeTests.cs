@@ -134,6 +134,16 @@ public class OfflineModeTests
         }
     }
 
+    [Fact]
+    public void FighterRebornOnTheOtherSideCountsForThatSideOnly()
+    {
+        VirtualServer.Add(Born(Hero, 1, 1));
+        VirtualServer.Add(Born(Hero, 2, 1));
+
+        Assert.False(VirtualServer.allianceRecords.ContainsKey(Hero));
+        Assert.True(VirtualServer.rebelRecords.ContainsKey(Hero));
+    }
+
     /// <summary>The battle scene's level object: its asset loader and Level.</summary>
     static GameObject Scene()
     {

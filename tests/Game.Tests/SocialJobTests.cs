@@ -236,6 +236,23 @@ public class SocialJobTests
         }
     }
 
+    [Fact]
+    public void QuickGameWithFewerThanThreeLinesPicksTheFirst()
+    {
+        EquipTables.Load();
+        var go = new GameObject("MainWindow");
+        go.SetActive(false);
+        using (var gs = new ServerPeer())
+        {
+            typeof(MainWindow).GetMethod("OnQuickGame", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(go.AddComponent<MainWindow>(), new object[] { go });
+            Object.DestroyImmediate(go);
+            gs.Next<CsShowLineStatus>();
+            gs.Push(new ScLineInfo(new List<int> { 0, 0 }));
+            Assert.Equal(0, FightManager.currentLine);   // rank 20, but there is no third line
+            Assert.False(FightManager.quickGame);        // the answer was taken whole
+        }
+    }
+
     // The guild challenge panel's obtain button claims the reward with its request.
     [Fact]
     public void GuildChallengeObtainButtonClaimsTheReward()

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using com.syvanex.data;
@@ -22,5 +23,25 @@ public class TextTableTests
         Assert.Equal("Gold 7", TextPool.Get(540, 7));
         Assert.Equal("8", TextPool.SpecialNumber);
         Assert.Equal("", TextPool.Get(99999));
+    }
+
+    // key=value text (PropertyParser): a header line without '=' is skipped, and dotted decimals read the same on a
+    // device whose locale writes a decimal comma.
+    [Fact]
+    public void PropertiesSkipAHeaderLineAndReadDottedDecimalsInAnyLocale()
+    {
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            var parser = new PropertyParser();
+            parser.Parse(new StringReader("[speeds]\nrun=1.5\nlevel=3"));
+            Assert.Equal(1.5f, parser.GetFloat("run"));
+            Assert.Equal(3, parser.GetInt("level"));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 }
