@@ -270,8 +270,8 @@ public class ABow : AWeapon,
 		// already restored is kept.
 		if (ammoid < 0) ammoid = bowData.ammoid;
 		if (ammoInClip < 0) ammoInClip = data.clip;
-		// The starting reserve counts one extra clip on top of the full reserve.
-		if (ammoReserve < 0) ammoReserve = ammoTotalReserve + data.clip;
+		// The starting reserve is the full reserve.
+		if (ammoReserve < 0) ammoReserve = ammoTotalReserve;
 		if (!CurrentRoom.instance.isBlackMode) this.AttachFX(fxtype, warrior);
 
 		bool hasMF = warrior.isUserDeed;
@@ -1098,7 +1098,8 @@ public class ABow : AWeapon,
 
 	public OctetsStream marshal(OctetsStream os)
 	{
-		ResourceHolder holder = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+		ResourceHolder holder = GetComponent<ResourceHolder>();
+		if (holder == null) holder = gameObject.AddComponent<ResourceHolder>();
 		int size = 0;
 		holder.holdedResource = new UnityEngine.Object[size];
 

@@ -392,6 +392,7 @@ public class PartWindow:Window, IMarshalableBehavior, IMarshalableBehaviorPrev12
 			// Four spare copies are used up by the upgrade.
 			s_instance.partList.AppendParts(s_instance.curPartId, -4);
 			s_instance.StartCoroutine(s_instance.RefreshGunInfo());
+			s_instance.StartCoroutine(s_instance.RefreshGunPartsInfo());
 			string partName, partLevel;
 			GameData.instance.GetPartNameLevel(targetPartId, out partName, out partLevel);
 			s_instance.PlayEffect(s_instance.upgradePartEffs[p.pos]);
@@ -616,7 +617,8 @@ public class PartWindow:Window, IMarshalableBehavior, IMarshalableBehaviorPrev12
 	/// </summary>
 	public OctetsStream marshal(OctetsStream os)
 	{
-		var gr = GetComponent<ResourceHolder>() ?? gameObject.AddComponent<ResourceHolder>();
+		var gr = GetComponent<ResourceHolder>();
+		if (gr == null) gr = gameObject.AddComponent<ResourceHolder>();
 		int bi = 0;
 		// The 8 single fields are the six gun widgets, combinePartEff and partList.
 		int count = 8;
