@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace com.syvanex.data
 {
 	/// <summary>
-	/// This file declares the GameMode class. The mode family class lives in GameMode.cs.
+	/// This file declares the GameMode class. The mode family class lives in GameModeFamily.cs.
 	/// </summary>
 	[Serializable]
 	public class GameMode
