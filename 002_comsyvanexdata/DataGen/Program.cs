@@ -20,8 +20,7 @@ foreach (string f in Directory.GetFiles(src).Where(f => Path.GetFileName(f) != "
 var texts = File.ReadAllLines(Path.Combine(src, "Text.txt")).Select(l => l.Split('\t', 2));
 Write("Text", new TextMgr { Text = texts.Select(p => new Text { id = int.Parse(p[0]), content = p[1] }).ToList() });
 
-var tables = new[] { "001_com/src", "002_comsyvanexdata/src" }
-    .SelectMany(d => Directory.GetFiles(Path.Combine(args[0], d), "*.cs", SearchOption.AllDirectories))
+var tables = Directory.GetFiles(Path.Combine(args[0], "src"), "*.cs", SearchOption.AllDirectories)
     .SelectMany(f => Regex.Matches(File.ReadAllText(f), @"getCfgData<(?:com\.syvanex\.data\.)?(\w+)>").Select(m => m.Groups[1].Value))
     .Distinct().Select(n => typeof(TextMgr).Assembly.GetType("com.syvanex.data." + n)).Where(t => t != null).Select(Make).ToArray();
 tables.OfType<CostReliveMgr>().Single().CostRelive.Add(new CostRelive { id = 1 });
