@@ -58,8 +58,7 @@ public static class APenetrator
 			return 1;
 		}
 		int value;
-		int result = (!int.TryParse(names[1], out value)) ? 0 : value;
-		return result;
+		return (!int.TryParse(names[1], out value)) ? 0 : value;
 	}
 
 	/// <summary>
@@ -78,8 +77,7 @@ public static class APenetrator
 			return 4;
 		}
 		int value;
-		int result = (!int.TryParse(names[2], out value)) ? 4 : value;
-		return result;
+		return (!int.TryParse(names[2], out value)) ? 4 : value;
 	}
 
 	/// <summary>

@@ -311,7 +311,7 @@ public static class ActivityManager
             foreach (int tmp in gift.role)
             {
                 //通过ID获得副将数据
-                Role role = CsRoleMgr.instance.GetRoleById((int)tmp);
+                Role role = CsRoleMgr.instance.GetRoleById(tmp);
                 //恭喜您获得【#1】！
                 Callboard.Show(207, role.name);
                 EquipManager.AddActor(role);

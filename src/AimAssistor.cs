@@ -15,13 +15,13 @@ public static class AimAssistor
     public static float getGunMaxRange(int id)
     {
         var gun = GameData.instance.GetGun(id);
-        return gun != null ? gun.maximumRange : (float)0;
+        return gun != null ? gun.maximumRange : 0f;
     }
 
     public static float getGunEffectiveRange(int id)
     {
         var gun = GameData.instance.GetGun(id);
-        return gun != null ? gun.effectiveRange : (float)0;
+        return gun != null ? gun.effectiveRange : 0f;
     }
 
     public static int getGunPenetration(int id)
@@ -33,13 +33,13 @@ public static class AimAssistor
     public static float getAmmoMaxRange(int id)
     {
         var ammo = GameData.instance.GetAmmo(id);
-        return ammo != null ? ammo.maxRangePlus : (float)0;
+        return ammo != null ? ammo.maxRangePlus : 0f;
     }
 
     public static float getAmmoEffectiveRange(int id)
     {
         var ammo = GameData.instance.GetAmmo(id);
-        return ammo != null ? ammo.effectiveRangePlus : (float)0;
+        return ammo != null ? ammo.effectiveRangePlus : 0f;
     }
 
     public static int getAmmoPenetration(int id)

@@ -69,7 +69,7 @@ public class AnimationAct : MonoBehaviour {
     /// </summary>
     private int ActType {
         get {
-            return player != null && player.weapon != null ? (int)player.weapon.actType : -1;
+            return player != null && player.weapon != null ? player.weapon.actType : -1;
         }
     }
 

@@ -14,8 +14,8 @@ public class ArchivePanel : TPanel
     
     public void Awake()
     {
-        mArchiveDetail = gameObject.GetComponent<ArchiveDetail>() as ArchiveDetail;
-        mSignature = gameObject.GetComponentInChildren<Signature>() as Signature;
+        mArchiveDetail = gameObject.GetComponent<ArchiveDetail>();
+        mSignature = gameObject.GetComponentInChildren<Signature>();
     }
 
     public override IEnumerator Render()

@@ -87,7 +87,7 @@ public abstract class BaseRankingPanel : IToolbar
 		// to the top.
 		if (showMe)
 		{
-			for (int i = 0, imax = (int)rankListMgr.dataArray.size; i < imax; ++i)
+			for (int i = 0, imax = rankListMgr.dataArray.size; i < imax; ++i)
 				if (rankListMgr.dataArray[i].isMe) rankListMgr.ScrollTo(i);
 			showMe = false;
 		}

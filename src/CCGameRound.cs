@@ -81,7 +81,7 @@ public class CCGameRound : MonoBehaviour, IMarshalableBehavior, IMarshalableBeha
     public OctetsStream marshal(OctetsStream os)
     {
         // The pair count goes first so unmarshal can size the array before reading the pair slots.
-        os.marshal((int)pairs.Length);
+        os.marshal(pairs.Length);
 
         ResourceHolder loader = GetComponent<ResourceHolder>();
         if(loader == null)

@@ -2614,7 +2614,7 @@ public static class ClientManager {
         // time is used.
         int rd_time = 90;
         if (Status.mode != OfflineEvents.RangeMode) {
-            rd_time = AGreenGuider.IsDone ? (int)DataPool.CurrentGameRule.roundTime : 900;
+            rd_time = AGreenGuider.IsDone ? DataPool.CurrentGameRule.roundTime : 900;
         }
         if (Status.Rounding) {
             rd_time = Status.RoundRemainTime;

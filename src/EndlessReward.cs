@@ -244,7 +244,7 @@ public class EndlessReward : Dialog
                 this.rank_diff.text = detail.rankdiff.ToString(CultureInfo.InvariantCulture);
             }
             // Arrow points up (90 degrees) for zero or a gain, down (-90) for a loss.
-            arrow.localEulerAngles = Vector3.forward * (float)(detail.rankdiff >= 0 ? 90 : -90);
+            arrow.localEulerAngles = Vector3.forward * (detail.rankdiff >= 0 ? 90 : -90);
 
             // Reward slots are filled in order and only for nonzero amounts, so with only gold and
             // exp those take slots 0 and 1 and the rest are hidden.

@@ -76,7 +76,7 @@ public class EquipTalentItem : MonoBehaviour
 		AssetLoader loader = WindowMgr.current.loader;
 		string path = string.Format("UI/Images/Icon/Talent/{0}",talent.icon);
         yield return loader.Load(path, true, true);
-        icon.mainTexture = (Texture)AssetLoader.getResource<Texture2D>(path);
+        icon.mainTexture = AssetLoader.getResource<Texture2D>(path);
 	}
 	
 	private void OnClicked(GameObject go)

@@ -455,25 +455,25 @@ public static class FriendManager {
     /// </summary>
     public static void Process(ScRequestRet ret) {
         switch (ret.errcode) {
-        case (int)ScRequestRet.ERR_SUCCESS:
+        case ScRequestRet.ERR_SUCCESS:
             Callboard.Show(114);
             break;
-        case (int)ScRequestRet.ERR_FULL_OTHER:
+        case ScRequestRet.ERR_FULL_OTHER:
             Callboard.Show(140);
             break;
-        case (int)ScRequestRet.ERR_NOSUCH_USER:
+        case ScRequestRet.ERR_NOSUCH_USER:
             Callboard.Show(141);
             break;
-        case (int)ScRequestRet.ERR_BLACKLIST:
+        case ScRequestRet.ERR_BLACKLIST:
             Callboard.Show(142);
             break;
-        case (int)ScRequestRet.ERR_ALREADY_FRIEND:
+        case ScRequestRet.ERR_ALREADY_FRIEND:
             Callboard.Show(143);
             break;
-        case (int)ScRequestRet.ERR_FULL_SELF:
+        case ScRequestRet.ERR_FULL_SELF:
             Callboard.Show(144);
             break;
-        case (int)ScRequestRet.ERR_ALREADY_ASKED:
+        case ScRequestRet.ERR_ALREADY_ASKED:
             Callboard.Show(145);
             break;
         }

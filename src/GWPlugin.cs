@@ -142,7 +142,7 @@ public class GWPlugin : MonoBehaviour
     /// </summary>
     public static float dpi()
     {
-        return (float)UtilClass.CallStatic<int>("dpi");
+        return UtilClass.CallStatic<int>("dpi");
         
     }
 

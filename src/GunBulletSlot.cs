@@ -24,7 +24,7 @@ public class GunBulletSlot : MonoBehaviour {
         else if (item.subcount > 9999) {
             // Counts above 9999 are shown in units of 10000 with a W suffix, rounded down, e.g.
             // 25300 shows 2W.
-            count.text = (int)(item.subcount / 10000) + "W";
+            count.text = item.subcount / 10000 + "W";
         }
         else {
             count.text = item.subcount.ToString();

@@ -476,7 +476,7 @@ class OperationAgent
 		{
 			// Plant time is the rule's time minus the plant buff, never below 1; with 5 and a buff
 			// of 7 it becomes 1.
-			timer = DataPool.CurrentGameRule.boomPlantTime - (int)DataPool.HeroData.ComponentsBuff.bombPlant;
+			timer = DataPool.CurrentGameRule.boomPlantTime - DataPool.HeroData.ComponentsBuff.bombPlant;
 			if (timer < 1)
 			{
 				timer = 1;
@@ -491,7 +491,7 @@ class OperationAgent
 		int timer = 0;
 		if (pressed)
 		{
-			timer = DataPool.CurrentGameRule.boomDefusedTime - (int)DataPool.HeroData.ComponentsBuff.bombDefuse;
+			timer = DataPool.CurrentGameRule.boomDefusedTime - DataPool.HeroData.ComponentsBuff.bombDefuse;
 			if (timer < 1)
 			{
 				timer = 1;

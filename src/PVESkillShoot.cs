@@ -87,7 +87,7 @@ public class PVESkillShoot : PVESkillBase
         var prefab = ACache.GetPrototype(shoot.track_fx);
         if (null != prefab)
         {
-            var go = (GameObject)Spawner.Create(prefab, false, true);
+            var go = Spawner.Create(prefab, false, true);
             var ammoTrail = go.GetComponent<AAmmoTrail>();
             ammoTrail.Trigger(ray.origin, ray.GetPoint(range), 200);
         }

@@ -19,14 +19,14 @@ public class RankPanel : TPanel
 
     public void Awake()
     {
-        mToolbar = gameObject.GetComponentInChildren<RankToolbar>() as RankToolbar;
+        mToolbar = gameObject.GetComponentInChildren<RankToolbar>();
 
         mToolbar.panel = this;
         // Default group until Render selects the player's own group.
         mActive = 1;
 
-        mRankLevelInfo = gameObject.GetComponentInChildren<RankLevelInfo>() as RankLevelInfo;
-        list = gameObject.GetComponentInChildren<RankListMgr>() as RankListMgr;
+        mRankLevelInfo = gameObject.GetComponentInChildren<RankLevelInfo>();
+        list = gameObject.GetComponentInChildren<RankListMgr>();
         list.onItemSelected += onItemSelected;
     }
 

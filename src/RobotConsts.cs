@@ -79,9 +79,8 @@ public sealed class RobotConsts
 	/// </summary>
 	public static int AC(int rank, int skillrank = 0, int teamskill = 0)
 	{
-		int ac = (int)((ACbase + (rank - 1) * ACrankplus + skillrank * ACskillplus)
+		return (int)((ACbase + (rank - 1) * ACrankplus + skillrank * ACskillplus)
 						* (1 + teamskill * ACTeamskillplus * TeamDamagePlus));
-		return ac;
 	}
 	
 	// 反应(等阶)

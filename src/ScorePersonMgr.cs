@@ -38,7 +38,7 @@ public class ScorePersonMgr : MonoBehaviour
 		/// </summary>
 		public void Render(AssetLoader loader)
 		{
-				int maxPlayer = (int)DataPool.PlayerLimit;
+				int maxPlayer = DataPool.PlayerLimit;
 				int mode = DataPool.GameMode;
 				
 				if (Judger.IsAlone(mode) || Judger.IsBiochemistry(mode) || Judger.IsHide(mode)) {

@@ -10,8 +10,7 @@ public class ScoreRankingPanel : BaseRankingPanel {
     public UILabel score;
 
     protected override string getShareStr(int rank) {
-        string shareStr = TextPool.Get(208, TextPool.GetConcept(29), rank);
-        return shareStr;
+        return TextPool.Get(208, TextPool.GetConcept(29), rank);
     }
 
     protected override void RequestRank() {

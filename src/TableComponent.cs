@@ -243,8 +243,7 @@ public class TableComponent<T> : MonoBehaviour
             item = Spawner.Create(listItemPrefab, false, true, false);
             item.SetActive(false);
         }
-        BaseListItem<T> _item = item.GetComponent<BaseListItem<T>>();
-        return _item;
+        return item.GetComponent<BaseListItem<T>>();
     }
 
     /// <summary>

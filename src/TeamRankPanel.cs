@@ -12,8 +12,7 @@ public class TeamRankPanel : BaseRankingPanel {
     public UILabel score;
 
     protected override string getShareStr(int rank) {
-        string shareStr = TextPool.Get(208, TextPool.GetConcept(76), rank);
-        return shareStr;
+        return TextPool.Get(208, TextPool.GetConcept(76), rank);
     }
 
 

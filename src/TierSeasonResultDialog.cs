@@ -66,9 +66,9 @@ public class TierSeasonResultDialog : CloseDialog, com.syvanex.io.IMarshalableBe
         ResourceHolder holder = GetComponent<ResourceHolder>();
         if (holder == null) holder = gameObject.AddComponent<ResourceHolder>();
         holder.holdedResource    = new UnityEngine.Object[count];
-        holder.holdedResource[i++] = (UnityEngine.Object)close;
-        holder.holdedResource[i++] = (UnityEngine.Object)icon;
-        holder.holdedResource[i++] = (UnityEngine.Object)info;
+        holder.holdedResource[i++] = close;
+        holder.holdedResource[i++] = icon;
+        holder.holdedResource[i++] = info;
         return os;
     }
 

@@ -10,8 +10,7 @@ public class UpgradeRankingPanel : BaseRankingPanel {
     public UILabel enhances;
 
     protected override string getShareStr(int rank) {
-        string shareStr = TextPool.Get(208, TextPool.GetConcept(28), rank);
-        return shareStr;
+        return TextPool.Get(208, TextPool.GetConcept(28), rank);
     }
 
     protected override void RequestRank() {

@@ -48,8 +48,7 @@ public static class Util
     public static string toBase64(this string str)
 	{
         byte[] bytes = System.Text.Encoding.UTF8.GetBytes(str);
-        string output = System.Convert.ToBase64String(bytes);
-        return output;
+        return System.Convert.ToBase64String(bytes);
     }
 
     /// <summary>

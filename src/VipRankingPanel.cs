@@ -8,8 +8,7 @@ public class VipRankingPanel : BaseRankingPanel {
     public UISprite Vip;
 
     protected override string getShareStr(int rank) {
-        string shareStr = TextPool.Get(208, "VIP", rank);
-        return shareStr;
+        return TextPool.Get(208, "VIP", rank);
     }
 
     /// <summary>

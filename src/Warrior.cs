@@ -884,7 +884,7 @@ public class Warrior : Antiknock
                 JumpHeight = bioProperty.jumpHeight;
 
                 healWait = bioProperty.healWait;
-                healSpeed = (float)bioProperty.healSpeed;
+                healSpeed = bioProperty.healSpeed;
             }
 
             challengeMonster = GameData.instance.GetChallengeMonster(playerData.monsterid);

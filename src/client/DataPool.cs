@@ -1098,7 +1098,7 @@ namespace client
 							sb.Append("\n");
 							// A best-of-N display showing the rounds needed to win. For example, 5
 							// rounds gives 3.
-							sb.Append((int)(rule.round / 2 + 1));
+							sb.Append(rule.round / 2 + 1);
 						}
 						else
 						{

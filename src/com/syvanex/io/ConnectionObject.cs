@@ -84,7 +84,7 @@ namespace com.syvanex.io {
                 } catch (Exception) {
                 }
 
-                this.client.BeginConnect(ipAddr, (int)port, this.OnConnect, this.client);
+                this.client.BeginConnect(ipAddr, port, this.OnConnect, this.client);
                 var thread = new Thread(WaitForConnectionTimeout);
                 thread.Start();
             }
