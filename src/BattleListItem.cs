@@ -40,7 +40,7 @@ public class BattleListItem : BaseListItem<RoomItemData>
         lockIcon.gameObject.SetActive(data.locked);
 
         if (data.status != null)
-            status.text = data.status.status == 1 ? TextPool.Get(164) : TextPool.Get(165);
+            status.text = data.status.status == com.syvanex.fight.RoomStatus.STARTED ? TextPool.Get(164) : TextPool.Get(165);
         else
             status.text = string.Empty;
 

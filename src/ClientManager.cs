@@ -1967,7 +1967,7 @@ public static class ClientManager {
             TipInjure tip = TipInjure.From(direction, data, hitpart);
             EventManager.Dispatch(BattleEvent.Game_Tip_Injure, tip);
 
-            if (tip.hitEFX == 2 || tip.hitEFX == 3) {
+            if (tip.hitEFX == TipInjure.Bump_Body || tip.hitEFX == TipInjure.Bump_Head) {
                 BattlePanel.Instance.Armor();
             }
 

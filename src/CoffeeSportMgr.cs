@@ -328,7 +328,7 @@ public static class CoffeeSportMgr
     /// </summary>
     public static void Response(ScChampionCupQuit quit)
     {
-        if (quit.res == 0) {
+        if (quit.res == ScChampionCupQuit.SUCCESS) {
             Clear();
             if (QuitChanged != null) {
                 QuitChanged();

@@ -200,16 +200,16 @@ public class CurrentRoom
     {
         // Flag bit 8 is auto aim, 16 is locked and 32 is watch limit. Each reads false when there
         // is no room.
-        get { return roomInfo != null && (roomInfo.flags & 8) != 0; }
+        get { return roomInfo != null && (roomInfo.flags & RoomInfo.FLAG_AUTOAIM) != 0; }
     }
     public bool Locked
     {
-        get { return roomInfo != null && (roomInfo.flags & 16) != 0; }
+        get { return roomInfo != null && (roomInfo.flags & RoomInfo.FLAG_PASSWORD) != 0; }
     }
 
     public bool WatchLimit
     {
-        get { return roomInfo != null && (roomInfo.flags & 32) != 0; }
+        get { return roomInfo != null && (roomInfo.flags & RoomInfo.FLAG_WATCH_LIMIT) != 0; }
     }
 
     public string Password
@@ -300,12 +300,12 @@ public class CurrentRoom
 
     public bool IsEndless
     {
-        get { return gamemode == 15; }
+        get { return gamemode == RoomInfo.MODE_PVE_ENDLESS; }
     }
 
     public bool IsHideSeek
     {
-        get { return gamemode == 16; }
+        get { return gamemode == RoomInfo.MODE_HIDE; }
     }
     public bool IsLeague
     {
@@ -316,7 +316,7 @@ public class CurrentRoom
 
     public bool IsSlaughter
     {
-        get { return gamemode == 18; }
+        get { return gamemode == RoomInfo.MODE_SLAUGHTER; }
     }
 	
 	public int polices {
@@ -402,7 +402,7 @@ public class CurrentRoom
         // the RoomInfo object passed in.
         if (roominfo.gamemode == 14 || roominfo.gamemode == 9)
         {
-            roomInfo.flags &= ~8;
+            roomInfo.flags &= ~RoomInfo.FLAG_AUTOAIM;
         }
         mapid = roomInfo.mapid;
     }
@@ -552,13 +552,13 @@ public class CurrentRoom
     {
         BattleSidePlayer player = getUserInfo(roleid);
         // Flag bit 2 on a player allows inviting. A role not in the room reads false.
-        return player != null && (player.playerInfo.flags & 2) > 0;
+        return player != null && (player.playerInfo.flags & PlayerInfo.INVITEBLE) > 0;
     }
 
     public bool CanInvited(int roleid)
     {
         BattleSidePlayer userInfo = getUserInfo(roleid);
-        return userInfo != null && (userInfo.playerInfo.flags & 2) > 0;
+        return userInfo != null && (userInfo.playerInfo.flags & PlayerInfo.INVITEBLE) > 0;
     }
 
     public void Clear()
@@ -603,7 +603,7 @@ public class CurrentRoom
     public bool isReady(PlayerInfo player)
     {
         // Bits 1 or 4 count as ready here. IsReadyExcept tests bit 1 alone.
-        return (player.flags & 5) != 0;
+        return (player.flags & (PlayerInfo.READY | PlayerInfo.INGAME)) != 0;
     }
 
     public bool isReady(int roleid)
@@ -627,29 +627,29 @@ public class CurrentRoom
         get
         {
             if (roomInfo == null) return false;
-            return roomInfo.gamemode == 11;
+            return roomInfo.gamemode == RoomInfo.MODE_PROPS;
         }
 
     }
 
     public bool isBalance
     {
-        get { return (flags & 4) != 0; }
+        get { return (flags & RoomInfo.FLAG_AUTOBANLENCED) != 0; }
     }
 
     public bool isJoinable
     {
-        get { return (flags & 2) != 0; }
+        get { return (flags & RoomInfo.FLAG_JOINABLE_WHILE_PLAYING) != 0; }
     }
 
     public bool isAutioAim
     {
-        get { return (flags & 8) != 0; }
+        get { return (flags & RoomInfo.FLAG_AUTOAIM) != 0; }
     }
 
     public bool isIndependent
     {
-        get { return (flags & 64) != 0; }
+        get { return (flags & RoomInfo.FLAG_PVEINDEPENDDENCE) != 0; }
     }
 
     public bool isExist(int roleid)
@@ -677,7 +677,7 @@ public class CurrentRoom
     public bool IsCanJoinWhenPlaying()
     {
         // Unlike isJoinable, this reads roomInfo directly and needs a room to be set.
-        return (2 & roomInfo.flags) > 0;
+        return (RoomInfo.FLAG_JOINABLE_WHILE_PLAYING & roomInfo.flags) > 0;
     }
 
 
@@ -714,7 +714,7 @@ public class CurrentRoom
     {
         foreach (BattleSidePlayer player in police)
         {
-            if (except != player.roleid && (player.playerInfo.flags & 1) == 0)
+            if (except != player.roleid && (player.playerInfo.flags & PlayerInfo.READY) == 0)
             {
                 return false;
             }
@@ -722,7 +722,7 @@ public class CurrentRoom
 
         foreach (BattleSidePlayer player in terrist)
         {
-            if (except != player.roleid && (player.playerInfo.flags & 1) == 0)
+            if (except != player.roleid && (player.playerInfo.flags & PlayerInfo.READY) == 0)
             {
                 return false;
             }

@@ -154,7 +154,7 @@ public static class FightManager
 	{
 		RoomStatus status = GetRoomStatus( roomid );
 		// Status 1 means started. Rooms missing from the cached list count as not started.
-		return status != null && status.status == 1;
+		return status != null && status.status == RoomStatus.STARTED;
 	}
 
 	public static void Response( ScCreateRoomRes res )
@@ -431,8 +431,8 @@ public static class FightManager
 		{
 			// The new owner has flag bit 1 cleared and bit 2 set directly, so the UI updates
 			// before the next full room sync.
-			info.playerInfo.flags &= ~1;
-			info.playerInfo.flags |= 2;
+			info.playerInfo.flags &= ~PlayerInfo.READY;
+			info.playerInfo.flags |= PlayerInfo.INVITEBLE;
 		}
 		if ( onRoomInfoChanged != null ) onRoomInfoChanged();
 	}
@@ -595,11 +595,11 @@ public static class FightManager
 		int flags = CurrentRoom.instance.roomInfo.flags;
 		// Bit 32 marks spectating as limited. XOR clears it only after the check above confirms it
 		// is set, so it never toggles the bit on by mistake.
-		int laststate = flags & 32;
+		int laststate = flags & RoomInfo.FLAG_WATCH_LIMIT;
 		if ( limit && laststate == 0 )
-			flags |= 32;
+			flags |= RoomInfo.FLAG_WATCH_LIMIT;
 		else if ( !limit && laststate != 0 )
-			flags ^= 32;
+			flags ^= RoomInfo.FLAG_WATCH_LIMIT;
 		CurrentRoom.instance.roomInfo.flags = flags;
 
 		GsServer.Instance.Send( new CsChangeRoomInfo( CurrentRoom.instance.roomInfo, CurrentRoom.instance.id ) );

@@ -93,12 +93,12 @@ public class GsServer : ConnectionServer{
 	public void OnLoginRet(ScLoginRet loginRet)
 	{
 		// Both 0 and 5 count as success, and the code is passed on to OnLoginSuccess.
-		if (loginRet.retcode == 0 || loginRet.retcode == 5)
+		if (loginRet.retcode == 0 || loginRet.retcode == ScLoginRet.JOIN_NO_ROLE)
 		{
 			OnLoginSuccess(loginRet.retcode);
 			ThirdPartyDelegate.Instance.HandleLoginRet(loginRet.reserved);
 		} 
-		else if ((loginRet.retcode == 6))
+		else if ((loginRet.retcode == ScLoginRet.JOIN_FULL))
 		{
 			Callboard.Show(136);
 			Close();

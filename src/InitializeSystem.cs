@@ -154,7 +154,7 @@ public class InitializeSystem : MonoBehaviour {
 				
 				if (strServerItem.Length == 7) {
 					serverIndex.info = strServerItem[6];
-				} else if (serverIndex.status == 0) {
+				} else if (serverIndex.status == ServerData.Down) {
 					serverIndex.info = TextPool.Get(2000);
 				}
 				
@@ -407,7 +407,7 @@ public class InitializeSystem : MonoBehaviour {
 		updater.infoServer = updateServer;
 		loginUI.EnterResourceUpdate(updater);
 		yield return StartCoroutine(updater.StartUpdate(false));
-		if (updater.updateStatus != 0) {
+		if (updater.updateStatus != Updater.SUCCESS) {
 			TalkingDataGA.OnEvent("ResourceUpdateFail", "true");
 			loginUI.OnResourceUpdateFailed(updater.updateStatus);
 			yield break;

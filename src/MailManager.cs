@@ -76,7 +76,7 @@ public static class MailManager
     /// </summary>
     public static void Response(ScGetMailAttach attach)
     {
-        if(attach.result == -1) {
+        if(attach.result == ScGetMailAttach.ERR_NOTEXIST) {
             return;
         }
 

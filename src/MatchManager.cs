@@ -236,7 +236,7 @@ public static class MatchManager
     {
         ConfirmBox confirm = ((ConfirmBox)ModalMgr.Load("ConfirmBox", false));
 
-        if (core.res == 1)
+        if (core.res == ScKnockoutResult.WIN)
         {
             confirm.Show(TextPool.Get(30080), null, ConfirmBox.Type.OK);
         }

@@ -103,7 +103,7 @@ public class OperPanel : MonoBehaviour
 
         RoomStatus rs = FightManager.GetRoomStatus(CurrentRoom.instance.id);
         if (rs != null)
-            inBattle.SetActive(rs.status == 1);
+            inBattle.SetActive(rs.status == RoomStatus.STARTED);
         else
             inBattle.SetActive(false);
 
@@ -113,7 +113,7 @@ public class OperPanel : MonoBehaviour
             // coroutines.
             if (!IsReady && readyIndex == 0)
             {
-                if (rs != null && rs.status == 1)
+                if (rs != null && rs.status == RoomStatus.STARTED)
                     readyLabel.text = TextPool.Get(124);
                 else if (isCoutDownReady)
                     StartCoroutine(ReadCountdown(124, CountDownReady));
@@ -237,7 +237,7 @@ public class OperPanel : MonoBehaviour
 
         RoomStatus st = FightManager.GetRoomStatus(CurrentRoom.instance.id);
         if (st != null)
-            inBattle.SetActive(st.status == 1);
+            inBattle.SetActive(st.status == RoomStatus.STARTED);
         else
             inBattle.SetActive(false);
 
@@ -255,7 +255,7 @@ public class OperPanel : MonoBehaviour
                 readyLabel.text = TextPool.Get(126);
             else if (readyIndex == 0)
             {
-                if (st != null && st.status == 1)
+                if (st != null && st.status == RoomStatus.STARTED)
                     readyLabel.text = TextPool.Get(124);
                 else if (isCoutDownReady)
                     StartCoroutine(ReadCountdown(124, CountDownReady));
@@ -435,11 +435,11 @@ public class OperPanel : MonoBehaviour
                 // Flag bit 8 is cleared for hide-and-seek and slaughter modes and set for every
                 // other mode.
                 if (Judger.IsHide(gamemode))
-                    info.flags &= ~8;
+                    info.flags &= ~RoomInfo.FLAG_AUTOAIM;
                 else if (Judger.IsSlaughter(gamemode))
-                    info.flags &= ~8;
+                    info.flags &= ~RoomInfo.FLAG_AUTOAIM;
                 else
-                    info.flags |= 8;
+                    info.flags |= RoomInfo.FLAG_AUTOAIM;
                 FightManager.ChangeRoom();
                 SetModeLabel(gamemode, equiplimit);
             }
@@ -467,11 +467,11 @@ public class OperPanel : MonoBehaviour
                 info.equiplimitid = limitid;
                 info.playerlimits = rule.maxTeamer;
                 if (Judger.IsHide(modeid))
-                    info.flags &= ~8;
+                    info.flags &= ~RoomInfo.FLAG_AUTOAIM;
                 else if (Judger.IsSlaughter(modeid))
-                    info.flags &= ~8;
+                    info.flags &= ~RoomInfo.FLAG_AUTOAIM;
                 else
-                    info.flags |= 8;
+                    info.flags |= RoomInfo.FLAG_AUTOAIM;
                 FightManager.ChangeRoom();
                 SetModeLabel(modeid, limitid);
             }

@@ -248,7 +248,7 @@ public class PromoteLegend : TweenGameObject
     {
         part1.PromoteEffect();
         yield return new WaitForSeconds(1.25F);
-        AudioTools.PlayAudio(42, false, false);
+        AudioTools.PlayAudio(CV.Success, false, false);
 
         part2.PromoteEffect();
         part2.Light(1.25F);

@@ -376,7 +376,7 @@ public class PromoteWindow : Window
     private IEnumerator PlayAudio(float delay)
     {
         yield return new WaitForSeconds(delay);
-        AudioTools.PlayAudio(42, false, false);
+        AudioTools.PlayAudio(CV.Success, false, false);
     }
 
     private void OnStudyPoint(int points)

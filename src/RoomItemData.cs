@@ -30,8 +30,8 @@ public class RoomItemData : System.IComparable<RoomItemData>
       this.owner = value.owner.name;
       this.rank = value.owner.rank;
       // Flag bit 2 marks a joinable room and bit 16 a locked one.
-      this.canJoin = (value.roominfo.flags & 2) > 0;
-      this.locked = (value.roominfo.flags & 16) > 0;
+      this.canJoin = (value.roominfo.flags & com.syvanex.room.RoomInfo.FLAG_JOINABLE_WHILE_PLAYING) > 0;
+      this.locked = (value.roominfo.flags & com.syvanex.room.RoomInfo.FLAG_PASSWORD) > 0;
     }
   }
 

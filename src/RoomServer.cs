@@ -38,7 +38,7 @@ class RoomServer : ConnectionServer {
 		// Cleared on every login reply, whether it succeeded or failed.
 		client.DataPool.ClearZombieTag();
 		
-		if (loginRet.retcode == 0)
+		if (loginRet.retcode == ScLoginRet.JOIN_SUCCESS)
 		{				
 			UdpChannel.instance.SetServerAddr(ip, port);
 			OnLoginSuccess(0);

@@ -11,7 +11,7 @@ public class ZaldeVexElements : MonoBehaviour
     public void OnEnable()
     {
         int mode    = DataPool.GameMode;
-        bool active = mode == 2;
+        bool active = mode == com.syvanex.data.GameMode.BOMB;
         foreach (GameObject demolition in this.demolitions)
         {
             demolition.SetActive(active);

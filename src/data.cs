@@ -766,7 +766,7 @@ public class ComponentComplexBuff : ComponentBuff
             // not on the part itself.
             if (compo.bombPlant > 0 || compo.bombDefuse > 0)
             {
-                if (mode == 2)
+                if (mode == com.syvanex.data.GameMode.BOMB)
                     Format(builder, compo.tip, ref increase);
             }
             else if (buff.heroDMG > 0 || buff.pveAddHP > 0)

@@ -995,10 +995,10 @@ namespace client
 		}
 
         public static bool IsDarkMode {
-            get { return GameMode == 9; }
+            get { return GameMode == com.syvanex.room.RoomInfo.MODE_DARK; }
         }
         public static bool IsGhostMode {
-            get { return GameMode == 14; }
+            get { return GameMode == com.syvanex.room.RoomInfo.MODE_GHOST; }
         }
 
 		public static bool IsPvEMode
@@ -1008,17 +1008,17 @@ namespace client
 
 		public static bool IsEndless
 		{
-			get { return GameMode == 15; }
+			get { return GameMode == com.syvanex.room.RoomInfo.MODE_PVE_ENDLESS; }
 		}
 
 		public static bool IsHideSeek
 		{
-			get { return GameMode == 16; }
+			get { return GameMode == com.syvanex.room.RoomInfo.MODE_HIDE; }
 		}
 
         public static bool IsWeightLoss
         {
-            get { return GameMode == 17; }
+            get { return GameMode == com.syvanex.room.RoomInfo.MODE_WEIGHTLOSS; }
         }
 
         public static void ClearZombieTag()
@@ -1408,7 +1408,7 @@ public class EnableInBaopo : MonoBehaviour
 	public void Awake()
 	{
 		// Deactivates the object in every game mode except mode 2.
-		if (CurrentRoom.instance.gamemode != 2)
+		if (CurrentRoom.instance.gamemode != GameMode.BOMB)
 		{
 			this.gameObject.SetActive(false);
 		}
