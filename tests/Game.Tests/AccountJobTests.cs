@@ -1,6 +1,6 @@
-// Account jobs as the program joins them: creating the role in the CreateCharacter scene (job 3: CharacterCreater sends
+// Account jobs as the program joins them: creating the role in the CreateCharacter scene (CharacterCreater sends
 // login.CsCreateRole, login.ScCreateRole runs UserManager.onRoleCreateResult), and the log-in answers the log-in
-// screen rests on when the server does not let the player in (job 2: ScLoginRet failure codes, queue, full server).
+// screen rests on when the server does not let the player in (ScLoginRet failure codes, queue, full server).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -11,7 +11,7 @@ using Xunit;
 
 public class AccountJobTests
 {
-    // Job 3, in a process of its own on the shipped game data, loaded by the boot's own loader: a log-in without a role
+    // In a process of its own on the shipped game data, loaded by the boot's own loader: a log-in without a role
     // runs the log-in's handlers (SdkHandler.OnGsLogin: the managers, the gem tiers among them) and opens CreateCharacter.
     // The creator rolls its name from the shipped name tables and the window shows the shipped roles; the confirm button
     // sends the name and the window's default actors; a taken name gives the button back, and a created role takes the
@@ -74,7 +74,7 @@ public class AccountJobTests
         }
     }
 
-    // Job 2, refused: a wrong password reaches the log-in screen as LoginFailed with the server's code; it is no
+    // Refused: a wrong password reaches the log-in screen as LoginFailed with the server's code; it is no
     // log-in, and the link is closed.
     [Fact]
     public void RefusedPasswordRaisesLoginFailedWithItsCode()
@@ -98,7 +98,7 @@ public class AccountJobTests
         }
     }
 
-    // Job 2, queue and full server: the queue position reaches the log-in screen's Waiting, and a full server raises
+    // Queue and full server: the queue position reaches the log-in screen's Waiting, and a full server raises
     // ServerFull, not LoginFailed or LoginSuccess, and closes the link.
     [Fact]
     public void QueuedLoginShowsItsPlaceAndAFullServerRaisesServerFull()

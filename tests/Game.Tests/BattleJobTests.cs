@@ -33,7 +33,7 @@ public class BattleJobTests
         UnityEngine.Object.Destroy(go);
     }
 
-    // Job 30: create a room from the lobby, get ready (OperPanel), change side (BattleSide), quit (TableWindow).
+    // Create a room from the lobby, get ready (OperPanel), change side (BattleSide), quit (TableWindow).
     [Fact]
     public void RoomIsCreatedThenReadiedSidedAndQuit()
     {
@@ -83,7 +83,7 @@ public class BattleJobTests
         }
     }
 
-    // Job 30 (list, join): a locked room of the line's list is not joined without its password; an open one is.
+    // List and join: a locked room of the line's list is not joined without its password; an open one is.
     [Fact]
     public void LockedRoomOfTheListWaitsForItsPasswordAndAnOpenOneIsJoined()
     {
@@ -117,7 +117,7 @@ public class BattleJobTests
         }
     }
 
-    // Job 30 (spectate): the server's wait-queue notice reaches OBWait.Queue (LobbyWindow) while the modals are blocked.
+    // Spectating: the server's wait-queue notice reaches OBWait.Queue (LobbyWindow) while the modals are blocked.
     [Fact]
     public void SpectateWaitNoticeWhileModalsAreBlockedShowsNoWaitScreen()
     {
@@ -142,7 +142,7 @@ public class BattleJobTests
         return room;
     }
 
-    // Job 31: the game server sends the room's log-in; the battle's start connects RoomServer, which pings and logs in
+    // The game server sends the room's log-in; the battle's start connects RoomServer, which pings and logs in
     // with the token. Then the room server's score line and round wins; round wins count only without relive.
     [Fact]
     public void RoomServerScoresPlayersAndCountsRoundWinsWithoutRelive()
@@ -190,7 +190,7 @@ public class BattleJobTests
         }
     }
 
-    // Job 31: a room link that drops during its five pings leaves no delay behind; the next link's RTT is its own.
+    // A room link that drops during its five pings leaves no delay behind; the next link's RTT is its own.
     [Fact]
     public void RoomServerRttOfANewLinkCountsOnlyItsOwnPings()
     {
@@ -230,7 +230,7 @@ public class BattleJobTests
         }
     }
 
-    // Job 32: the endless lobby's create button, then a PvE reward lottery draw.
+    // The endless lobby's create button, then a PvE reward lottery draw.
     [Fact]
     public void EndlessRoomIsCreatedAndPveLotteryDrawUsesATime()
     {
@@ -265,7 +265,7 @@ public class BattleJobTests
         }
     }
 
-    // Job 33: the fight's reward detail, then repairing what the fight wore out (RewardDialog's repair button).
+    // The fight's reward detail, then repairing what the fight wore out (RewardDialog's repair button).
     [Fact]
     public void FightDetailArrivesAndRepairClearsItsCost()
     {
@@ -297,7 +297,7 @@ public class BattleJobTests
         }
     }
 
-    // Job 33: the repair list that the reward dialog queues; once all is repaired it shows close only, and shown again
+    // The repair list that the reward dialog queues; once all is repaired it shows close only, and shown again
     // for a new list it offers repair and cancel again.
     [Fact]
     public void RepairListShownAgainOffersRepairAndCancel()
@@ -334,7 +334,7 @@ public class BattleJobTests
         }
     }
 
-    // Job 34: report a player (Warrior's menu) and start a vote-kick that the room carries.
+    // Report a player (Warrior's menu) and start a vote-kick that the room carries.
     [Fact]
     public void ReportAndVoteKickReachTheServerAndTheFinalVoteKicks()
     {
@@ -368,7 +368,7 @@ public class BattleJobTests
         }
     }
 
-    // Job 35: rename through RenameDialog's confirm button, then the server's answer.
+    // Rename through RenameDialog's confirm button, then the server's answer.
     [Fact]
     public void RenameDialogSendsTheNameAndTheAnswerRenamesTheRole()
     {
@@ -407,7 +407,7 @@ public class BattleJobTests
         }
     }
 
-    // Job 35 (other players, icon): a player's card is asked for and kept for ViewModal; a chosen icon is set on its echo.
+    // Other players and the icon: a player's card is asked for and kept for ViewModal; a chosen icon is set on its echo.
     [Fact]
     public void OtherPlayersProfileIsKeptAndOwnIconSetOnItsEcho()
     {
@@ -434,7 +434,7 @@ public class BattleJobTests
         }
     }
 
-    // Job 36: a present arrives and is claimed; the server's give count opens or closes giving.
+    // A present arrives and is claimed; the server's give count opens or closes giving.
     [Fact]
     public void PresentArrivesIsClaimedAndGiveTimesGateGiving()
     {
@@ -467,7 +467,7 @@ public class BattleJobTests
         }
     }
 
-    // Job 37: the live notice ids arrive after login; the client fetches the unknown one and holds it.
+    // The live notice ids arrive after login; the client fetches the unknown one and holds it.
     [Fact]
     public void NoticeListMakesTheClientFetchAndKeepTheNotice()
     {
@@ -497,7 +497,7 @@ public class BattleJobTests
         }
     }
 
-    // Job 38: the options dialog's "default" button puts every changed setting back, in memory and in PlayerPrefs.
+    // The options dialog's "default" button puts every changed setting back, in memory and in PlayerPrefs.
     [Fact]
     public void DefaultOptionsRestoreControlsAndTurnSpeed()
     {
@@ -517,7 +517,7 @@ public class BattleJobTests
         Assert.Equal(40f, GlobalConfigs.RotateSpeedX);
     }
 
-    // Job 39: the SDK reports a finished share; the server's status decides the share button's reward mark.
+    // The SDK reports a finished share; the server's status decides the share button's reward mark.
     [Fact]
     public void FinishedShareIsReportedAndItsRewardStatusKept()
     {

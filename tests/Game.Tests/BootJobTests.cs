@@ -1,4 +1,4 @@
-// Boot jobs (jobs.md §1.3): the start (the Player booting the Initialize scene), the resource update that boot runs
+// Boot jobs: the start (the Player booting the Initialize scene), the resource update that boot runs
 // (Updater.StartUpdate) and the server list a resumed client reads again (ThirdPartyDelegate.DetectServerChange), all
 // against the test's own HTTP site on 127.0.0.1.
 using System;
@@ -60,7 +60,7 @@ public class BootJobTests
             PlayerLoop.Step(0.05f);
     }
 
-    // Job: the start. The Player builds the Initialize scene, which boots on the shipped files (texts, game data, saved
+    // The start: the Player builds the Initialize scene, which boots on the shipped files (texts, game data, saved
     // components, log-in view, fonts): force update, resources up to date, the server list and the first run's pick, which
     // passes over a server that is down; entering the pick hands the log-in to the PC delegate, which loads Login.
     [Fact]
@@ -107,7 +107,7 @@ public class BootJobTests
         }
     }
 
-    // Job: the boot's resource update — versionInfo lists md5:id; each id above localVersion is fetched as
+    // The boot's resource update: versionInfo lists md5:id; each id above localVersion is fetched as
     // <site>/<lan>/<md5>.zip, unpacked into the persistent folder, and localVersion is raised to it.
     [Fact]
     public void ResourceUpdateUnpacksTheNewerPatchAndRaisesLocalVersion()
