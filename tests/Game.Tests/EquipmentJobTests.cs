@@ -348,6 +348,7 @@ static class EquipTables
                 new Part { id = 1102, modelType = 50, version = 2, parts = 5, pieceId = 3002, maxHolding = 8 } } };
             // Each table can be read once, so the readers take theirs now.
             CsEquipScoreMgr scores = CsEquipScoreMgr.instance;
+            CsGlobalConfig global = CsGlobalConfig.instance;
             ResearchData.GetPart(0);
             if (CsRoleMgr.instance == null)
             {
