@@ -85,7 +85,8 @@ public class AArsenal : MonoBehaviour
 
         if (warrior == null)
         {
-            warrior = GetComponent<Warrior>() ?? NGUITools.FindInParents<Warrior>(gameObject);
+            warrior = GetComponent<Warrior>();
+            if (warrior == null) warrior = NGUITools.FindInParents<Warrior>(gameObject);
         }
 
         if (attachPointL == null)

@@ -37,7 +37,8 @@ public class ACameraElastic : MonoBehaviour, IMarshalableBehavior
 
     public static void Enable(GameObject go, float dis)
     {
-        var com = go.GetComponent<ACameraElastic>() ?? go.AddComponent<ACameraElastic>();
+        var com = go.GetComponent<ACameraElastic>();
+        if(com == null) com = go.AddComponent<ACameraElastic>();
         com.hitDis = dis;
         // A distance of zero or less switches the follow off.
         com.enabled = dis > 0;

@@ -74,7 +74,8 @@ public class ALinkedEffects : MonoBehaviour
                 if (fx != null && fx.src != null)
                 {
                     fx.src.SetActive(false);
-                    fx.fxRuler = fx.src.GetComponent<EffectController>() ?? fx.src.AddComponent<EffectController>();
+                    fx.fxRuler = fx.src.GetComponent<EffectController>();
+                    if (fx.fxRuler == null) fx.fxRuler = fx.src.AddComponent<EffectController>();
 
                     LinkedList<EffectObj> list;
                     if (!effectMap.TryGetValue(fx.type, out list))

@@ -267,9 +267,9 @@ public abstract class AWeapon : AObject
         if (warrior == attachedWarrior && WeaponAnimator != null)
             return;
         warrior = attachedWarrior;
-        // The weapon's own AnimationAct wins over the warrior's. Because ?? bypasses Unity's
-        // overloaded null check, a destroyed component still counts as present.
-        WeaponAnimator = GetComponent<AnimationAct>() ?? warrior.GetComponent<AnimationAct>();
+        // The weapon's own AnimationAct wins over the warrior's.
+        WeaponAnimator = GetComponent<AnimationAct>();
+        if (WeaponAnimator == null) WeaponAnimator = warrior.GetComponent<AnimationAct>();
         if (WeaponAnimator != null)
         {
             WeaponAnimator.SetPlayer(warrior);

@@ -1674,9 +1674,11 @@ public static class ClientManager {
             }
             FPSBehaviour behaviour;
             if (online) {
-                behaviour = entity.GetComponent<FPSOnlineBehaviour>() ?? go.AddComponent<FPSOnlineBehaviour>();
+                behaviour = entity.GetComponent<FPSOnlineBehaviour>();
+                if (behaviour == null) behaviour = go.AddComponent<FPSOnlineBehaviour>();
             } else {
-                behaviour = entity.GetComponent<FPSOfflineBehaviour>() ?? go.AddComponent<FPSOfflineBehaviour>();
+                behaviour = entity.GetComponent<FPSOfflineBehaviour>();
+                if (behaviour == null) behaviour = go.AddComponent<FPSOfflineBehaviour>();
             }
             behaviour.Init();
 
@@ -1691,11 +1693,14 @@ public static class ClientManager {
             // picked, in that order.
             if (entity.behaviour == null) {
                 if (monster) {
-                    entity.behaviour = entity.GetComponent<TPSMonsterBehaviour>() ?? go.AddComponent<TPSMonsterBehaviour>();
+                    entity.behaviour = entity.GetComponent<TPSMonsterBehaviour>();
+                    if (entity.behaviour == null) entity.behaviour = go.AddComponent<TPSMonsterBehaviour>();
                 } else if (online) {
-                    entity.behaviour = entity.GetComponent<TPSOnlineBehaviour>() ?? go.AddComponent<TPSOnlineBehaviour>();
+                    entity.behaviour = entity.GetComponent<TPSOnlineBehaviour>();
+                    if (entity.behaviour == null) entity.behaviour = go.AddComponent<TPSOnlineBehaviour>();
                 } else {
-                    entity.behaviour = entity.GetComponent<TPSOfflineBehaviour>() ?? go.AddComponent<TPSOfflineBehaviour>();
+                    entity.behaviour = entity.GetComponent<TPSOfflineBehaviour>();
+                    if (entity.behaviour == null) entity.behaviour = go.AddComponent<TPSOfflineBehaviour>();
                 }
             }
             entity.behaviour.EnableComponents(true);
@@ -1756,9 +1761,11 @@ public static class ClientManager {
 
             FPSBehaviour behaviour;
             if (online) {
-                behaviour = warrior.GetComponent<FPSOnlineBehaviour>() ?? go.AddComponent<FPSOnlineBehaviour>();
+                behaviour = warrior.GetComponent<FPSOnlineBehaviour>();
+                if (behaviour == null) behaviour = go.AddComponent<FPSOnlineBehaviour>();
             } else {
-                behaviour = warrior.GetComponent<FPSOfflineBehaviour>() ?? go.AddComponent<FPSOfflineBehaviour>();
+                behaviour = warrior.GetComponent<FPSOfflineBehaviour>();
+                if (behaviour == null) behaviour = go.AddComponent<FPSOfflineBehaviour>();
             }
             behaviour.Init();
             warrior.behaviour = behaviour;
@@ -1767,8 +1774,10 @@ public static class ClientManager {
         } else {
             AttachObserveCamera(warrior, bornInfo);
 
-            warrior.cachedPosSyncClient = go.GetComponent<PosSyncClient>() ?? go.AddComponent<PosSyncClient>();
-            warrior.behaviour = warrior.GetComponent<TPSSeekBehaviour>() ?? go.AddComponent<TPSSeekBehaviour>();
+            warrior.cachedPosSyncClient = go.GetComponent<PosSyncClient>();
+            if (warrior.cachedPosSyncClient == null) warrior.cachedPosSyncClient = go.AddComponent<PosSyncClient>();
+            warrior.behaviour = warrior.GetComponent<TPSSeekBehaviour>();
+            if (warrior.behaviour == null) warrior.behaviour = go.AddComponent<TPSSeekBehaviour>();
             warrior.behaviour.EnableComponents(true);
             warrior.behaviour.Init();
         }

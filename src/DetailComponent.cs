@@ -49,7 +49,9 @@ public abstract class DetailComponent<T> : IToolbar
 		else
 		{
 			// Fallback adds a loader to this object when none is active.
-			return gameObject.GetComponent<AssetLoader>() ?? gameObject.AddComponent<AssetLoader>();
+			AssetLoader loader = gameObject.GetComponent<AssetLoader>();
+			if (loader == null) loader = gameObject.AddComponent<AssetLoader>();
+			return loader;
 		}
 	}
 }

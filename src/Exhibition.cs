@@ -333,7 +333,8 @@ public class Exhibition : BaseModal {
                 collider.enabled = false;
             }
             elapseTime = 0;
-            var tpsBehaviour = roleObj.GetComponent<TPSOfflineBehaviour>() ?? roleObj.AddComponent<TPSOfflineBehaviour>();
+            var tpsBehaviour = roleObj.GetComponent<TPSOfflineBehaviour>();
+            if (tpsBehaviour == null) tpsBehaviour = roleObj.AddComponent<TPSOfflineBehaviour>();
             tpsBehaviour.Init();
             var locomotion = roleObj.GetComponent<Locomation>();
             if (locomotion != null) {

@@ -129,7 +129,8 @@ public class GunMaterialHolder : MonoBehaviour
 
             // Every material created here is handed to a Releaser on the gun so it is destroyed
             // with the gun.
-            var releaser = (gun.GetComponent<Releaser>() ?? gun.AddComponent<Releaser>());
+            var releaser = gun.GetComponent<Releaser>();
+            if (releaser == null) releaser = gun.AddComponent<Releaser>();
             foreach (var m in mats.Values)
             {
                 releaser.addAutoReleaseResource(m);

@@ -664,7 +664,8 @@ public class ItemModeLogic
 
         public override void DoStart(int leftTime)
         {
-            effect = warrior.GetComponent<InvisableEffect>() ?? warrior.cachedGo.AddComponent<InvisableEffect>();
+            effect = warrior.GetComponent<InvisableEffect>();
+            if (effect == null) effect = warrior.cachedGo.AddComponent<InvisableEffect>();
             if (!warrior.isUser)
             {
                 // The visibility values passed to Init are lower for other players (0 to 0.3) than

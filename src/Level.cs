@@ -115,7 +115,8 @@ public class Level : MonoBehaviour {
 
         if (DataPool.IsHideSeek)
         {
-            seekHideMusic = this.gameObject.GetComponent<SeekHideMusic>() ?? this.gameObject.AddComponent<SeekHideMusic>();
+            seekHideMusic = this.gameObject.GetComponent<SeekHideMusic>();
+            if (seekHideMusic == null) seekHideMusic = this.gameObject.AddComponent<SeekHideMusic>();
         }
     }
 

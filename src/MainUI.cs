@@ -29,7 +29,8 @@ public class MainUI : WindowMgr {
   /// </summary>
   public override void Awake() {
     base.Awake();
-    assetLoader = GetComponent<AssetLoader>() ?? gameObject.AddComponent<AssetLoader>();
+    assetLoader = GetComponent<AssetLoader>();
+    if (assetLoader == null) assetLoader = gameObject.AddComponent<AssetLoader>();
     assetLoader.ManageResource("Advertise");
     mainUI = this;
   }

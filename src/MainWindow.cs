@@ -115,7 +115,8 @@ public class MainWindow : Window
         {
             // An existing EffectDynHolder is reused so a second one is never added to the same
             // object.
-            matchDynFx = matchObj.GetComponent<EffectDynHolder>() ?? matchObj.AddComponent<EffectDynHolder>();
+            matchDynFx = matchObj.GetComponent<EffectDynHolder>();
+            if (matchDynFx == null) matchDynFx = matchObj.AddComponent<EffectDynHolder>();
             matchDynFx.fxName = "P_NewButton06";
             matchDynFx.loader = loader;
         }

@@ -100,20 +100,25 @@ public class MonsterState : MonoBehaviour
                 switch (st.type)
                 {
                     case 1:
-                        sk = gameObject.GetComponent<PVESkillRapid>() ?? gameObject.AddComponent<PVESkillRapid>();
+                        sk = gameObject.GetComponent<PVESkillRapid>();
+                        if (sk == null) sk = gameObject.AddComponent<PVESkillRapid>();
                         break;
                     case 2:
-                        sk = gameObject.GetComponent<PVESkillMissile>() ?? gameObject.AddComponent<PVESkillMissile>();
+                        sk = gameObject.GetComponent<PVESkillMissile>();
+                        if (sk == null) sk = gameObject.AddComponent<PVESkillMissile>();
                         break;
                     case 3:
-                        sk = gameObject.GetComponent<PVESkillLaser>() ?? gameObject.AddComponent<PVESkillLaser>();
+                        sk = gameObject.GetComponent<PVESkillLaser>();
+                        if (sk == null) sk = gameObject.AddComponent<PVESkillLaser>();
                         break;
                     case 4:
                         self_bombed = true;
-                        sk = gameObject.GetComponent<PVESkillBlast>() ?? gameObject.AddComponent<PVESkillBlast>();
+                        sk = gameObject.GetComponent<PVESkillBlast>();
+                        if (sk == null) sk = gameObject.AddComponent<PVESkillBlast>();
                         break;
                     case 8:
-                        sk = gameObject.GetComponent<PVESkillSpeedUp>() ?? gameObject.AddComponent<PVESkillSpeedUp>();
+                        sk = gameObject.GetComponent<PVESkillSpeedUp>();
+                        if (sk == null) sk = gameObject.AddComponent<PVESkillSpeedUp>();
                         SkillSpeedUp suSkill = GameData.instance.GetSkillSpeedUp(st.Id);
                         if (suSkill != null)
                         {
@@ -125,7 +130,8 @@ public class MonsterState : MonoBehaviour
                         }
                         break;
                     case 9:
-                        sk = gameObject.GetComponent<PVESkillShoot>() ?? gameObject.AddComponent<PVESkillShoot>();
+                        sk = gameObject.GetComponent<PVESkillShoot>();
+                        if (sk == null) sk = gameObject.AddComponent<PVESkillShoot>();
                         break;
                 }
                 if (sk != null)

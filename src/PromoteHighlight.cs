@@ -29,7 +29,8 @@ public class PromoteHighlight : MonoBehaviour {
     /// Does nothing on inactive objects, because coroutines cannot start there.
     /// </summary>
     public static void Twincle(GameObject go, Color from, Color to, float interval) {
-        PromoteHighlight highlight = go.GetComponent<PromoteHighlight>() ?? go.AddComponent<PromoteHighlight>();
+        PromoteHighlight highlight = go.GetComponent<PromoteHighlight>();
+        if (highlight == null) highlight = go.AddComponent<PromoteHighlight>();
         if (go.activeInHierarchy) {
             highlight.from = from;
             highlight.to = to;

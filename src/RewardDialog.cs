@@ -42,7 +42,8 @@ public class RewardDialog : Dialog
         UIEventListener.Get(btnBeVip.gameObject).onClick += OnBeVip;
         // Both tab buttons stay visually pressed so they act as exclusive tabs.
         record.holdPressed = equipLoss.holdPressed = true;
-        loader = gameObject.GetComponent<AssetLoader>() ?? gameObject.AddComponent<AssetLoader>();
+        loader = gameObject.GetComponent<AssetLoader>();
+        if (loader == null) loader = gameObject.AddComponent<AssetLoader>();
     }
 
 	public override void OnEnable()

@@ -395,7 +395,8 @@ public class Robot : MonoBehaviour
 
     private void AddState<T>(StateType type) where T : BaseState
     {
-        T state = GetComponent<T>() ?? gameObject.AddComponent<T>();
+        T state = GetComponent<T>();
+        if (state == null) state = gameObject.AddComponent<T>();
         state.enabled = false;
         states[type] = state;
     }

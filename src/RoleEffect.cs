@@ -73,7 +73,8 @@ public class RoleEffect : MonoBehaviour
 	{
 		Dictionary<string, Material> new_materials = new Dictionary<string, Material>();
 		Renderer[] renders = weapon.GetComponentsInChildren<Renderer>(true);
-		MaterialRecover recover = weapon.GetComponent<MaterialRecover>() ?? weapon.gameObject.AddComponent<MaterialRecover>();
+		MaterialRecover recover = weapon.GetComponent<MaterialRecover>();
+		if (recover == null) recover = weapon.gameObject.AddComponent<MaterialRecover>();
 		foreach (Renderer render in renders)
 		{
 			// Only mesh and skinned mesh renderers are swapped; particle and other renderers keep
@@ -185,7 +186,8 @@ public class RoleEffect : MonoBehaviour
     {
 		Dictionary<string, Material> new_materials = new Dictionary<string, Material>();
 		Renderer[] renders = subJoin.GetComponentsInChildren<Renderer>();
-		Releaser r = subJoin.GetComponent<Releaser>() ?? subJoin.AddComponent<Releaser>();
+		Releaser r = subJoin.GetComponent<Releaser>();
+		if (r == null) r = subJoin.AddComponent<Releaser>();
 		foreach (Renderer render in renders)
 		{
 			if (!(render is MeshRenderer) && !(render is SkinnedMeshRenderer))
@@ -246,8 +248,8 @@ public class RoleEffect : MonoBehaviour
     private void OnGrenadeHooked(GameObject grenade)
     {
         Renderer[] renders = grenade.GetComponentsInChildren<Renderer>();
-        MaterialRecover recover = (warrior.weapon != null ? warrior.weapon.GetComponent<MaterialRecover>() : null)
-			?? grenade.AddComponent<MaterialRecover>();
+        MaterialRecover recover = warrior.weapon != null ? warrior.weapon.GetComponent<MaterialRecover>() : null;
+        if (recover == null) recover = grenade.AddComponent<MaterialRecover>();
         Dictionary<string, Material> new_materials = new Dictionary<string, Material>();
         foreach (Renderer render in renders)
         {

@@ -220,7 +220,8 @@ public class RoleShow : MonoBehaviour
             arsenal.attachPointL = Util.FindChildrenRecursive(model.transform, "Bone_S_weapon_L", false);
         }
 
-        warrior = model.GetComponent<Warrior>() ?? model.AddComponent<Warrior>();
+        warrior = model.GetComponent<Warrior>();
+        if (warrior == null) warrior = model.AddComponent<Warrior>();
 
         // Colliders are turned off so the display model does not react to physics or hits.
         Collider[] colliders = warrior.colliders;
@@ -236,7 +237,8 @@ public class RoleShow : MonoBehaviour
         
         ShaderFilter.ReplaceShaders(model, false);
 
-        TPSOfflineBehaviour behaviour = model.GetComponent<TPSOfflineBehaviour>() ?? model.AddComponent<TPSOfflineBehaviour>();
+        TPSOfflineBehaviour behaviour = model.GetComponent<TPSOfflineBehaviour>();
+        if (behaviour == null) behaviour = model.AddComponent<TPSOfflineBehaviour>();
         behaviour.Init();
         
         Locomation locomation = model.GetComponent<Locomation>();
@@ -364,7 +366,8 @@ public class RoleShow : MonoBehaviour
         ShaderFilter.ReplaceShaders(go, false);
         
         if (warrior != null) {
-            Animation anim = warrior.GetComponent<Animation>() ?? warrior.gameObject.AddComponent<Animation>();
+            Animation anim = warrior.GetComponent<Animation>();
+            if (anim == null) anim = warrior.gameObject.AddComponent<Animation>();
             // Clears the default clip so that only the Stay clip plays, looping.
             anim.clip = null;
             anim.wrapMode = WrapMode.Loop;

@@ -237,7 +237,8 @@ public class RouletteMachine : MonoBehaviour {
 		trans.localScale = Vector3.one;
 		// Reuses a DelayDestroyer already on the prefab rather than adding a second one; each
 		// effect removes itself after 2 seconds.
-		DelayDestroyer destroyer = fxObj.GetComponent<DelayDestroyer>() ?? fxObj.AddComponent<DelayDestroyer>();
+		DelayDestroyer destroyer = fxObj.GetComponent<DelayDestroyer>();
+		if (destroyer == null) destroyer = fxObj.AddComponent<DelayDestroyer>();
 		destroyer.SetDelay(2);
 	}
 }

@@ -24,7 +24,8 @@ public class TweenPanel : MonoBehaviour
     protected virtual void Awake()
     {
         go = gameObject;
-        tween = go.GetComponent<TweenTransform>() ?? go.AddComponent<TweenTransform>();
+        tween = go.GetComponent<TweenTransform>();
+        if(tween == null) tween = go.AddComponent<TweenTransform>();
         anchors = go.GetComponentsInChildren<UIAnchor>(true);
     }
 

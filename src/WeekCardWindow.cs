@@ -76,7 +76,8 @@ public class WeekCardWindow : Window
 		{
 			// Only added when the button has no EffectHolder, so buyFx stays null otherwise and
 			// Attach/Detach are skipped.
-			buyFx = buy.GetComponent<EffectDynHolder>() ?? buy.gameObject.AddComponent<EffectDynHolder>();
+			buyFx = buy.GetComponent<EffectDynHolder>();
+			if(buyFx == null) buyFx = buy.gameObject.AddComponent<EffectDynHolder>();
 			buyFx.loader = this.loader;
 			buyFx.fxName = "P_NewButton01";
 		}

@@ -31,7 +31,8 @@ public class AdTips : MonoBehaviour, com.syvanex.io.IMarshalableBehavior {
 	int renderIndex;
 
     protected void Awake(){
-        loader = gameObject.GetComponent<AssetLoader>() ?? gameObject.AddComponent<AssetLoader>();
+        loader = gameObject.GetComponent<AssetLoader>();
+        if(loader == null) loader = gameObject.AddComponent<AssetLoader>();
         UIEventListener.Get( close ).onClick += OnClose;
         UIEventListener.Get( goTo ).onClick += OnAd;
         Hide();
