@@ -68,15 +68,7 @@ public static class AAmmo
 		hole.transform.localPosition = hitInfo.point;
 		hole.transform.localRotation = Quaternion.LookRotation(-hitInfo.normal);
 		
-		GameObject fxHit = string.IsNullOrEmpty(ammo.fx_hit) ? null : ACache.GetPrototype(ammo.fx_hit);
-		if (fxHit == null)
-		{
-			HitFX(ammo.fx_hit, hitInfo.point, dir);
-			return;
-		}
-		GameObject fx = Spawner.Create(fxHit);
-		fx.transform.localPosition = hitInfo.point;
-		fx.transform.localRotation = Quaternion.LookRotation(dir);
+		HitFX(ammo.fx_hit, hitInfo.point, dir);
 	}
 	
 	public static float TriggerParabolic(Ray ray, Vector3 firepoint, com.syvanex.data.Ammo ammo, float range, float speed, bool tp = false)

@@ -80,14 +80,10 @@ public static class VirtualServer
 		rebelRecords.Remove(bornData.roleid);
 		if (record.side == 1)
 		{
-			if (allianceRecords.ContainsKey(bornData.roleid))
-				allianceRecords.Remove(bornData.roleid);
 			allianceRecords.Add(bornData.roleid, record);
 		}
 		else if (record.side == 2)
 		{
-			if (rebelRecords.ContainsKey(bornData.roleid))
-				rebelRecords.Remove(bornData.roleid);
 			rebelRecords.Add(bornData.roleid, record);
 		}
 	}
