@@ -71,8 +71,8 @@ public class CountTimer : MonoBehaviour
 
             yield return new WaitForSeconds(1);
             float elapse = Time.time - time;
-            // Steps by the whole seconds elapsed and keeps the remainder, so long frames do not make the display
-            // fall behind.
+            // Steps by the whole seconds elapsed and keeps the remainder, so long frames do not make
+            // the display fall behind.
             int steps = Mathf.FloorToInt(elapse);
             value += down ? -steps : steps;
             time += steps;

@@ -155,7 +155,7 @@ public class DynamicList<T> : MonoBehaviour {
 					yield break;
 				}
 				float lastX = (testItem.transform.localPosition.x + (this.grid.cellWidth / 2));
-				// The view's right edge overshoots the last item by less than half a cell, so no
+				// Unless the view's right edge overshoots the last item by half a cell or more, no
 				// page is requested yet.
 				if (clipEndX <= lastX || (clipEndX - lastX) < (this.grid.cellWidth / 2)) {
 					yield break;

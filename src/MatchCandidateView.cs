@@ -59,8 +59,7 @@ public class MatchCandidateView : CloseForm, IMarshalableBehavior {
             }
         }
         
-        // Clears every remaining slot when fewer candidates fill the
-        // list.
+        // Clears every remaining slot when fewer candidates fill the list.
         while (i < members.Length) {
             members[i++].Clear();
         }

@@ -352,7 +352,8 @@ public sealed class Spawner : UnityEngine.Object
 			// If there are prior used instances available, return those:
 			if (this.inactiveObjects.Count == 0) {
 				// A maxActiveSize of 0 means no cap. At the cap, the oldest active instance is
-				// deactivated and reused, and entries already destroyed elsewhere are dropped.
+				// deactivated, active again and reused, and entries already destroyed elsewhere are
+				// dropped.
 				if(maxActiveSize > 0 ) {
 					while(activeObjects.Count >= maxActiveSize) {
 						element = activeObjects.First.Value;
