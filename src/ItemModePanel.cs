@@ -79,8 +79,15 @@ public class ItemModePanel : MonoBehaviour
 
         yield return LoadSkillIcon(prop.icon);
 
-        // nextActiveIdx is read after the icon load, so the slot is picked once the texture is
-        // ready.
+        // Another skill may have taken the last slot during the load, so the full-slots shift is
+        // checked again; nextActiveIdx is read after the load, once the texture is ready.
+        if( nextActiveIdx > 1 )
+        {
+            skillBtnSprites[0].mainTexture = skillBtnSprites[1].mainTexture;
+            skillLabels[0].text = skillLabels[1].text;
+            nextActiveIdx = 1;
+        }
+
         skillBtnSprites[nextActiveIdx].mainTexture = GetSkillIcon(prop.icon);
         skillLabels[nextActiveIdx].text = prop.name;
         skillBtnObjs[nextActiveIdx].SetActive(true);

@@ -33,6 +33,43 @@ public class BattleJobTests
         UnityEngine.Object.Destroy(go);
     }
 
+    // Item mode's skill bar: with one slot filled, two skills picked up before their icons load take the two slots.
+    [Fact]
+    public void TwoSkillsPickedUpWhileIconsLoadTakeBothSlots()
+    {
+        var go = new GameObject("ItemModePanel");
+        go.SetActive(false);
+        var panel = go.AddComponent<ItemModePanel>();
+        panel.skillBtnObjs = new[] { new GameObject("skill0"), new GameObject("skill1") };
+        panel.skillBtnSprites = new[] { panel.skillBtnObjs[0].AddComponent<UITexture>(), panel.skillBtnObjs[1].AddComponent<UITexture>() };
+        panel.skillLabels = new[] { panel.skillBtnObjs[0].AddComponent<UILabel>(), panel.skillBtnObjs[1].AddComponent<UILabel>() };
+        panel.skillSlider = go.AddComponent<SkillSlider>();
+        panel.skillSlider.slider = go.AddComponent<UISlider>();
+        panel.buffObj = new GameObject("buff");
+        panel.buffIcon = panel.buffObj.AddComponent<UITexture>();
+        go.SetActive(true);
+        try
+        {
+            ItemModeLogic.AddSkill(new Prop { name = "Rocket", icon = "rocket" });
+            BootJobTests.StepUntil(() => panel.skillLabels[0].text == "Rocket");
+            ItemModeLogic.AddSkill(new Prop { name = "Teleport", icon = "teleport" });
+            ItemModeLogic.AddSkill(new Prop { name = "Trap", icon = "trap" });
+            BootJobTests.StepUntil(() => panel.skillLabels[0].text != "Rocket");
+            // The icons finish in either order; the oldest skill is the one dropped.
+            var shown = new[] { panel.skillLabels[0].text, panel.skillLabels[1].text };
+            Array.Sort(shown);
+            Assert.Equal(new[] { "Teleport", "Trap" }, shown);
+            Assert.True(panel.skillBtnObjs[1].activeSelf);
+        }
+        finally
+        {
+            ItemModeLogic.Reset();
+            foreach (var obj in panel.skillBtnObjs) UnityEngine.Object.DestroyImmediate(obj);
+            UnityEngine.Object.DestroyImmediate(panel.buffObj);
+            UnityEngine.Object.DestroyImmediate(go);
+        }
+    }
+
     // Create a room from the lobby, get ready (OperPanel), change side (BattleSide), quit (TableWindow).
     [Fact]
     public void RoomIsCreatedThenReadiedSidedAndQuit()
