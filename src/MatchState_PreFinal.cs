@@ -10,8 +10,8 @@ public class MatchState_PreFinal : MonoBehaviour
 
     protected void OnEnable()
     {
-        // The time is taken from the local clock when the panel is enabled, not from server data.
-        time.text = TextPool.Get(767, Formatter.ToHourDate(DateTime.Now));
+        // The time is the stage time the server sent in ScLeagueStatus.
+        time.text = TextPool.Get(767, Formatter.ToHourDate(MatchManager.LeagueStatus.stagetime));
 
     }
 }

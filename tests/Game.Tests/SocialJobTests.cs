@@ -125,6 +125,30 @@ public class SocialJobTests
     }
 
     [Fact]
+    public void PreFinalPanelShowsTheStageTimeTheServerSent()
+    {
+        const int stagetime = 30 * 24 * 3600;   // 31 January 2013, server time
+        var go = new GameObject("PreFinal");
+        go.SetActive(false);
+        var panel = go.AddComponent<MatchState_PreFinal>();
+        panel.time = go.AddComponent<UILabel>();
+        try
+        {
+            using (var gs = new ServerPeer())
+            {
+                gs.Push(new ScLeagueStatus(ScLeagueStatus.END, 1, 0, stagetime));   // the qualifier is over
+                go.SetActive(true);
+                Assert.Contains(CalendarUtil.timeToServer(stagetime).ToString("MM月dd日HH时"), panel.time.text);
+            }
+        }
+        finally
+        {
+            MatchManager.Response(new ScLeagueStatus());
+            Object.DestroyImmediate(go);
+        }
+    }
+
+    [Fact]
     public void RankedTeamInvitesAFriendAndReadiesWithItsRankType()
     {
         RankManager.rankplayers.Clear();
