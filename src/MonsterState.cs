@@ -90,13 +90,13 @@ public class MonsterState : MonoBehaviour
             // Cooldown is never shorter than 2 seconds once the monster has skills.
             if (monsterData.cdTime < 2) monsterData.cdTime = 2;
 
+            int fireGap = 0;
             for (int i = 0; i < monsterData.skillId.Count; ++i)
             {
                 MonsterSkill st = GameData.instance.GetMonsterSkill(monsterData.skillId[i]);
                 if (st == null) continue;
 
                 PVESkillBase sk = null;
-                int fireGap = 0;
                 switch (st.type)
                 {
                     case 1:
@@ -136,8 +136,8 @@ public class MonsterState : MonoBehaviour
                 }
                 if (sk != null)
                 {
-                    // fireGap is reset to 0 for every skill, so each entry holds that skill's own
-                    // rate, not a running total.
+                    // fireGap is a running total, so each entry is the threshold up to and
+                    // including this skill.
                     fireGap += monsterData.skillRate[i];
                     skillRate.Add(fireGap);
                     // Components are reused across enables, so Init must fully reset a pooled
@@ -706,7 +706,7 @@ public class MonsterState : MonoBehaviour
 
             // Range(1, 100) on ints returns 1 to 99.
             int rnd = UnityEngine.Random.Range(1, 100);
-            // Compared with the last rate entry, which holds only that skill's own rate.
+            // Compared with the last rate entry, which holds the sum of all skills' rates.
             if (rnd > skillRate[skillRate.Count - 1]) return false;
 
             for (int i = 0; i < skillRate.Count; ++i)

@@ -588,6 +588,60 @@ public class BattleJobTests
         Assert.Equal(987654, data.actorid);
     }
 
+    // A monster with two skills at rates 50 and 50 also casts the second: the rates add up to 100, so a roll
+    // above 50 picks it.
+    [Fact]
+    public void MonsterWithTwoSkillsAlsoCastsTheSecond()
+    {
+        const int monsterId = 5002, model = 987655, mate = 502;
+        OfflineTables.Load();   // the role table
+        CsRoleMgr.instance.roles[model] = new Role { id = model };
+        Table<ChallengeMonster>("challengeMonsters")[model] = new ChallengeMonster { id = model, actorid = model, hpBase = 100, cdTime = 2,
+            seek_gap = 1, skillId = new List<int> { 71, 72 }, skillRate = new List<int> { 50, 50 }, voice = new List<int>() };
+        Table<MonsterSkill>("monsterSkills")[71] = new MonsterSkill { Id = 71, type = 1, range = -1, readytime = 0.1f };
+        Table<MonsterSkill>("monsterSkills")[72] = new MonsterSkill { Id = 72, type = 8, range = -1, readytime = 0.1f };
+        Table<SkillRapid>("skillRapids")[71] = new SkillRapid { Id = 71, speed = 5 };
+        Table<SkillSpeedUp>("skillSpeedUps")[72] = new SkillSpeedUp { Id = 72, speed = 5, time = 1, triggerByHarm = int.MaxValue };
+        DataPool.AddPlayer(new BornData { roleid = mate, actorid = model, side = 1, hp = 100, name = "bob", equipmap = new Dictionary<int, int>() });
+        DataPool.AddPlayer(new ScMonsterAppear { monsterid = monsterId, modelid = model, hp = 100 }.toBornData());
+        // The server sets the monster on the hero (so this client drives it), chasing the mate.
+        ClientManager.Response(new ScMonsterTarget { monsterid = monsterId, targetid = DataPool.HeroID, realtargetid = mate, pos = new com.syvanex.gclient.Vec3() });
+        Warrior aim = Actor(mate, false), monster = Actor(monsterId, true);
+        try
+        {
+            monster.GetComponent<MonsterState>().Chase(aim, Vector3.zero);
+            var second = monster.GetComponent<PVESkillSpeedUp>();
+            for (int i = 0; i < 1000 && !second.enabled; i++) PlayerLoop.Step(0.1f);
+            Assert.True(second.enabled);
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(monster.gameObject);
+            UnityEngine.Object.DestroyImmediate(aim.gameObject);
+            DataPool.Reset();
+        }
+    }
+
+    /// <summary>A role's object as its prefab spawns it, woken whole; a monster's state waits for its behaviour to enable it.</summary>
+    static Warrior Actor(int roleid, bool monster)
+    {
+        var go = new GameObject("r" + roleid);
+        go.SetActive(false);
+        go.AddComponent<Animation>();
+        go.AddComponent<NavMeshAgent>();
+        go.AddComponent<AnimationAct>();
+        var warrior = go.AddComponent<Warrior>();
+        if (monster) go.AddComponent<MonsterState>().enabled = false;
+        go.SetActive(true);
+        warrior.Init(roleid);
+        return warrior;
+    }
+
+    static Dictionary<int, T> Table<T>(string name)
+    {
+        return (Dictionary<int, T>)typeof(GameData).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(GameData.instance);
+    }
+
     // An effect pooled by its prefab is later spawned by its path.
     [Fact]
     public void PooledPrefabIsSpawnedByItsPath()
