@@ -60,8 +60,8 @@ public class MatchFinalPlan : MonoBehaviour
 
     private void DrawPlan()
     {
-        // Requests at most every 10 seconds; the timestamp is shared with MatchGroupPlan. When a
-        // request is sent, this call returns without drawing and the notify event redraws.
+        // Requests at most every 10 seconds. When a request is sent, this call returns without
+        // drawing and the notify event redraws.
         if ((Time.realtimeSinceStartup - MatchManager.lastMatchPairRequestTime) > 10)
         {
             MatchManager.RequestMatch(1);

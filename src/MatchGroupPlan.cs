@@ -25,6 +25,7 @@ public class MatchGroupPlan : MonoBehaviour
 
     private UIImageButton selected;
     private int index = -1;
+    private float lastRequestTime;
 
     protected void Awake()
     {
@@ -88,7 +89,7 @@ public class MatchGroupPlan : MonoBehaviour
     {
         // A throttled request returns before selecting; the notify event calls RenderCurrent when
         // the data arrives.
-        if ((Time.realtimeSinceStartup - MatchManager.lastMatchPairRequestTime) > 10)
+        if ((Time.realtimeSinceStartup - lastRequestTime) > 10)
         {
             switch (type)
             {
@@ -103,7 +104,7 @@ public class MatchGroupPlan : MonoBehaviour
                     break;
             }
 
-            MatchManager.lastMatchPairRequestTime = Time.realtimeSinceStartup;
+            lastRequestTime = Time.realtimeSinceStartup;
             index = i;
             return;
         }

@@ -124,6 +124,45 @@ public class SocialJobTests
         }
     }
 
+    // The season panel's final tab, then its team tab within 10 s: the bracket still asks for its own stages.
+    [Fact]
+    public void LeagueGroupBracketOpenedJustAfterTheFinalAsksForItsStages()
+    {
+        MatchManager.Initialize();
+        // Each plan asks at most every 10 s from a time of 0, so the panel opens after the client's first 10 s.
+        while (Time.realtimeSinceStartup <= 10) System.Threading.Thread.Sleep(100);
+        var finalGo = new GameObject("final");
+        var groupGo = new GameObject("group");
+        var buttons = new GameObject("buttons");
+        try
+        {
+            using (var gs = new ServerPeer())
+            {
+                finalGo.SetActive(false);
+                var final = finalGo.AddComponent<MatchFinalPlan>();
+                final.ob = final.team1 = final.team2 = buttons;
+                finalGo.SetActive(true);
+                Assert.Equal(1, gs.Next<CsLeagueMatchInfo>().stage);
+                finalGo.SetActive(false);
+
+                groupGo.SetActive(false);
+                var group = groupGo.AddComponent<MatchGroupPlan>();
+                group.type = MatchGroupPlan.Type.Stage32;
+                group.button = new[] { buttons.AddComponent<UIImageButton>() };
+                groupGo.SetActive(true);
+                Assert.Equal(16, gs.Next<CsLeagueMatchInfo>().stage);
+                Assert.Equal(8, gs.Next<CsLeagueMatchInfo>().stage);
+            }
+        }
+        finally
+        {
+            Object.DestroyImmediate(finalGo);
+            Object.DestroyImmediate(groupGo);
+            Object.DestroyImmediate(buttons);
+            MatchManager.Initialize();
+        }
+    }
+
     [Fact]
     public void PreFinalPanelShowsTheStageTimeTheServerSent()
     {
