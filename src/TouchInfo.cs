@@ -10,6 +10,8 @@ public class TouchInfo{
     public TouchRecorder handler;
     public int ttl;
     public int pressCount;
+    // The info of the handler that began the same finger before this one, or null.
+    public TouchInfo next;
     public static LinkedList<TouchInfo> pool = new LinkedList<TouchInfo>();
 
     public static TouchInfo Alloc (int fingerId, Vector2 touchPoint, TouchRecorder target)
@@ -33,6 +35,7 @@ public class TouchInfo{
     public static void Free (TouchInfo touch)
     {
         touch.handler = null;
+        touch.next = null;
         pool.AddLast(touch);
     }
 }

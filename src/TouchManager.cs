@@ -142,14 +142,17 @@ public class TouchManager: MonoBehaviour {
             touchInfo.pressCount = 2;
         }
                 
+        // Shared rects can begin the same finger on several handlers: each begin links to the
+        // finger's earlier ones, so move, stay and end reach every one of them.
+        this.touchInfoMap.TryGetValue (fingerId, out touchInfo.next);
         this.touchInfoMap [fingerId] = touchInfo;
         touchRecorder.OnTouchBegin (touchInfo);
     }
 
     private void HandleTouchMove (int fingleId, TouchInfo touchInfo) {
         if (touchInfo.handler == null) {
-            this.touchInfoMap.Remove (fingleId);
-            TouchInfo.Free (touchInfo);
+            // A destroyed handler ends the finger's whole chain, from its head in the map.
+            this.HandleTouchEnd (fingleId, this.touchInfoMap [fingleId]);
             return;
         }
         touchInfo.deltaMove = this.processingPosition - touchInfo.touchPoint;
@@ -164,26 +167,38 @@ public class TouchManager: MonoBehaviour {
         }
         touchInfo.handler.OnTouchMove (touchInfo);
         touchInfo.ttl = 0;
+        if (touchInfo.next != null) {
+            this.HandleTouchMove (fingleId, touchInfo.next);
+        }
     }
 
     private void HandleTouchStay (int fingleId, TouchInfo touchInfo) {
         if (touchInfo.handler == null) {
-            this.touchInfoMap.Remove (fingleId);
-            TouchInfo.Free (touchInfo);
+            // A destroyed handler ends the finger's whole chain, from its head in the map.
+            this.HandleTouchEnd (fingleId, this.touchInfoMap [fingleId]);
             return;
         }
         touchInfo.ttl = 0;
         if (touchInfo.pressCount > 0) {
+            if (touchInfo.next != null) {
+                this.HandleTouchStay (fingleId, touchInfo.next);
+            }
             return;
         }
         touchInfo.deltaMove = this.processingPosition - touchInfo.touchPoint;
         touchInfo.touchPoint = this.processingPosition;
         touchInfo.handler.OnTouchMove (touchInfo);
+        if (touchInfo.next != null) {
+            this.HandleTouchStay (fingleId, touchInfo.next);
+        }
     }
 
     private void HandleTouchEnd (int fingleId, TouchInfo touchInfo) {
         if (touchInfo.handler != null) {
             touchInfo.handler.OnTouchEnd (touchInfo);
+        }
+        if (touchInfo.next != null) {
+            this.HandleTouchEnd (fingleId, touchInfo.next);
         }
         this.touchInfoMap.Remove (fingleId);
         TouchInfo.Free (touchInfo);

@@ -654,6 +654,49 @@ public class BattleJobTests
         Spawner.Destroy(byPrefab, true);
     }
 
+    // A finger pressed where two shared rects overlap (two whole-screen ATPSCameras) begins on both, and
+    // lifting it ends the touch on both.
+    [Fact]
+    public void TouchOnOverlappingSharedRectsEndsOnBothHandlers()
+    {
+        var manager = new GameObject("touch").AddComponent<TouchManager>();
+        var cameras = new ATPSCamera[2];
+        for (int i = 0; i < cameras.Length; i++)
+        {
+            var go = new GameObject("camera");
+            go.SetActive(false);
+            go.AddComponent<Camera>();
+            cameras[i] = go.AddComponent<ATPSCamera>();
+            cameras[i].target = go.transform;
+            go.SetActive(true);
+        }
+        try
+        {
+            SetTouch(TouchPhase.Began);
+            PlayerLoop.Step(0.05f);
+            Assert.True(cameras[0].IsTouching && cameras[1].IsTouching);
+            SetTouch(TouchPhase.Ended);
+            PlayerLoop.Step(0.05f);
+            Assert.False(cameras[0].IsTouching);
+            Assert.False(cameras[1].IsTouching);
+        }
+        finally
+        {
+            typeof(Input).GetField("s_touches", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new Touch[0]);
+            foreach (var camera in cameras) UnityEngine.Object.DestroyImmediate(camera.gameObject);
+            UnityEngine.Object.DestroyImmediate(manager.gameObject);
+        }
+    }
+
+    /// <summary>Puts finger 0 down at (100, 100) in <paramref name="phase"/> for the coming frames.</summary>
+    static void SetTouch(TouchPhase phase)
+    {
+        object touch = new Touch();
+        typeof(Touch).GetField("m_Phase", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(touch, phase);
+        typeof(Touch).GetField("m_Position", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(touch, new Vector2(100, 100));
+        typeof(Input).GetField("s_touches", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new[] { (Touch)touch });
+    }
+
     /// <summary>The global config table, added beside whatever tables another test has put in.</summary>
     static class Tables
     {
