@@ -744,12 +744,11 @@ public class AssetLoader : MonoBehaviour
         if (globalLoadingBundles.TryGetValue(assetPath, out ret))
         {
             // Each instance adds at most one reference. With manageRef false no reference is
-            // added.
-            if (!selfLoadings.Contains(assetPath))
+            // added and the path is not recorded, so this instance's Release leaves it alone.
+            if (manageRef && !selfLoadings.Contains(assetPath))
             {
                 selfLoadings.Add(assetPath);
-                if (manageRef)
-                    ret.refCount++;
+                ret.refCount++;
             }
             if (ret.loaded)
             {

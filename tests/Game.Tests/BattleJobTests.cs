@@ -2,6 +2,7 @@
 // pushed through ServerPeer as the client receives them; a second ServerPeer plays the room server for RoomServer.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using client;
 using com.syvanex.data;
@@ -695,6 +696,56 @@ public class BattleJobTests
         typeof(Touch).GetField("m_Phase", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(touch, phase);
         typeof(Touch).GetField("m_Position", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(touch, new Vector2(100, 100));
         typeof(Input).GetField("s_touches", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new[] { (Touch)touch });
+    }
+
+    // A second loader that only borrows a bundle another loader holds (managedRef false) leaves it loaded when released.
+    [Fact]
+    public void BorrowedBundleStaysLoadedWhenTheBorrowerIsReleased()
+    {
+        const string path = "Tests/Shared";
+        string dir = Bundles(path);
+        var a = new GameObject("a").AddComponent<AssetLoader>();
+        var b = new GameObject("b").AddComponent<AssetLoader>();
+        try
+        {
+            a.Load(path);
+            BootJobTests.StepUntil(() => AssetLoader.getResource<GameObject>(path) != null);
+            b.Load(path, true, false);
+            PlayerLoop.Step(0.05f);
+            b.Release();
+            Assert.NotNull(AssetLoader.getResource<GameObject>(path));
+        }
+        finally
+        {
+            a.Release();
+            UnityEngine.Object.DestroyImmediate(a.gameObject);
+            UnityEngine.Object.DestroyImmediate(b.gameObject);
+            DropBundles(dir);
+        }
+    }
+
+    static readonly FieldInfo PersistentPath = typeof(AssetLoader).GetField("_persistentDataPath", BindingFlags.NonPublic | BindingFlags.Static);
+    static object savedPersistentPath;
+
+    /// <summary>Blank prefab bundles at these paths, in a new folder that AssetLoader reads first as its persistent folder; the folder.</summary>
+    static string Bundles(params string[] paths)
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "bundles-" + Guid.NewGuid().ToString("N"));
+        foreach (string path in paths)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(dir, path)));
+            File.WriteAllText(Path.Combine(dir, path), "UnityFS");   // a Unity bundle: its main asset is a blank prefab
+        }
+        savedPersistentPath = PersistentPath.GetValue(null);
+        PersistentPath.SetValue(null, dir);
+        return dir;
+    }
+
+    /// <summary>Gives AssetLoader its own persistent folder back and deletes the bundles' folder.</summary>
+    static void DropBundles(string dir)
+    {
+        PersistentPath.SetValue(null, savedPersistentPath);
+        Directory.Delete(dir, true);
     }
 
     /// <summary>The global config table, added beside whatever tables another test has put in.</summary>
