@@ -275,10 +275,11 @@ public class HUDMessage : MonoBehaviour
             {
                 MessageEntry ent = mList[--i];
                 // Stacks entries upward: each sits at its own curve offset or just above the one
-                // below, whichever is higher.
+                // below, whichever is higher. An entry is as tall as its widgets: a one-line label
+                // as its scale, a board as its sprite and label (the board object keeps scale 1).
                 offset = Mathf.Max( offset, ent.offset );
                 ent.cachedTrans.localPosition = new Vector3( 0, offset, 0 );
-                offset += Mathf.Round( ent.cachedTrans.localScale.y );
+                offset += Mathf.Round( NGUIMath.CalculateRelativeWidgetBounds( transform, ent.cachedTrans ).size.y );
             }
             yield return 0;
         }

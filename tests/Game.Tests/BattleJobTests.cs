@@ -724,6 +724,35 @@ public class BattleJobTests
         }
     }
 
+    // The battle's notices (Callboard.Show: HUDMsgManager's board messages) stack at least a label's size apart.
+    [Fact]
+    public void CallboardNoticesStackAtLeastALabelApart()
+    {
+        string dir = Bundles("AtlasUI");
+        var go = new GameObject("hud");
+        var loader = go.AddComponent<AssetLoader>();
+        var hud = go.AddComponent<HUDMessage>();
+        hud.font = go.AddComponent<UIFont>();
+        hud.font.dynamicFontSize = 20;
+        go.AddComponent<HUDMsgManager>().hudMessage = hud;
+        try
+        {
+            loader.Load("AtlasUI");
+            BootJobTests.StepUntil(() => AssetLoader.getResource<GameObject>("AtlasUI") != null);
+            Callboard.Show("first");
+            Callboard.Show("second");   // starts a second later, below the first
+            for (int i = 0; i < 27; i++) PlayerLoop.Step(0.05f);   // 1.35 s: the second has grown, the first still shows
+            float gap = go.transform.GetChild(0).localPosition.y - go.transform.GetChild(1).localPosition.y;
+            Assert.True(gap >= 20, "gap " + gap);
+        }
+        finally
+        {
+            loader.Release();
+            UnityEngine.Object.DestroyImmediate(go);
+            DropBundles(dir);
+        }
+    }
+
     static readonly FieldInfo PersistentPath = typeof(AssetLoader).GetField("_persistentDataPath", BindingFlags.NonPublic | BindingFlags.Static);
     static object savedPersistentPath;
 
